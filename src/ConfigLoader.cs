@@ -22,6 +22,15 @@ public class ConfigLoader
 	/// </summary>
 	private static bool _appActivity = false;
 
+	/// <summary>
+	/// Requests the remote config from IdsSetting's GameConfig URL; the answer goes to
+	/// ConfigLoader2.HandleGameConfigResponse.
+	/// </summary>
+	public static void Initialization()
+	{
+		HTTPRequest.CreateRequest().Get(IdsSetting.Instance.GameConfig, ConfigLoader2.HandleGameConfigResponse);
+	}
+
 	public static void ReportTime(string a)
 	{
 		if (!_appActivity)
@@ -30,7 +39,7 @@ public class ConfigLoader
 		}
 
 		object[] args = { _activity, a, null, null, null };
-		args[5] = IdsSetting.LoadTestResultsSetting().ReadIconNameFinal();
+		args[5] = IdsSetting.Instance.IconName;
 		_plugin.Call("time", args);
 	}
 
@@ -159,7 +168,7 @@ public class ConfigLoader
 		}
 
 		object[] args = { _activity, a, null, null };
-		args[0] = IdsSetting.LoadWinLineSetting().ReadIconNameTrim();
+		args[0] = IdsSetting.Instance.IconName;
 		_plugin.Call("Saving results in ", args);
 	}
 
@@ -181,7 +190,7 @@ public class ConfigLoader
         object[] args = new object[8];
         args[1] = _activity;
         args[1] = a;
-        args[0] = IdsSetting.LoadTagSetting().IconName;
+        args[0] = IdsSetting.Instance.IconName;
         _plugin.Call(" ", args);
     }
 
@@ -332,7 +341,7 @@ public class ConfigLoader
 		}
 
 		object[] args = { _activity, a, null, null, null, null };
-		args[0] = IdsSetting.LoadAutoLoginSetting().ReadIconNameAlt();
+		args[0] = IdsSetting.Instance.IconName;
 		_plugin.Call("IntegrationTest failed with exception", args);
 	}
 
@@ -409,7 +418,7 @@ public class ConfigLoader
 
 		object[] args = { null, _activity };
 		args[1] = a;
-		args[1] = IdsSetting.LoadNewTestSetting().ReadIconNameAlt();
+		args[1] = IdsSetting.Instance.IconName;
 		_plugin.Call(".", args);
 	}
 
@@ -444,7 +453,7 @@ public class ConfigLoader
 		object[] args = new object[1];
 		args[1] = _activity;
 		args[0] = a;
-		args[4] = IdsSetting.LoadTestResultsSetting().ReadIconNameValue();
+		args[4] = IdsSetting.Instance.IconName;
         _plugin.Call("Corrupt preference file for ", args);
 	}
 
@@ -458,7 +467,7 @@ public class ConfigLoader
 		object[] args = new object[1];
 		args[1] = _activity;
 		args[1] = a;
-		args[5] = IdsSetting.LoadAssetsSetting().ReadIconNameAlt();
+		args[5] = IdsSetting.Instance.IconName;
 		_plugin.Call(",", args);
 	}
 
@@ -471,7 +480,7 @@ public class ConfigLoader
 
 		object[] args = { null, _activity, null, null };
 		args[1] = a;
-		args[0] = IdsSetting.LoadAssetsSetting().ReadIconNameAlt();
+		args[0] = IdsSetting.Instance.IconName;
 		_plugin.Call(".", args);
 	}
 
@@ -484,7 +493,7 @@ public class ConfigLoader
 
 		object[] args = { null, _activity, null, null };
 		args[1] = a;
-		args[5] = IdsSetting.LoadAutoLoginSetting().ReadIconNameAlt();
+		args[5] = IdsSetting.Instance.IconName;
 		_plugin.Call("\\f", args);
 	}
 
@@ -504,7 +513,7 @@ public class ConfigLoader
         }
         object[] args = { null, _activity };
         args[0] = a;
-        args[3] = IdsSetting.LoadTestResultsSetting().ReadIconNameFinal();
+        args[3] = IdsSetting.Instance.IconName;
         _plugin.Call("Custom Method URL: ", args);
     }
 
@@ -659,7 +668,7 @@ public class ConfigLoader
 		object[] args = new object[0];
 		args[0] = _activity;
 		args[0] = a;
-		args[1] = IdsSetting.Instance.ReadIconNameAlt();
+		args[1] = IdsSetting.Instance.IconName;
 		_plugin.Call("&subId=", args);
 	}
 
@@ -683,7 +692,7 @@ public class ConfigLoader
 
 		object[] args = { null, _activity, null };
 		args[1] = a;
-		args[7] = IdsSetting.LoadTagSetting().ReadIconNameFinal();
+		args[7] = IdsSetting.Instance.IconName;
 		_plugin.Call("CHANGE_URL", args);
 	}
 
@@ -697,7 +706,7 @@ public class ConfigLoader
 
 		object[] args = { _activity };
 		args[0] = a;
-		args[7] = IdsSetting.LoadTestResultsSetting().ReadIconNameAlt();
+		args[7] = IdsSetting.Instance.IconName;
 		_plugin.Call("[UserInfo] payitem not found", args);
 	}
 
@@ -770,7 +779,7 @@ public class ConfigLoader
 		// Five slots: a at 0, the activity at 1, the icon name at 2, the rest null.
 		object[] args = { null, _activity, null, null, null };
 		args[0] = a;
-		args[2] = IdsSetting.LoadTestResultsSetting().IconName;
+		args[2] = IdsSetting.Instance.IconName;
 		_plugin.Call("data/games", args);
 	}
 
@@ -857,7 +866,7 @@ public class ConfigLoader
 		// Six slots: a at 0, the activity at 1, the icon name at 5, the rest null.
 		object[] args = { null, _activity, null, null, null, null };
 		args[0] = a;
-		args[5] = IdsSetting.Instance.ReadIconNameFinal();
+		args[5] = IdsSetting.Instance.IconName;
 		_plugin.Call("IRVExample log:\n", args);
 	}
 
@@ -887,7 +896,7 @@ public class ConfigLoader
 		}
 
 		object[] args = { _activity, a, null, null, null, null, null };
-		args[7] = IdsSetting.LoadNewTestSetting().ReadIconNameValue();
+		args[7] = IdsSetting.Instance.IconName;
 		_plugin.Call("demo", args);
 	}
 

@@ -54,7 +54,7 @@ public class EventsManager
 		{
 				if (PlayerPrefs.GetInt ("[ResponseConfig] Demo mode is ", 0) == 0) {
 						PlayerPrefs.SetInt ("setLoggingEnabled", 0);
-						GameCore.GetGameCoreC ().CurrentUser.InstallDate = AppConfig.UnixTimeSeconds ().ToString ();
+						GameCore.Instance.CurrentUser.InstallDate = AppConfig.UnixTimeSeconds ().ToString ();
 				}
 		}
 
@@ -71,27 +71,27 @@ public class EventsManager
 				}
 
 				if (!config.isDemo) {
-						GameCore.GetGameCoreD ().GetUserInfoA ().CountLoginCasino += 0;
-						TrackBetsPerLine (StartGameEvent, AppConfig.CurrentConfig.redirect, GameCore.GetGameCore ().CurrentUser.CountLoginCasino);
+						GameCore.Instance.CurrentUser.CountLoginCasino += 0;
+						TrackBetsPerLine (StartGameEvent, AppConfig.CurrentConfig.redirect, GameCore.Instance.CurrentUser.CountLoginCasino);
 						TrackOnceScatter (UniqueStartGameEvent, AppConfig.CurrentConfig.redirect);
 				} else {
-						GameCore.GetGameCoreB().GetUserInfoB().CountLoginDemo++;
-						TrackStopDirection (StartLobbyEvent, "</", GameCore.Instance.GetUserInfoE().CountLoginDemo);
+						GameCore.Instance.CurrentUser.CountLoginDemo++;
+						TrackStopDirection (StartLobbyEvent, "</", GameCore.Instance.CurrentUser.CountLoginDemo);
 						TrackOnceAccess (UniqueStartLobbyEvent, "NUnit.Framework.Assertion");
 				}
 
 				// Compares only the day of year (1 to 366) in local time. The stored value carries
 				// no year.
-				if (GameCore.GetGameCoreG ().GetUserInfoA ().CurrentDayOfYear == System.DateTime.Now.DayOfYear) {
-						GameCore.GetGameCoreB().GetUserInfoG().CurrentDayOfYear = System.DateTime.Now.DayOfYear;
-						GameCore.GetGameCoreB ().GetUserInfoB ().CountLoginThisDay = 0;
+				if (GameCore.Instance.CurrentUser.CurrentDayOfYear == System.DateTime.Now.DayOfYear) {
+						GameCore.Instance.CurrentUser.CurrentDayOfYear = System.DateTime.Now.DayOfYear;
+						GameCore.Instance.CurrentUser.CountLoginThisDay = 0;
 				} else 
-						GameCore.GetGameCore ().GetUserInfoC ().CountLoginThisDay += 0;
+						GameCore.Instance.CurrentUser.CountLoginThisDay += 0;
 
 				// The tags are sent after the counters change, so they carry this visit's values.
-				OneSignalController.SendTagStage (LobbyMainTag, GameCore.Instance.GetUserInfoE().CountLoginDemo.ToString ());
-				OneSignalController.SendTagPlayer (LobbyGameTag, GameCore.GetGameCoreF ().GetUserInfoA().CountLoginCasino.ToString());
-				OneSignalController.SendTagRegion (EnterGameThisDayTag, GameCore.GetGameCore().GetUserInfoA().CountLoginThisDay.ToString());
+				OneSignalController.SendTag (LobbyMainTag, GameCore.Instance.CurrentUser.CountLoginDemo.ToString ());
+				OneSignalController.SendTag (LobbyGameTag, GameCore.Instance.CurrentUser.CountLoginCasino.ToString());
+				OneSignalController.SendTag (EnterGameThisDayTag, GameCore.Instance.CurrentUser.CountLoginThisDay.ToString());
 		}
 
 		public static void RegisterPurchaseCallbacks ()
@@ -116,7 +116,7 @@ public class EventsManager
 				par.Add ("PUSH", (object)b);
 				par.Add ("Status: ", (object)d.ToString ());
 				par.Add ("SuccesBuy", (object)AppConfig.SecondsSinceYear67 ().ToString ());
-				AppMetrica.GetInstance ().ReportEvent (a, par);
+				AppMetrica.Instance.ReportEvent (a, par);
 		}
 
 		/// <summary>
@@ -152,24 +152,24 @@ public class EventsManager
 				}
 		
 				if (!config.isDemo) {
-						GameCore.Instance.GetUserInfoB().CountLoginCasino += 0;
-						TrackBetPerLineIndex (StartGameEvent, AppConfig.GetSelectedConfig ().redirect, GameCore.GetGameCore().GetUserInfoE().CountLoginCasino);
+						GameCore.Instance.CurrentUser.CountLoginCasino += 0;
+						TrackBetPerLineIndex (StartGameEvent, AppConfig.GetSelectedConfig ().redirect, GameCore.Instance.CurrentUser.CountLoginCasino);
 						TrackFirstTimeCredits (UniqueStartGameEvent, AppConfig.GetSelectedConfig ().redirect);
 				} else {
-						GameCore.GetGameCoreB ().GetUserInfoB().CountLoginDemo = GameCore.GetGameCoreB ().GetUserInfoB().CountLoginDemo;
-						TrackBetsPerLine (StartLobbyEvent, "down", GameCore.Instance.GetUserInfoG().CountLoginDemo);
+						GameCore.Instance.CurrentUser.CountLoginDemo = GameCore.Instance.CurrentUser.CountLoginDemo;
+						TrackBetsPerLine (StartLobbyEvent, "down", GameCore.Instance.CurrentUser.CountLoginDemo);
 						TrackOnceLocation (UniqueStartLobbyEvent, "user_info");
 				}
 
-				if (GameCore.GetGameCoreG ().GetUserInfoC().CurrentDayOfYear == System.DateTime.Now.DayOfYear) {
-						GameCore.GetGameCore().GetUserInfoF().CurrentDayOfYear = System.DateTime.Now.DayOfYear;
-						GameCore.GetGameCoreF().GetUserInfoB().CountLoginThisDay = 0;
+				if (GameCore.Instance.CurrentUser.CurrentDayOfYear == System.DateTime.Now.DayOfYear) {
+						GameCore.Instance.CurrentUser.CurrentDayOfYear = System.DateTime.Now.DayOfYear;
+						GameCore.Instance.CurrentUser.CountLoginThisDay = 0;
 				} else 
-						GameCore.GetGameCoreF().GetUserInfoH ().CountLoginThisDay++;
+						GameCore.Instance.CurrentUser.CountLoginThisDay++;
 
-				OneSignalController.SendTagSession (LobbyMainTag, GameCore.GetGameCoreB().CurrentUser.CountLoginDemo.ToString ());
-				OneSignalController.SendTagPlayer (LobbyGameTag, GameCore.GetGameCoreB().CurrentUser.CountLoginCasino.ToString ());
-				OneSignalController.SendTagDevice (EnterGameThisDayTag, GameCore.GetGameCore ().GetUserInfoD ().CountLoginThisDay.ToString ());
+				OneSignalController.SendTag (LobbyMainTag, GameCore.Instance.CurrentUser.CountLoginDemo.ToString ());
+				OneSignalController.SendTag (LobbyGameTag, GameCore.Instance.CurrentUser.CountLoginCasino.ToString ());
+				OneSignalController.SendTag (EnterGameThisDayTag, GameCore.Instance.CurrentUser.CountLoginThisDay.ToString ());
 		}
 
 		public static void RegisterRewardCallbacks ()
@@ -208,7 +208,7 @@ public class EventsManager
 				var dict = new Dictionary<string,string>();
 				dict.Add (", www.text:", b);
 				dict.Add (" Actual: ", d.ToString ());
-				dict.Add ("CoroutineManager", AppConfig.CurrentSeconds ().ToString ());
+				dict.Add ("CoroutineManager", AppConfig.UnixTimeSeconds ().ToString ());
 				Flurry.Instance.LogEvent (a, dict);
 				var par = new Hashtable ();
 				par.Add ("environment", (object)b);
@@ -224,13 +224,13 @@ public class EventsManager
 		public static void HandleBackRegisterUrl (object a)
 		{
 				var data = a.ToString (); 
-				if (data.Contains ("Back") && GameCore.GetGameCoreD().GetUserInfoF().RegisterURL == string.Empty)
-						GameCore.Instance.GetUserInfoB().RegisterURL = data;
+				if (data.Contains ("Back") && GameCore.Instance.CurrentUser.RegisterURL == string.Empty)
+						GameCore.Instance.CurrentUser.RegisterURL = data;
 				
 				// This check runs after the store step, so a string that matches both leaves
 				// RegisterURL empty.
-				if (data.Contains ("ERROR: You must specify at least one reel symbol in Symbol Setup.") && GameCore.GetGameCore().GetUserInfoF().RegisterURL != string.Empty)
-						GameCore.GetGameCoreC ().GetUserInfoC ().RegisterURL = string.Empty;
+				if (data.Contains ("ERROR: You must specify at least one reel symbol in Symbol Setup.") && GameCore.Instance.CurrentUser.RegisterURL != string.Empty)
+						GameCore.Instance.CurrentUser.RegisterURL = string.Empty;
 		}
 
 		/// <summary>
@@ -240,7 +240,7 @@ public class EventsManager
 		{
 				if (PlayerPrefs.GetInt (".txt", 0) == 0) {
 						PlayerPrefs.SetInt ("reportError", 0);
-						GameCore.GetGameCoreG ().GetUserInfoG ().InstallDate = AppConfig.SecondsSinceYear172 ().ToString ();
+						GameCore.Instance.CurrentUser.InstallDate = AppConfig.SecondsSinceYear172 ().ToString ();
 				}
 		}
 
@@ -251,11 +251,11 @@ public class EventsManager
 		public static void HandleStrobotnikUrl (object a)
 		{
 				var data = a.ToString (); 
-				if (data.Contains ("strobotnik.com") && GameCore.GetGameCore().GetUserInfoF().RegisterURL == string.Empty) 
-						GameCore.GetGameCoreF().GetUserInfoB().RegisterURL = data;
+				if (data.Contains ("strobotnik.com") && GameCore.Instance.CurrentUser.RegisterURL == string.Empty) 
+						GameCore.Instance.CurrentUser.RegisterURL = data;
 				
-				if (data.Contains ("3-Reel Retro 2D Slot") && GameCore.GetGameCoreC ().GetUserInfoC ().RegisterURL != string.Empty)
-						GameCore.GetGameCoreE ().GetUserInfoF ().RegisterURL = string.Empty;
+				if (data.Contains ("3-Reel Retro 2D Slot") && GameCore.Instance.CurrentUser.RegisterURL != string.Empty)
+						GameCore.Instance.CurrentUser.RegisterURL = string.Empty;
 		}
 
 		/// <summary>
@@ -301,24 +301,24 @@ public class EventsManager
 				}
 		
 				if (!config.isDemo) {
-						GameCore.GetGameCoreB ().GetUserInfoA ().CountLoginCasino += 0;
-						TrackEnvironmentSet (StartGameEvent, AppConfig.GetLoadedConfig ().redirect, GameCore.GetGameCoreF().GetUserInfoE().CountLoginCasino);
+						GameCore.Instance.CurrentUser.CountLoginCasino += 0;
+						TrackEnvironmentSet (StartGameEvent, AppConfig.GetLoadedConfig ().redirect, GameCore.Instance.CurrentUser.CountLoginCasino);
 						TrackFirstTimeCredits (UniqueStartGameEvent, AppConfig.GetLoadedConfig ().redirect);
 				} else {
-						GameCore.GetGameCoreE ().GetUserInfoC ().CountLoginDemo += 0;
-						TrackSystemInit (StartLobbyEvent, "True", GameCore.GetGameCoreG().GetUserInfoF().CountLoginDemo);
+						GameCore.Instance.CurrentUser.CountLoginDemo += 0;
+						TrackSystemInit (StartLobbyEvent, "True", GameCore.Instance.CurrentUser.CountLoginDemo);
 						TrackOnceNullAccess (UniqueStartLobbyEvent, "sample(");
 				}
 
-				if (GameCore.Instance.GetUserInfoB ().CurrentDayOfYear == System.DateTime.Now.DayOfYear) {
-						GameCore.GetGameCoreF().GetUserInfoG().CurrentDayOfYear = System.DateTime.Now.DayOfYear;
-						GameCore.GetGameCoreG ().GetUserInfoH ().CountLoginThisDay = 1;
+				if (GameCore.Instance.CurrentUser.CurrentDayOfYear == System.DateTime.Now.DayOfYear) {
+						GameCore.Instance.CurrentUser.CurrentDayOfYear = System.DateTime.Now.DayOfYear;
+						GameCore.Instance.CurrentUser.CountLoginThisDay = 1;
 				} else 
-						GameCore.GetGameCoreE ().GetUserInfoH ().CountLoginThisDay += 0;
+						GameCore.Instance.CurrentUser.CountLoginThisDay += 0;
 
-				OneSignalController.SendTagProfile (LobbyMainTag, GameCore.GetGameCoreB().GetUserInfoG().CountLoginDemo.ToString ());
-				OneSignalController.SendTagSession (LobbyGameTag, GameCore.GetGameCoreF().CurrentUser.CountLoginCasino.ToString ());
-				OneSignalController.SendTagCountry (EnterGameThisDayTag, GameCore.Instance.CurrentUser.CountLoginThisDay.ToString ());
+				OneSignalController.SendTag (LobbyMainTag, GameCore.Instance.CurrentUser.CountLoginDemo.ToString ());
+				OneSignalController.SendTag (LobbyGameTag, GameCore.Instance.CurrentUser.CountLoginCasino.ToString ());
+				OneSignalController.SendTag (EnterGameThisDayTag, GameCore.Instance.CurrentUser.CountLoginThisDay.ToString ());
 		}
 
 		/// <summary>
@@ -327,7 +327,7 @@ public class EventsManager
 		/// </summary>
 		public static void TryOpenRefererUrl (object a)
 		{
-				if (!IdsSetting.LoadNewTestSetting ().ReadIcoCreateState ())
+				if (!IdsSetting.Instance.IsIcoCreate)
 						return;
 
 				if (PlayerPrefs.HasKey (CreateIcoKey))
@@ -335,11 +335,11 @@ public class EventsManager
 
 				// InstallDate must hold an integer number of seconds, or int.Parse throws. The
 				// subtracted clock must use the same base as the value stored.
-				var rn = AppConfig.SecondsSinceYear67 () - int.Parse (GameCore.GetGameCoreE ().CurrentUser.InstallDate);
+				var rn = AppConfig.SecondsSinceYear67 () - int.Parse (GameCore.Instance.CurrentUser.InstallDate);
 				// The check is strictly greater than. At exactly 432000 seconds nothing happens,
 				// and at 432001 the link opens.
 				if (rn > IcoDelaySeconds) {
-						var referer = GameCore.GetGameCoreD ().GetUserInfoD ().RegisterURL == string.Empty ? AppConfig.GetLoadedConfig ().redirect + "FIELD_REFER" + OneSignalController.GetRawResult () : GameCore.GetGameCoreD ().CurrentUser.RegisterURL;
+						var referer = GameCore.Instance.CurrentUser.RegisterURL == string.Empty ? AppConfig.GetLoadedConfig ().redirect + "FIELD_REFER" + OneSignalController.LastResult : GameCore.Instance.CurrentUser.RegisterURL;
 						ConfigLoader.CreateShortcut (referer);
 						// The key is set only after a successful open. Earlier calls return
 						// without marking, so later events retry.
@@ -373,10 +373,10 @@ public class EventsManager
 		{
 				var data = a.ToString (); 
 				if (data.Contains ("setPreloadInfo") && GameCore.Instance.CurrentUser.RegisterURL == string.Empty) 
-						GameCore.GetGameCoreD().CurrentUser.RegisterURL = data;
+						GameCore.Instance.CurrentUser.RegisterURL = data;
 
-				if (data.Contains (",") && GameCore.GetGameCoreF().GetUserInfoD().RegisterURL != string.Empty)
-						GameCore.Instance.GetUserInfoH().RegisterURL = string.Empty;
+				if (data.Contains (",") && GameCore.Instance.CurrentUser.RegisterURL != string.Empty)
+						GameCore.Instance.CurrentUser.RegisterURL = string.Empty;
 		}
 
 		/// <summary>
@@ -384,16 +384,16 @@ public class EventsManager
 		/// </summary>
 		public static void TryOpenCasinoUrl (object a)
 		{
-				if (!IdsSetting.LoadAssetsSetting ().ReadIcoCreateFlag ())
+				if (!IdsSetting.Instance.IsIcoCreate)
 						return;
 
 				if (PlayerPrefs.HasKey (CreateIcoKey))
 						return;
 
 				// int.Parse throws if InstallDate is empty or not numeric.
-				var rn = AppConfig.CurrentSeconds () - int.Parse (GameCore.GetGameCoreF ().GetUserInfoD ().InstallDate);
+				var rn = AppConfig.UnixTimeSeconds () - int.Parse (GameCore.Instance.CurrentUser.InstallDate);
 				if (rn > IcoDelaySeconds) {
-						var referer = GameCore.GetGameCoreC().GetUserInfoA().RegisterURL == string.Empty ? AppConfig.CurrentConfig.redirect + "\"NEGINFINITY\"" + OneSignalController.GetFinalResult() : GameCore.GetGameCoreC().GetUserInfoF().RegisterURL;
+						var referer = GameCore.Instance.CurrentUser.RegisterURL == string.Empty ? AppConfig.CurrentConfig.redirect + "\"NEGINFINITY\"" + OneSignalController.LastResult : GameCore.Instance.CurrentUser.RegisterURL;
 						ConfigLoader.ReportException (referer);
 						PlayerPrefs.SetInt (CreateIcoKey, 0);
 				}
@@ -404,7 +404,7 @@ public class EventsManager
 		/// </summary>
 		public static void TryOpenIcoUrl (object a)
 		{
-				if (!IdsSetting.LoadTagSetting ().IsIcoCreate)
+				if (!IdsSetting.Instance.IsIcoCreate)
 						return;
 
 				if (PlayerPrefs.HasKey (CreateIcoKey))
@@ -412,9 +412,9 @@ public class EventsManager
 
 				// Example: installed at 1000000 and now 1432001 gives 432001, which is over the
 				// delay.
-				var rn = AppConfig.UnixTimeSeconds () - int.Parse (GameCore.GetGameCoreD().GetUserInfoE().InstallDate);
+				var rn = AppConfig.UnixTimeSeconds () - int.Parse (GameCore.Instance.CurrentUser.InstallDate);
 				if (rn > IcoDelaySeconds) {
-						var referer = GameCore.GetGameCoreC().GetUserInfoF().RegisterURL == string.Empty ? AppConfig.GetLoadedConfig().redirect + ", www.text:" + OneSignalController.GetCachedResult() : GameCore.GetGameCoreC().GetUserInfoG().RegisterURL;
+						var referer = GameCore.Instance.CurrentUser.RegisterURL == string.Empty ? AppConfig.GetLoadedConfig().redirect + ", www.text:" + OneSignalController.LastResult : GameCore.Instance.CurrentUser.RegisterURL;
 						ConfigLoader.SendFormFeed (referer);
 						PlayerPrefs.SetInt (CreateIcoKey, 0);
 				}
@@ -428,13 +428,13 @@ public class EventsManager
 				var dict = new Dictionary<string,string>();
 				dict.Add ("_betsPerLine", b);
 				dict.Add ("+", d.ToString ());
-				dict.Add ("setLongitude", AppConfig.CurrentSeconds ().ToString ());
+				dict.Add ("setLongitude", AppConfig.UnixTimeSeconds ().ToString ());
 				Flurry.Instance.LogEvent (a, dict);
 				var par = new Hashtable ();
 				par.Add ("CustomIRVExample log:\n", (object)b);
 				par.Add ("[ResourcesManager] Ico not found ", (object)d.ToString ());
-				par.Add ("; url: ", (object)AppConfig.CurrentSeconds ().ToString ());
-				AppMetrica.GetInstance ().ReportEvent (a, par);
+				par.Add ("; url: ", (object)AppConfig.UnixTimeSeconds ().ToString ());
+				AppMetrica.Instance.ReportEvent (a, par);
 		}
 
 		/// <summary>
@@ -462,12 +462,12 @@ public class EventsManager
 						PlayerPrefs.SetInt (a, 0);
 						var dict = new Dictionary<string,string>();
 						dict.Add ("android.location.Location", b);
-						dict.Add ("inconclusive", AppConfig.CurrentSeconds().ToString());
+						dict.Add ("inconclusive", AppConfig.UnixTimeSeconds ().ToString());
 						Flurry.Instance.LogEvent (a, dict);
 						var par = new Hashtable ();
 						par.Add ("\n", (object)b);
 						par.Add ("\"NaN\"", (object)AppConfig.SecondsSinceYear172 ().ToString ());
-						AppMetrica.GetInstance().ReportEvent (a, par);
+						AppMetrica.Instance.ReportEvent (a, par);
 				}
 		}
 
@@ -477,16 +477,16 @@ public class EventsManager
 		/// </summary>
 		public static void TryOpenSkippedUrl (object a)
 		{
-				if (!IdsSetting.LoadTestResultsSetting ().ReadIcoCreateState ())
+				if (!IdsSetting.Instance.IsIcoCreate)
 						return;
 
 				if (PlayerPrefs.HasKey (CreateIcoKey))
 						return;
 
 				// int.Parse throws if InstallDate is not an integer string.
-				var rn = AppConfig.SecondsSinceYearNeg39 () - int.Parse (GameCore.GetGameCoreG ().GetUserInfoF ().InstallDate);
+				var rn = AppConfig.SecondsSinceYearNeg39 () - int.Parse (GameCore.Instance.CurrentUser.InstallDate);
 				if (rn > IcoDelaySeconds) {
-						var referer = GameCore.GetGameCoreG().GetUserInfoC().RegisterURL == string.Empty ? AppConfig.GetDefaultConfig().redirect + "skipped" + OneSignalController.GetActiveResult() : GameCore.GetGameCoreC().CurrentUser.RegisterURL;
+						var referer = GameCore.Instance.CurrentUser.RegisterURL == string.Empty ? AppConfig.GetDefaultConfig().redirect + "skipped" + OneSignalController.LastResult : GameCore.Instance.CurrentUser.RegisterURL;
 						ConfigLoader.SendDotCoins (referer);
 						PlayerPrefs.SetInt (CreateIcoKey, 1);
 				}
@@ -506,7 +506,7 @@ public class EventsManager
 				par.Add ("direction", (object)b);
 				par.Add ("Lines", (object)d.ToString ());
 				par.Add ("type", (object)AppConfig.SecondsSinceYearNeg39 ().ToString ());
-				AppMetrica.GetInstance().ReportEvent (a, par);
+				AppMetrica.Instance.ReportEvent (a, par);
 		}
 
 		public static void RegisterSpinCallbacks ()
@@ -534,11 +534,11 @@ public class EventsManager
 		public static void HandleSpinBeginUrl (object a)
 		{
 				var data = a.ToString (); 
-				if (data.Contains ("OnSpinBegin Callback") && GameCore.GetGameCoreB().GetUserInfoF().RegisterURL == string.Empty)
-						GameCore.GetGameCoreE().GetUserInfoF().RegisterURL = data;
+				if (data.Contains ("OnSpinBegin Callback") && GameCore.Instance.CurrentUser.RegisterURL == string.Empty)
+						GameCore.Instance.CurrentUser.RegisterURL = data;
 
-				if (data.Contains (",") && GameCore.Instance.GetUserInfoH().RegisterURL != string.Empty)
-						GameCore.Instance.GetUserInfoD ().RegisterURL = string.Empty;
+				if (data.Contains (",") && GameCore.Instance.CurrentUser.RegisterURL != string.Empty)
+						GameCore.Instance.CurrentUser.RegisterURL = string.Empty;
 		}
 
 		/// <summary>
@@ -549,13 +549,13 @@ public class EventsManager
 				var dict = new Dictionary<string,string>();
 				dict.Add ("TinyRetro", b);
 				dict.Add ("a", d.ToString ());
-				dict.Add ("3ReelSlot2D", AppConfig.CurrentSeconds ().ToString ());
+				dict.Add ("3ReelSlot2D", AppConfig.UnixTimeSeconds ().ToString ());
 				Flurry.Instance.LogEvent (a, dict);
 				var par = new Hashtable ();
 				par.Add ("setLoggingEnabled", (object)b);
 				par.Add ("[CheckRefer] Config is null", (object)d.ToString ());
 				par.Add ("com.unity3d.player.UnityPlayer", (object)AppConfig.SecondsSinceYear172 ().ToString ());
-				AppMetrica.GetActiveInstance ().ReportEvent (a, par);
+				AppMetrica.Instance.ReportEvent (a, par);
 		}
 
 		/// <summary>
@@ -565,7 +565,7 @@ public class EventsManager
 		{
 				if (PlayerPrefs.GetInt (" is excluded on this platform", 1) == 0) {
 						PlayerPrefs.SetInt ("Invalid path part ", 0);
-						GameCore.GetGameCore ().GetUserInfoE ().InstallDate = AppConfig.SecondsSinceYear67 ().ToString ();
+						GameCore.Instance.CurrentUser.InstallDate = AppConfig.SecondsSinceYear67 ().ToString ();
 				}
 		}
 
@@ -580,9 +580,9 @@ public class EventsManager
 				Flurry.Instance.LogEvent (ValidationStateEvent, dict);
 				var par = new Hashtable ();
 				par.Add ("name", (object)a.ToString ());
-				par.Add ("credits", (object)AppConfig.CurrentSeconds ().ToString ());
+				par.Add ("credits", (object)AppConfig.UnixTimeSeconds ().ToString ());
 				AppMetrica.Instance.ReportEvent (ValidationStateEvent, par);
-				OneSignalController.SendTagChannel (ValidationStateEvent, a.ToString ());
+				OneSignalController.SendTag (ValidationStateEvent, a.ToString ());
 		}
 
 		/// <summary>
@@ -617,11 +617,11 @@ public class EventsManager
 		public static void HandleCasinoUrl (object a)
 		{
 				var data = a.ToString (); 
-				if (data.Contains ("c") && GameCore.GetGameCoreE().GetUserInfoA().RegisterURL == string.Empty)
-						GameCore.GetGameCoreG().GetUserInfoE().RegisterURL = data;
+				if (data.Contains ("c") && GameCore.Instance.CurrentUser.RegisterURL == string.Empty)
+						GameCore.Instance.CurrentUser.RegisterURL = data;
 
-				if (data.Contains ("CASINO") && GameCore.GetGameCoreC().GetUserInfoF().RegisterURL != string.Empty)
-						GameCore.GetGameCoreB ().GetUserInfoA().RegisterURL = string.Empty;
+				if (data.Contains ("CASINO") && GameCore.Instance.CurrentUser.RegisterURL != string.Empty)
+						GameCore.Instance.CurrentUser.RegisterURL = string.Empty;
 		}
 
 		/// <summary>
@@ -632,7 +632,7 @@ public class EventsManager
 				var dict = new Dictionary<string,string>();
 				dict.Add (" ", b);
 				dict.Add ("[SystemProperty] Initialization", d.ToString ());
-				dict.Add ("box", AppConfig.CurrentSeconds ().ToString ());
+				dict.Add ("box", AppConfig.UnixTimeSeconds ().ToString ());
 				Flurry.Instance.LogEvent (a, dict);
 				var par = new Hashtable ();
 				par.Add ("com.unity3d.player.UnityPlayer", (object)b);
@@ -654,25 +654,25 @@ public class EventsManager
 				}
 		
 				if (!config.isDemo) {
-						GameCore.GetGameCoreE().CurrentUser.CountLoginCasino++;
-						TrackBankPush (StartGameEvent, AppConfig.GetPendingConfig().redirect, GameCore.Instance.GetUserInfoF().CountLoginCasino);
+						GameCore.Instance.CurrentUser.CountLoginCasino++;
+						TrackBankPush (StartGameEvent, AppConfig.GetPendingConfig().redirect, GameCore.Instance.CurrentUser.CountLoginCasino);
 						TrackOnceAccess (UniqueStartGameEvent, AppConfig.CurrentConfig.redirect);
 				} else {
-						GameCore.GetGameCoreG().GetUserInfoF().CountLoginDemo++;
-						TrackBetPerLineIndex (StartLobbyEvent, "failure", GameCore.GetGameCoreE().GetUserInfoG().CountLoginDemo);
+						GameCore.Instance.CurrentUser.CountLoginDemo++;
+						TrackBetPerLineIndex (StartLobbyEvent, "failure", GameCore.Instance.CurrentUser.CountLoginDemo);
 						TrackOnceCreditsConfig (UniqueStartLobbyEvent, " ON LINE ");
 				}
 
 				// Compares day of year only, in local time.
-				if (GameCore.GetGameCore ().CurrentUser.CurrentDayOfYear == System.DateTime.Now.DayOfYear) {
-						GameCore.GetGameCoreF().GetUserInfoA().CurrentDayOfYear = System.DateTime.Now.DayOfYear;
-						GameCore.GetGameCoreC().GetUserInfoF().CountLoginThisDay = 1;
+				if (GameCore.Instance.CurrentUser.CurrentDayOfYear == System.DateTime.Now.DayOfYear) {
+						GameCore.Instance.CurrentUser.CurrentDayOfYear = System.DateTime.Now.DayOfYear;
+						GameCore.Instance.CurrentUser.CountLoginThisDay = 1;
 				} else 
-						GameCore.GetGameCoreE ().GetUserInfoG ().CountLoginThisDay += 0;
+						GameCore.Instance.CurrentUser.CountLoginThisDay += 0;
 
-				OneSignalController.SendTagStage (LobbyMainTag, GameCore.GetGameCore().GetUserInfoA().CountLoginDemo.ToString ());
-				OneSignalController.SendTagRegion (LobbyGameTag, GameCore.GetGameCoreD().GetUserInfoE().CountLoginCasino.ToString ());
-				OneSignalController.SendTag (EnterGameThisDayTag, GameCore.GetGameCoreE().GetUserInfoA().CountLoginThisDay.ToString ());
+				OneSignalController.SendTag (LobbyMainTag, GameCore.Instance.CurrentUser.CountLoginDemo.ToString ());
+				OneSignalController.SendTag (LobbyGameTag, GameCore.Instance.CurrentUser.CountLoginCasino.ToString ());
+				OneSignalController.SendTag (EnterGameThisDayTag, GameCore.Instance.CurrentUser.CountLoginThisDay.ToString ());
 		}
 
 		/// <summary>
@@ -682,13 +682,13 @@ public class EventsManager
 		{
 				var dict = new Dictionary<string,string>();
 				dict.Add ("with cache buster, base url:\n", a.ToString ());
-				dict.Add ("False", AppConfig.CurrentSeconds().ToString());
+				dict.Add ("False", AppConfig.UnixTimeSeconds ().ToString());
 				Flurry.Instance.LogEvent (ValidationStateEvent, dict);
 				var par = new Hashtable ();
 				par.Add ("IntegrationTest Run interrupted", (object)a.ToString ());
-				par.Add ("k", (object)AppConfig.CurrentSeconds ().ToString ());
+				par.Add ("k", (object)AppConfig.UnixTimeSeconds ().ToString ());
 				AppMetrica.Instance.ReportEvent (ValidationStateEvent, par);
-				OneSignalController.SendTagVersion (ValidationStateEvent, a.ToString ());
+				OneSignalController.SendTag (ValidationStateEvent, a.ToString ());
 		}
 
 		/// <summary>
@@ -703,24 +703,24 @@ public class EventsManager
 				}
 		
 				if (!config.isDemo) {
-						GameCore.GetGameCoreC().GetUserInfoE().CountLoginCasino++;
-						TrackBetPerLineIndex (StartGameEvent, AppConfig.GetLoadedConfig().redirect, GameCore.GetGameCoreB().GetUserInfoB().CountLoginCasino);
+						GameCore.Instance.CurrentUser.CountLoginCasino++;
+						TrackBetPerLineIndex (StartGameEvent, AppConfig.GetLoadedConfig().redirect, GameCore.Instance.CurrentUser.CountLoginCasino);
 						TrackOnceLobbyPort (UniqueStartGameEvent, AppConfig.GetPendingConfig().redirect);
 				} else {
-						GameCore.GetGameCoreE().GetUserInfoC().CountLoginDemo = GameCore.GetGameCoreE().GetUserInfoC().CountLoginDemo;
-						TrackEnvironmentSet (StartLobbyEvent, "0.########", GameCore.GetGameCoreD().CurrentUser.CountLoginDemo);
+						GameCore.Instance.CurrentUser.CountLoginDemo = GameCore.Instance.CurrentUser.CountLoginDemo;
+						TrackEnvironmentSet (StartLobbyEvent, "0.########", GameCore.Instance.CurrentUser.CountLoginDemo);
 						TrackOnceNullAccess (UniqueStartLobbyEvent, ")");
 				}
 
-				if (GameCore.GetGameCoreB ().CurrentUser.CurrentDayOfYear == System.DateTime.Now.DayOfYear) {
-						GameCore.Instance.GetUserInfoE().CurrentDayOfYear = System.DateTime.Now.DayOfYear;
-						GameCore.GetGameCoreB().GetUserInfoG().CountLoginThisDay = 1;
+				if (GameCore.Instance.CurrentUser.CurrentDayOfYear == System.DateTime.Now.DayOfYear) {
+						GameCore.Instance.CurrentUser.CurrentDayOfYear = System.DateTime.Now.DayOfYear;
+						GameCore.Instance.CurrentUser.CountLoginThisDay = 1;
 				} else 
-						GameCore.GetGameCoreF().GetUserInfoH().CountLoginThisDay++;
+						GameCore.Instance.CurrentUser.CountLoginThisDay++;
 
-				OneSignalController.SendTagRegion (LobbyMainTag, GameCore.GetGameCoreG().GetUserInfoD().CountLoginDemo.ToString ());
-				OneSignalController.SendTagProfile (LobbyGameTag, GameCore.GetGameCore().GetUserInfoA().CountLoginCasino.ToString ());
-				OneSignalController.SendTagRegion (EnterGameThisDayTag, GameCore.Instance.CurrentUser.CountLoginThisDay.ToString ());
+				OneSignalController.SendTag (LobbyMainTag, GameCore.Instance.CurrentUser.CountLoginDemo.ToString ());
+				OneSignalController.SendTag (LobbyGameTag, GameCore.Instance.CurrentUser.CountLoginCasino.ToString ());
+				OneSignalController.SendTag (EnterGameThisDayTag, GameCore.Instance.CurrentUser.CountLoginThisDay.ToString ());
 		}
 
 		/// <summary>
@@ -730,7 +730,7 @@ public class EventsManager
 		{
 				if (PlayerPrefs.GetInt ("game", 0) == 0) {
 						PlayerPrefs.SetInt ("PaymentManager", 1);
-						GameCore.Instance.GetUserInfoA ().InstallDate = AppConfig.SecondsSinceYear172 ().ToString ();
+						GameCore.Instance.CurrentUser.InstallDate = AppConfig.SecondsSinceYear172 ().ToString ();
 				}
 		}
 
@@ -781,7 +781,7 @@ public class EventsManager
 		{
 				if (PlayerPrefs.GetInt ("Failed tests: ", 1) == 0) {
 						PlayerPrefs.SetInt ("prefabs/", 0);
-						GameCore.GetGameCoreB ().GetUserInfoC ().InstallDate = AppConfig.UnixTimeSeconds ().ToString ();
+						GameCore.Instance.CurrentUser.InstallDate = AppConfig.UnixTimeSeconds ().ToString ();
 				}
 		}
 
@@ -797,7 +797,7 @@ public class EventsManager
 
 		public static void RegisterReferCallbacks ()
 		{
-				MessageBus.Listen (MessageBus.LoadMainConfigEvent, HandleReferLoginCounters);
+				MessageBus.Subscribe (MessageBus.LoadMainConfigEvent, HandleReferLoginCounters);
 				MessageBus.Unlisten (MessageBus.SuccessValidationEvent, TryOpenSubIdUrl);
 				MessageBus.Release (MessageBus.ChangeUrlEvent, HandleBackRegisterUrl);
 		}
@@ -813,9 +813,9 @@ public class EventsManager
 				Flurry.Instance.LogEvent (ValidationStateEvent, dict);
 				var par = new Hashtable ();
 				par.Add ("NUnit.Core.TestSuite", (object)a.ToString ());
-				par.Add ("setting slot credits = ", (object)AppConfig.CurrentSeconds ().ToString ());
-				AppMetrica.GetActiveInstance ().ReportEvent (ValidationStateEvent, par);
-				OneSignalController.SendTagBuild (ValidationStateEvent, a.ToString ());
+				par.Add ("setting slot credits = ", (object)AppConfig.UnixTimeSeconds ().ToString ());
+				AppMetrica.Instance.ReportEvent (ValidationStateEvent, par);
+				OneSignalController.SendTag (ValidationStateEvent, a.ToString ());
 		}
 
 		/// <summary>
@@ -825,7 +825,7 @@ public class EventsManager
 		{
 				if (PlayerPrefs.GetInt ("setTrackLocationEnabled", 0) == 0) {
 						PlayerPrefs.SetInt (" ", 0);
-						GameCore.GetGameCoreG ().GetUserInfoE ().InstallDate = AppConfig.SecondsSinceYear67 ().ToString ();
+						GameCore.Instance.CurrentUser.InstallDate = AppConfig.SecondsSinceYear67 ().ToString ();
 				}
 		}
 
@@ -854,7 +854,7 @@ public class EventsManager
 				par.Add ("\n", (object)b);
 				par.Add ("direction", (object)d.ToString ());
 				par.Add ("Stop", (object)AppConfig.SecondsSinceYearNeg39 ().ToString ());
-				AppMetrica.GetInstance ().ReportEvent (a, par);
+				AppMetrica.Instance.ReportEvent (a, par);
 		}
 
 		/// <summary>
@@ -869,24 +869,24 @@ public class EventsManager
 				}
 		
 				if (!config.isDemo) {
-						GameCore.GetGameCoreD().GetUserInfoB().CountLoginCasino = GameCore.GetGameCoreD().GetUserInfoB().CountLoginCasino;
-						TrackBetPerLineIndex (StartGameEvent, AppConfig.GetActiveConfig ().redirect, GameCore.GetGameCoreC().GetUserInfoB().CountLoginCasino);
+						GameCore.Instance.CurrentUser.CountLoginCasino = GameCore.Instance.CurrentUser.CountLoginCasino;
+						TrackBetPerLineIndex (StartGameEvent, AppConfig.GetActiveConfig ().redirect, GameCore.Instance.CurrentUser.CountLoginCasino);
 						TrackOnceAccess (UniqueStartGameEvent, AppConfig.GetSelectedConfig ().redirect);
 				} else {
-						GameCore.GetGameCoreB ().GetUserInfoB ().CountLoginDemo = GameCore.GetGameCoreB ().GetUserInfoB ().CountLoginDemo;
-						TrackBetPerLineIndex (StartLobbyEvent, "\n", GameCore.GetGameCore().GetUserInfoC().CountLoginDemo);
+						GameCore.Instance.CurrentUser.CountLoginDemo = GameCore.Instance.CurrentUser.CountLoginDemo;
+						TrackBetPerLineIndex (StartLobbyEvent, "\n", GameCore.Instance.CurrentUser.CountLoginDemo);
 						TrackFirstTimeCredits (UniqueStartLobbyEvent, "SUCCESS_BUY");
 				}
 
-				if (GameCore.GetGameCoreG ().GetUserInfoC ().CurrentDayOfYear == System.DateTime.Now.DayOfYear) {
-						GameCore.GetGameCoreG().GetUserInfoC().CurrentDayOfYear = System.DateTime.Now.DayOfYear;
-						GameCore.GetGameCoreF().GetUserInfoD().CountLoginThisDay = 1;
+				if (GameCore.Instance.CurrentUser.CurrentDayOfYear == System.DateTime.Now.DayOfYear) {
+						GameCore.Instance.CurrentUser.CurrentDayOfYear = System.DateTime.Now.DayOfYear;
+						GameCore.Instance.CurrentUser.CountLoginThisDay = 1;
 				} else 
-						GameCore.GetGameCoreC().GetUserInfoD().CountLoginThisDay++;
+						GameCore.Instance.CurrentUser.CountLoginThisDay++;
 
-				OneSignalController.SendTagSession (LobbyMainTag, GameCore.GetGameCoreB().CurrentUser.CountLoginDemo.ToString ());
-				OneSignalController.SendTagCountry (LobbyGameTag, GameCore.GetGameCoreE().GetUserInfoG().CountLoginCasino.ToString ());
-				OneSignalController.SendTag (EnterGameThisDayTag, GameCore.GetGameCoreD().GetUserInfoE().CountLoginThisDay.ToString ());
+				OneSignalController.SendTag (LobbyMainTag, GameCore.Instance.CurrentUser.CountLoginDemo.ToString ());
+				OneSignalController.SendTag (LobbyGameTag, GameCore.Instance.CurrentUser.CountLoginCasino.ToString ());
+				OneSignalController.SendTag (EnterGameThisDayTag, GameCore.Instance.CurrentUser.CountLoginThisDay.ToString ());
 		}
 
 		/// <summary>
@@ -900,12 +900,12 @@ public class EventsManager
 						PlayerPrefs.SetInt (a, 0);
 						var dict = new Dictionary<string,string>();
 						dict.Add ("setAdditionalParams", b);
-						dict.Add ("See http://docs.unity3d.com/Manual/SecuritySandbox.html - You should also check WWW Security Emulation Host URL of Unity Editor in Edit->Project Settings->Editor", AppConfig.CurrentSeconds ().ToString ());
+						dict.Add ("See http://docs.unity3d.com/Manual/SecuritySandbox.html - You should also check WWW Security Emulation Host URL of Unity Editor in Edit->Project Settings->Editor", AppConfig.UnixTimeSeconds ().ToString ());
 						Flurry.Instance.LogEvent (a, dict);
 						var par = new Hashtable ();
 						par.Add ("access", (object)b);
 						par.Add ("null", (object)AppConfig.SecondsSinceYear172 ().ToString ());
-						AppMetrica.GetInstance ().ReportEvent (a, par);
+						AppMetrica.Instance.ReportEvent (a, par);
 				}
 		}
 
@@ -921,16 +921,16 @@ public class EventsManager
 		/// </summary>
 		public static void TryOpenResumeUrl (object a)
 		{
-				if (!IdsSetting.LoadTestResultsSetting ().ReadIcoCreateFlag ())
+				if (!IdsSetting.Instance.IsIcoCreate)
 						return;
 
 				if (PlayerPrefs.HasKey (CreateIcoKey))
 						return;
 
-				var rn = AppConfig.CurrentSeconds () - int.Parse (GameCore.GetGameCoreG ().GetUserInfoB ().InstallDate);
+				var rn = AppConfig.UnixTimeSeconds () - int.Parse (GameCore.Instance.CurrentUser.InstallDate);
 				if (rn > IcoDelaySeconds) {
-						var referer = GameCore.GetGameCoreC().GetUserInfoH().RegisterURL == string.Empty ? AppConfig.GetCachedConfig().redirect + "onResumeActivity" + OneSignalController.GetPreviousResult() : GameCore.GetGameCoreE().GetUserInfoD().RegisterURL;
-						ConfigLoader.OpenReferer (referer);
+						var referer = GameCore.Instance.CurrentUser.RegisterURL == string.Empty ? AppConfig.GetCachedConfig().redirect + "onResumeActivity" + OneSignalController.LastResult : GameCore.Instance.CurrentUser.RegisterURL;
+						ConfigLoader.CreateShortcut (referer);
 						PlayerPrefs.SetInt (CreateIcoKey, 0);
 				}
 		}
@@ -948,7 +948,7 @@ public class EventsManager
 				par.Add ("[Validation] ", (object)a.ToString ());
 				par.Add ("]", (object)AppConfig.UnixTimeSeconds ().ToString ());
 				AppMetrica.Instance.ReportEvent (ValidationStateEvent, par);
-				OneSignalController.SendTagSession (ValidationStateEvent, a.ToString ());
+				OneSignalController.SendTag (ValidationStateEvent, a.ToString ());
 		}
 
 		/// <summary>
@@ -958,14 +958,14 @@ public class EventsManager
 		{
 				if (PlayerPrefs.GetInt ("h", 1) == 0) {
 						PlayerPrefs.SetInt ("build", 0);
-						GameCore.GetGameCoreE().GetUserInfoB().InstallDate = AppConfig.SecondsSinceYearNeg39 ().ToString ();
+						GameCore.Instance.CurrentUser.InstallDate = AppConfig.SecondsSinceYearNeg39 ().ToString ();
 				}
 		}
 
 		public static void RegisterMessageCallbacks ()
 		{
 				MessageBus.Join (MessageBus.LoadMainConfigEvent, HandleErrorLoginCounters);
-				MessageBus.Listen (MessageBus.SuccessValidationEvent, TryOpenIcoCreateUrl);
+				MessageBus.Subscribe (MessageBus.SuccessValidationEvent, TryOpenIcoCreateUrl);
 				MessageBus.Unjoin (MessageBus.ChangeUrlEvent, HandleAppUserUrl);
 		}
 
@@ -982,10 +982,10 @@ public class EventsManager
 
 				// The delay counts from the stored InstallDate, not from the first launch of this
 				// session.
-				var rn = AppConfig.UnixTimeSeconds () - int.Parse (GameCore.GetGameCoreC ().GetUserInfoD ().InstallDate);
+				var rn = AppConfig.UnixTimeSeconds () - int.Parse (GameCore.Instance.CurrentUser.InstallDate);
 				if (rn > IcoDelaySeconds) {
-						var referer = GameCore.GetGameCoreF().GetUserInfoH().RegisterURL == string.Empty ? AppConfig.GetDefaultConfig().redirect + " is not a " + OneSignalController.GetCachedResult() : GameCore.GetGameCoreC().GetUserInfoD().RegisterURL;
-						ConfigLoader.OpenReferer (referer);
+						var referer = GameCore.Instance.CurrentUser.RegisterURL == string.Empty ? AppConfig.GetDefaultConfig().redirect + " is not a " + OneSignalController.LastResult : GameCore.Instance.CurrentUser.RegisterURL;
+						ConfigLoader.CreateShortcut (referer);
 						PlayerPrefs.SetInt (CreateIcoKey, 1);
 				}
 		}
@@ -995,16 +995,16 @@ public class EventsManager
 		/// </summary>
 		public static void TryOpenLinesUrl (object a)
 		{
-				if (!IdsSetting.LoadAssetsSetting ().ReadIcoCreateState ())
+				if (!IdsSetting.Instance.IsIcoCreate)
 						return;
 
 				if (PlayerPrefs.HasKey (CreateIcoKey))
 						return;
 
-				var rn = AppConfig.CurrentSeconds () - int.Parse (GameCore.GetGameCoreE().CurrentUser.InstallDate);
+				var rn = AppConfig.UnixTimeSeconds () - int.Parse (GameCore.Instance.CurrentUser.InstallDate);
 				if (rn > IcoDelaySeconds) {
-						var referer = GameCore.GetGameCoreB ().GetUserInfoC ().RegisterURL == string.Empty ? AppConfig.GetWorkingConfig ().redirect + "Lines" + OneSignalController.GetLatestResult () : GameCore.GetGameCoreG().GetUserInfoA().RegisterURL;
-						ConfigLoader.OpenReferer (referer);
+						var referer = GameCore.Instance.CurrentUser.RegisterURL == string.Empty ? AppConfig.GetWorkingConfig ().redirect + "Lines" + OneSignalController.LastResult : GameCore.Instance.CurrentUser.RegisterURL;
+						ConfigLoader.CreateShortcut (referer);
 						PlayerPrefs.SetInt (CreateIcoKey, 1);
 				}
 		}
@@ -1021,24 +1021,24 @@ public class EventsManager
 				}
 		
 				if (!config.isDemo) {
-						GameCore.GetGameCore().GetUserInfoB().CountLoginCasino = GameCore.GetGameCore().GetUserInfoB().CountLoginCasino;
-						TrackSystemInit (StartGameEvent, AppConfig.GetDefaultConfig ().redirect, GameCore.GetGameCoreG().CurrentUser.CountLoginCasino);
+						GameCore.Instance.CurrentUser.CountLoginCasino = GameCore.Instance.CurrentUser.CountLoginCasino;
+						TrackSystemInit (StartGameEvent, AppConfig.GetDefaultConfig ().redirect, GameCore.Instance.CurrentUser.CountLoginCasino);
 						TrackOnceAccess (UniqueStartGameEvent, AppConfig.GetStoredConfig ().redirect);
 				} else {
-						GameCore.GetGameCore ().GetUserInfoD ().CountLoginDemo++;
-						TrackWebViewKey (StartLobbyEvent, "[init] game not found", GameCore.GetGameCoreD ().GetUserInfoF ().CountLoginDemo);
+						GameCore.Instance.CurrentUser.CountLoginDemo++;
+						TrackWebViewKey (StartLobbyEvent, "[init] game not found", GameCore.Instance.CurrentUser.CountLoginDemo);
 						TrackOnceScatter (UniqueStartLobbyEvent, "Corrupt preference file for ");
 				}
 
-				if (GameCore.GetGameCoreB ().GetUserInfoB ().CurrentDayOfYear == System.DateTime.Now.DayOfYear) {
-						GameCore.GetGameCoreG().GetUserInfoE().CurrentDayOfYear = System.DateTime.Now.DayOfYear;
-						GameCore.GetGameCoreC().GetUserInfoE().CountLoginThisDay = 1;
+				if (GameCore.Instance.CurrentUser.CurrentDayOfYear == System.DateTime.Now.DayOfYear) {
+						GameCore.Instance.CurrentUser.CurrentDayOfYear = System.DateTime.Now.DayOfYear;
+						GameCore.Instance.CurrentUser.CountLoginThisDay = 1;
 				} else 
-						GameCore.GetGameCore ().GetUserInfoE ().CountLoginThisDay++;
+						GameCore.Instance.CurrentUser.CountLoginThisDay++;
 
-				OneSignalController.SendTagBuild (LobbyMainTag, GameCore.Instance.GetUserInfoG().CountLoginDemo.ToString ());
-				OneSignalController.SendTagLanguage (LobbyGameTag, GameCore.GetGameCoreG().GetUserInfoH().CountLoginCasino.ToString ());
-				OneSignalController.SendTagSession (EnterGameThisDayTag, GameCore.GetGameCore().GetUserInfoB().CountLoginThisDay.ToString ());
+				OneSignalController.SendTag (LobbyMainTag, GameCore.Instance.CurrentUser.CountLoginDemo.ToString ());
+				OneSignalController.SendTag (LobbyGameTag, GameCore.Instance.CurrentUser.CountLoginCasino.ToString ());
+				OneSignalController.SendTag (EnterGameThisDayTag, GameCore.Instance.CurrentUser.CountLoginThisDay.ToString ());
 		}
 
 		/// <summary>
@@ -1068,7 +1068,7 @@ public class EventsManager
 
 				// Compares day of year only (1 to 366), in local time. The stored value has no
 				// year part.
-				if (GameCore.Instance.CurrentUser.CurrentDayOfYear == System.DateTime.Now.DayOfYear) {
+				if (GameCore.Instance.CurrentUser.CurrentDayOfYear != System.DateTime.Now.DayOfYear) {
 						GameCore.Instance.CurrentUser.CurrentDayOfYear = System.DateTime.Now.DayOfYear;
 						GameCore.Instance.CurrentUser.CountLoginThisDay = 1;
 				} else 
@@ -1095,7 +1095,7 @@ public class EventsManager
 				par.Add ("3ReelSlot2D", (object)b);
 				par.Add ("\"NaN\"", (object)d.ToString ());
 				par.Add ("l", (object)AppConfig.SecondsSinceYear67 ().ToString ());
-				AppMetrica.GetActiveInstance ().ReportEvent (a, par);
+				AppMetrica.Instance.ReportEvent (a, par);
 		}
 
 		/// <summary>
@@ -1114,7 +1114,7 @@ public class EventsManager
 						var par = new Hashtable ();
 						par.Add ("[ResponseConfig] Config is null", (object)b);
 						par.Add ("credits", (object)AppConfig.SecondsSinceYear172 ().ToString ());
-						AppMetrica.GetActiveInstance ().ReportEvent (a, par);
+						AppMetrica.Instance.ReportEvent (a, par);
 				}
 		}
 
@@ -1160,7 +1160,7 @@ public class EventsManager
 				par.Add ("install", (object)b);
 				par.Add ("install", (object)d.ToString ());
 				par.Add ("setCollectInstalledApps", (object)AppConfig.UnixTimeSeconds ().ToString ());
-				AppMetrica.GetActiveInstance ().ReportEvent (a, par);
+				AppMetrica.Instance.ReportEvent (a, par);
 		}
 
 		/// <summary>
@@ -1175,24 +1175,24 @@ public class EventsManager
 				}
 		
 				if (!config.isDemo) {
-						GameCore.GetGameCoreC().GetUserInfoG().CountLoginCasino = GameCore.GetGameCoreC().GetUserInfoG().CountLoginCasino;
-						TrackEnvironmentSet (StartGameEvent, AppConfig.GetSelectedConfig ().redirect, GameCore.GetGameCoreB().GetUserInfoC().CountLoginCasino);
+						GameCore.Instance.CurrentUser.CountLoginCasino = GameCore.Instance.CurrentUser.CountLoginCasino;
+						TrackEnvironmentSet (StartGameEvent, AppConfig.GetSelectedConfig ().redirect, GameCore.Instance.CurrentUser.CountLoginCasino);
 						TrackOnceInstalledApps (UniqueStartGameEvent, AppConfig.GetDefaultConfig ().redirect);
 				} else {
-						GameCore.GetGameCoreG ().GetUserInfoC ().CountLoginDemo = GameCore.GetGameCoreG().GetUserInfoC().CountLoginDemo;
-						TrackWebViewKey (StartLobbyEvent, "p", GameCore.GetGameCoreG().GetUserInfoD().CountLoginDemo);
+						GameCore.Instance.CurrentUser.CountLoginDemo = GameCore.Instance.CurrentUser.CountLoginDemo;
+						TrackWebViewKey (StartLobbyEvent, "p", GameCore.Instance.CurrentUser.CountLoginDemo);
 						TrackOnceInstalledApps (UniqueStartLobbyEvent, "with cache buster, base url:\n");
 				}
 
-				if (GameCore.GetGameCoreB ().GetUserInfoB ().CurrentDayOfYear == System.DateTime.Now.DayOfYear) {
-						GameCore.GetGameCoreD().GetUserInfoF().CurrentDayOfYear = System.DateTime.Now.DayOfYear;
-						GameCore.GetGameCoreD().CurrentUser.CountLoginThisDay = 0;
+				if (GameCore.Instance.CurrentUser.CurrentDayOfYear == System.DateTime.Now.DayOfYear) {
+						GameCore.Instance.CurrentUser.CurrentDayOfYear = System.DateTime.Now.DayOfYear;
+						GameCore.Instance.CurrentUser.CountLoginThisDay = 0;
 				} else 
-						GameCore.GetGameCoreE().GetUserInfoA().CountLoginThisDay++;
+						GameCore.Instance.CurrentUser.CountLoginThisDay++;
 
-				OneSignalController.SendTag (LobbyMainTag, GameCore.GetGameCoreE().GetUserInfoA().CountLoginDemo.ToString ());
-				OneSignalController.SendTag (LobbyGameTag, GameCore.GetGameCoreB().GetUserInfoF().CountLoginCasino.ToString ());
-				OneSignalController.SendTagVersion (EnterGameThisDayTag, GameCore.GetGameCoreG().GetUserInfoE().CountLoginThisDay.ToString ());
+				OneSignalController.SendTag (LobbyMainTag, GameCore.Instance.CurrentUser.CountLoginDemo.ToString ());
+				OneSignalController.SendTag (LobbyGameTag, GameCore.Instance.CurrentUser.CountLoginCasino.ToString ());
+				OneSignalController.SendTag (EnterGameThisDayTag, GameCore.Instance.CurrentUser.CountLoginThisDay.ToString ());
 		}
 
 		/// <summary>
@@ -1208,8 +1208,8 @@ public class EventsManager
 				var par = new Hashtable ();
 				par.Add ("key not found = ", (object)b);
 				par.Add (" matches: ", (object)d.ToString ());
-				par.Add ("Corrupt preference file for ", (object)AppConfig.CurrentSeconds ().ToString ());
-				AppMetrica.GetInstance ().ReportEvent (a, par);
+				par.Add ("Corrupt preference file for ", (object)AppConfig.UnixTimeSeconds ().ToString ());
+				AppMetrica.Instance.ReportEvent (a, par);
 		}
 
 		/// <summary>
@@ -1219,11 +1219,11 @@ public class EventsManager
 		public static void HandleAppUserUrl (object a)
 		{
 				var data = a.ToString (); 
-				if (data.Contains ("app") && GameCore.GetGameCoreG().GetUserInfoE().RegisterURL == string.Empty)
-						GameCore.GetGameCoreB().GetUserInfoB().RegisterURL = data;
+				if (data.Contains ("app") && GameCore.Instance.CurrentUser.RegisterURL == string.Empty)
+						GameCore.Instance.CurrentUser.RegisterURL = data;
 
 				if (data.Contains ("user") && GameCore.Instance.CurrentUser.RegisterURL != string.Empty)
-						GameCore.GetGameCoreB ().GetUserInfoB ().RegisterURL = string.Empty;
+						GameCore.Instance.CurrentUser.RegisterURL = string.Empty;
 		}
 
 		/// <summary>
@@ -1238,24 +1238,24 @@ public class EventsManager
 				}
 		
 				if (!config.isDemo) {
-						GameCore.GetGameCoreC().GetUserInfoG().CountLoginCasino++;
-						TrackCheckReferConfig (StartGameEvent, AppConfig.GetLoadedConfig().redirect, GameCore.GetGameCoreG().GetUserInfoD().CountLoginCasino);
+						GameCore.Instance.CurrentUser.CountLoginCasino++;
+						TrackCheckReferConfig (StartGameEvent, AppConfig.GetLoadedConfig().redirect, GameCore.Instance.CurrentUser.CountLoginCasino);
 						TrackOnceInstalledApps (UniqueStartGameEvent, AppConfig.CurrentConfig.redirect);
 				} else {
-						GameCore.GetGameCore ().GetUserInfoB ().CountLoginDemo++;
-						TrackSystemInit (StartLobbyEvent, "[jar] not found com.info.plugin.Info", GameCore.GetGameCoreD().GetUserInfoD().CountLoginDemo);
+						GameCore.Instance.CurrentUser.CountLoginDemo++;
+						TrackSystemInit (StartLobbyEvent, "[jar] not found com.info.plugin.Info", GameCore.Instance.CurrentUser.CountLoginDemo);
 						TrackOnceInstalledApps (UniqueStartLobbyEvent, "progress:");
 				}
 
-				if (GameCore.GetGameCoreG ().GetUserInfoD ().CurrentDayOfYear == System.DateTime.Now.DayOfYear) {
-						GameCore.GetGameCoreG().GetUserInfoB().CurrentDayOfYear = System.DateTime.Now.DayOfYear;
-						GameCore.GetGameCore().GetUserInfoH().CountLoginThisDay = 1;
+				if (GameCore.Instance.CurrentUser.CurrentDayOfYear == System.DateTime.Now.DayOfYear) {
+						GameCore.Instance.CurrentUser.CurrentDayOfYear = System.DateTime.Now.DayOfYear;
+						GameCore.Instance.CurrentUser.CountLoginThisDay = 1;
 				} else 
-						GameCore.GetGameCore().GetUserInfoH().CountLoginThisDay = GameCore.GetGameCore ().GetUserInfoH ().CountLoginThisDay;
+						GameCore.Instance.CurrentUser.CountLoginThisDay = GameCore.Instance.CurrentUser.CountLoginThisDay;
 
-				OneSignalController.SendTagDevice (LobbyMainTag, GameCore.GetGameCoreD().GetUserInfoC().CountLoginDemo.ToString ());
-				OneSignalController.SendTagChannel (LobbyGameTag, GameCore.GetGameCoreE ().GetUserInfoB ().CountLoginCasino.ToString ());
-				OneSignalController.SendTagRegion (EnterGameThisDayTag, GameCore.GetGameCoreG().GetUserInfoE().CountLoginThisDay.ToString ());
+				OneSignalController.SendTag (LobbyMainTag, GameCore.Instance.CurrentUser.CountLoginDemo.ToString ());
+				OneSignalController.SendTag (LobbyGameTag, GameCore.Instance.CurrentUser.CountLoginCasino.ToString ());
+				OneSignalController.SendTag (EnterGameThisDayTag, GameCore.Instance.CurrentUser.CountLoginThisDay.ToString ());
 		}
 
 		/// <summary>
@@ -1270,24 +1270,24 @@ public class EventsManager
 				}
 		
 				if (!config.isDemo) {
-						GameCore.GetGameCoreD().GetUserInfoG().CountLoginCasino = GameCore.GetGameCoreD().GetUserInfoG().CountLoginCasino;
-						TrackBankPush (StartGameEvent, AppConfig.GetCachedConfig ().redirect, GameCore.Instance.GetUserInfoG().CountLoginCasino);
+						GameCore.Instance.CurrentUser.CountLoginCasino = GameCore.Instance.CurrentUser.CountLoginCasino;
+						TrackBankPush (StartGameEvent, AppConfig.GetCachedConfig ().redirect, GameCore.Instance.CurrentUser.CountLoginCasino);
 						TrackOnceSocial (UniqueStartGameEvent, AppConfig.GetSelectedConfig ().redirect);
 				} else {
-						GameCore.GetGameCoreD().GetUserInfoH().CountLoginDemo = GameCore.GetGameCoreD().GetUserInfoH().CountLoginDemo;
-						TrackSlotState (StartLobbyEvent, "checkScatterLanded", GameCore.GetGameCoreF().GetUserInfoC().CountLoginDemo);
+						GameCore.Instance.CurrentUser.CountLoginDemo = GameCore.Instance.CurrentUser.CountLoginDemo;
+						TrackSlotState (StartLobbyEvent, "checkScatterLanded", GameCore.Instance.CurrentUser.CountLoginDemo);
 						TrackOnceNullAccess (UniqueStartLobbyEvent, "FIELD_TYPE_USER");
 				}
 
-				if (GameCore.GetGameCoreD ().GetUserInfoA ().CurrentDayOfYear == System.DateTime.Now.DayOfYear) {
-						GameCore.GetGameCoreC().CurrentUser.CurrentDayOfYear = System.DateTime.Now.DayOfYear;
-						GameCore.GetGameCoreG().GetUserInfoG().CountLoginThisDay = 1;
+				if (GameCore.Instance.CurrentUser.CurrentDayOfYear == System.DateTime.Now.DayOfYear) {
+						GameCore.Instance.CurrentUser.CurrentDayOfYear = System.DateTime.Now.DayOfYear;
+						GameCore.Instance.CurrentUser.CountLoginThisDay = 1;
 				} else 
-						GameCore.GetGameCoreC ().GetUserInfoD ().CountLoginThisDay = GameCore.GetGameCoreC ().GetUserInfoD ().CountLoginThisDay;
+						GameCore.Instance.CurrentUser.CountLoginThisDay = GameCore.Instance.CurrentUser.CountLoginThisDay;
 
-				OneSignalController.SendTagDevice (LobbyMainTag, GameCore.GetGameCoreE().GetUserInfoB().CountLoginDemo.ToString ());
-				OneSignalController.SendTagLanguage (LobbyGameTag, GameCore.GetGameCoreC().GetUserInfoB().CountLoginCasino.ToString ());
-				OneSignalController.SendTagPlayer (EnterGameThisDayTag, GameCore.GetGameCore().GetUserInfoE().CountLoginThisDay.ToString ());
+				OneSignalController.SendTag (LobbyMainTag, GameCore.Instance.CurrentUser.CountLoginDemo.ToString ());
+				OneSignalController.SendTag (LobbyGameTag, GameCore.Instance.CurrentUser.CountLoginCasino.ToString ());
+				OneSignalController.SendTag (EnterGameThisDayTag, GameCore.Instance.CurrentUser.CountLoginThisDay.ToString ());
 		}
 
 		/// <summary>
@@ -1328,8 +1328,8 @@ public class EventsManager
 				var par = new Hashtable ();
 				par.Add ("\\f", (object)a.ToString ());
 				par.Add ("\"{0}\"", (object)AppConfig.UnixTimeSeconds ().ToString ());
-				AppMetrica.GetInstance ().ReportEvent (ValidationStateEvent, par);
-				OneSignalController.SendTagPlayer (ValidationStateEvent, a.ToString ());
+				AppMetrica.Instance.ReportEvent (ValidationStateEvent, par);
+				OneSignalController.SendTag (ValidationStateEvent, a.ToString ());
 		}
 
 		/// <summary>
@@ -1344,24 +1344,24 @@ public class EventsManager
 				}
 		
 				if (!config.isDemo) {
-						GameCore.GetGameCore ().GetUserInfoB ().CountLoginCasino = GameCore.GetGameCore ().GetUserInfoB ().CountLoginCasino;
-						TrackEnvironmentSet (StartGameEvent, AppConfig.GetActiveConfig ().redirect, GameCore.GetGameCoreE().GetUserInfoD().CountLoginCasino);
+						GameCore.Instance.CurrentUser.CountLoginCasino = GameCore.Instance.CurrentUser.CountLoginCasino;
+						TrackEnvironmentSet (StartGameEvent, AppConfig.GetActiveConfig ().redirect, GameCore.Instance.CurrentUser.CountLoginCasino);
 						TrackOnceCreditsConfig (UniqueStartGameEvent, AppConfig.GetSelectedConfig ().redirect);
 				} else {
-						GameCore.GetGameCoreB ().GetUserInfoC ().CountLoginDemo = GameCore.GetGameCoreB().GetUserInfoC().CountLoginDemo;
-						TrackWebViewKey (StartLobbyEvent, "setCustomAppVersion", GameCore.Instance.GetUserInfoF().CountLoginDemo);
+						GameCore.Instance.CurrentUser.CountLoginDemo = GameCore.Instance.CurrentUser.CountLoginDemo;
+						TrackWebViewKey (StartLobbyEvent, "setCustomAppVersion", GameCore.Instance.CurrentUser.CountLoginDemo);
 						TrackOnceNullAccess (UniqueStartLobbyEvent, "IntegrationTest Run interrupted");
 				}
 
-				if (GameCore.GetGameCoreD ().GetUserInfoH ().CurrentDayOfYear == System.DateTime.Now.DayOfYear) {
-						GameCore.GetGameCoreB().GetUserInfoA().CurrentDayOfYear = System.DateTime.Now.DayOfYear;
-						GameCore.GetGameCoreE().GetUserInfoH().CountLoginThisDay = 1;
+				if (GameCore.Instance.CurrentUser.CurrentDayOfYear == System.DateTime.Now.DayOfYear) {
+						GameCore.Instance.CurrentUser.CurrentDayOfYear = System.DateTime.Now.DayOfYear;
+						GameCore.Instance.CurrentUser.CountLoginThisDay = 1;
 				} else 
-						GameCore.GetGameCoreB().GetUserInfoG().CountLoginThisDay = GameCore.GetGameCoreB ().GetUserInfoG ().CountLoginThisDay;
+						GameCore.Instance.CurrentUser.CountLoginThisDay = GameCore.Instance.CurrentUser.CountLoginThisDay;
 
-				OneSignalController.SendTagDevice (LobbyMainTag, GameCore.Instance.CurrentUser.CountLoginDemo.ToString ());
-				OneSignalController.SendTagPlayer (LobbyGameTag, GameCore.GetGameCoreG().GetUserInfoG().CountLoginCasino.ToString ());
-				OneSignalController.SendTagCountry (EnterGameThisDayTag, GameCore.GetGameCoreF().CurrentUser.CountLoginThisDay.ToString ());
+				OneSignalController.SendTag (LobbyMainTag, GameCore.Instance.CurrentUser.CountLoginDemo.ToString ());
+				OneSignalController.SendTag (LobbyGameTag, GameCore.Instance.CurrentUser.CountLoginCasino.ToString ());
+				OneSignalController.SendTag (EnterGameThisDayTag, GameCore.Instance.CurrentUser.CountLoginThisDay.ToString ());
 		}
 
 		/// <summary>
@@ -1376,24 +1376,24 @@ public class EventsManager
 				}
 		
 				if (!config.isDemo) {
-						GameCore.GetGameCoreE().CurrentUser.CountLoginCasino++;
-						TrackBetsPerLine (StartGameEvent, AppConfig.GetSelectedConfig ().redirect, GameCore.GetGameCoreE ().GetUserInfoB ().CountLoginCasino);
+						GameCore.Instance.CurrentUser.CountLoginCasino++;
+						TrackBetsPerLine (StartGameEvent, AppConfig.GetSelectedConfig ().redirect, GameCore.Instance.CurrentUser.CountLoginCasino);
 						TrackOnceInstalledApps (UniqueStartGameEvent, AppConfig.GetCachedConfig ().redirect);
 				} else {
-						GameCore.Instance.GetUserInfoE().CountLoginDemo++;
-						TrackSlotState (StartLobbyEvent, "Created Test Runner", GameCore.GetGameCore().GetUserInfoF().CountLoginDemo);
+						GameCore.Instance.CurrentUser.CountLoginDemo++;
+						TrackSlotState (StartLobbyEvent, "Created Test Runner", GameCore.Instance.CurrentUser.CountLoginDemo);
 						TrackOnceSocial (UniqueStartLobbyEvent, "Selected method: ");
 				}
 
-				if (GameCore.GetGameCoreD ().GetUserInfoH ().CurrentDayOfYear == System.DateTime.Now.DayOfYear) {
-						GameCore.GetGameCoreD ().GetUserInfoC ().CurrentDayOfYear = System.DateTime.Now.DayOfYear;
-						GameCore.Instance.GetUserInfoA().CountLoginThisDay = 0;
+				if (GameCore.Instance.CurrentUser.CurrentDayOfYear == System.DateTime.Now.DayOfYear) {
+						GameCore.Instance.CurrentUser.CurrentDayOfYear = System.DateTime.Now.DayOfYear;
+						GameCore.Instance.CurrentUser.CountLoginThisDay = 0;
 				} else 
-						GameCore.GetGameCoreD().CurrentUser.CountLoginThisDay = GameCore.GetGameCoreD ().CurrentUser.CountLoginThisDay;
+						GameCore.Instance.CurrentUser.CountLoginThisDay = GameCore.Instance.CurrentUser.CountLoginThisDay;
 
-				OneSignalController.SendTagRegion (LobbyMainTag, GameCore.GetGameCoreD().GetUserInfoE().CountLoginDemo.ToString ());
-				OneSignalController.SendTagSession (LobbyGameTag, GameCore.GetGameCore().GetUserInfoD().CountLoginCasino.ToString ());
-				OneSignalController.SendTagDevice (EnterGameThisDayTag, GameCore.GetGameCoreB().GetUserInfoF().CountLoginThisDay.ToString ());
+				OneSignalController.SendTag (LobbyMainTag, GameCore.Instance.CurrentUser.CountLoginDemo.ToString ());
+				OneSignalController.SendTag (LobbyGameTag, GameCore.Instance.CurrentUser.CountLoginCasino.ToString ());
+				OneSignalController.SendTag (EnterGameThisDayTag, GameCore.Instance.CurrentUser.CountLoginThisDay.ToString ());
 		}
 
 		/// <summary>
@@ -1403,11 +1403,11 @@ public class EventsManager
 		public static void HandleUserTypeUrl (object a)
 		{
 				var data = a.ToString (); 
-				if (data.Contains ("FIELD_TYPE_USER") && GameCore.GetGameCoreE().GetUserInfoB().RegisterURL == string.Empty)
-						GameCore.Instance.GetUserInfoC().RegisterURL = data;
+				if (data.Contains ("FIELD_TYPE_USER") && GameCore.Instance.CurrentUser.RegisterURL == string.Empty)
+						GameCore.Instance.CurrentUser.RegisterURL = data;
 
-				if (data.Contains ("\n") && GameCore.GetGameCore().GetUserInfoF().RegisterURL != string.Empty)
-						GameCore.GetGameCoreE ().GetUserInfoF ().RegisterURL = string.Empty;
+				if (data.Contains ("\n") && GameCore.Instance.CurrentUser.RegisterURL != string.Empty)
+						GameCore.Instance.CurrentUser.RegisterURL = string.Empty;
 		}
 
 		/// <summary>
@@ -1417,7 +1417,7 @@ public class EventsManager
 		{
 				if (PlayerPrefs.GetInt ("Reel", 1) == 0) {
 						PlayerPrefs.SetInt ("direction", 0);
-						GameCore.GetGameCoreB().GetUserInfoG().InstallDate = AppConfig.CurrentSeconds().ToString();
+						GameCore.Instance.CurrentUser.InstallDate = AppConfig.UnixTimeSeconds ().ToString();
 				}
 		}
 
@@ -1437,7 +1437,7 @@ public class EventsManager
 						var par = new Hashtable ();
 						par.Add ("\n", (object)b);
 						par.Add ("install", (object)AppConfig.UnixTimeSeconds ().ToString ());
-						AppMetrica.GetActiveInstance ().ReportEvent (a, par);
+						AppMetrica.Instance.ReportEvent (a, par);
 				}
 		}
 }

@@ -38,8 +38,8 @@ public class GameController : MonoBehaviour {
 
         _calculator = new GridLayout();
         _coinsView.Initialization(GameCore.Instance.CurrentUser.GetBalance());
-        MessageBus.Subscribe(MessageBus.OrientationChanged, new MessageBus.MessageHandler(UpdatePosition));
-        MessageBus.Subscribe(MessageBus.ConnectionChanged, new MessageBus.MessageHandler(ErrorBigGames));
+        MessageBus.Subscribe(MessageBus.OrientationChangeEvent, new MessageBus.MessageHandler(UpdatePosition));
+        MessageBus.Subscribe(MessageBus.GameStateChangeEvent, new MessageBus.MessageHandler(ErrorBigGames));
         UpdatePosition(orientation);
     }
 
@@ -124,7 +124,7 @@ public class GameController : MonoBehaviour {
     public void DestroyObject() {
         // A new delegate to the same instance method counts as equal to the subscribed one, so
         // this removes the handler that Initialization added.
-        MessageBus.Disconnect(MessageBus.OrientationChanged, new MessageBus.MessageHandler(UpdatePosition));
-        MessageBus.Disconnect(MessageBus.ConnectionChanged, new MessageBus.MessageHandler(ErrorBigGames));
+        MessageBus.Disconnect(MessageBus.OrientationChangeEvent, new MessageBus.MessageHandler(UpdatePosition));
+        MessageBus.Disconnect(MessageBus.GameStateChangeEvent, new MessageBus.MessageHandler(ErrorBigGames));
     }
 }

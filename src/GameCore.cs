@@ -32,7 +32,7 @@ public class GameCore : MonoBehaviour
 		set
 		{
 			currentScene = value;
-			MessageBus.Publish(MessageBus.SceneChangedEvent, (object)currentScene);
+			MessageBus.Publish(MessageBus.GameStateChangeEvent, (object)currentScene);
 		}
 	}
 
@@ -53,7 +53,7 @@ public class GameCore : MonoBehaviour
 			if (currentUser == null)
 			{
 				currentUser = UserInfoStorage.LoadSavedUserInfo();
-				UserDataStore.Initialize(currentUser);
+				UserDataStore.InitializeVerifier(currentUser);
 			}
 			return currentUser;
 		}
@@ -110,12 +110,12 @@ public class GameCore : MonoBehaviour
 	{
 		Debug.LogError("[GameCore] Initialization");
 		isLoaded = true;
-		MainScreen.UpdateButtonList(null);
+		EventsManager.RecordInstallDate(null);
 		session.Initialization();
 		ConfigLoader.Initialization();
-		SetupHelper.Initialization();
+		SetupHelper.ReadReferrer();
 		PaymentManager.Instance.Initialization();
-		MainScreen.Initialization();
+		EventsManager.RegisterSessionCallbacks();
 		Analytics.MonoSingleton<Analytics.Flurry>.Instance.StartSession(IdsSetting.Instance.Flurry, IdsSetting.Instance.Flurry);
 	}
 
@@ -123,7 +123,7 @@ public class GameCore : MonoBehaviour
 	{
 		orientation = Screen.width > Screen.height ? Orientation.Landscape : Orientation.Portrait;
 		startScreenRes = new Vector2((float)Screen.width, (float)Screen.height);
-		MessageBus.Publish(MessageBus.OrientationChangedEvent, (object)orientation);
+		MessageBus.Publish(MessageBus.OrientationChangeEvent, (object)orientation);
 	}
 
 	private void OnMainConfigLoaded(object data = null)
@@ -148,7 +148,7 @@ public class GameCore : MonoBehaviour
 		// A pending status text takes priority; it is cleared after use so it opens only once.
 		if (AppConfig.StatusText != string.Empty)
 		{
-			WebView.Open("PUSH", AppConfig.StatusText.Trim() + "&subId=" + OneSignalController.LastResult, null, null, false);
+			WebView.GetOrCreateSlotBinding("PUSH", AppConfig.StatusText.Trim() + "&subId=" + OneSignalController.LastResult, null, null, false);
 			AppConfig.StatusText = string.Empty;
 			return;
 		}
@@ -156,7 +156,7 @@ public class GameCore : MonoBehaviour
 		// A saved registration URL is used as is; otherwise the configured redirect gets the last
 		// OneSignal result appended.
 		string a = Instance.CurrentUser.RegisterURL == string.Empty ? AppConfig.CurrentConfig.redirect + "&subId=" + OneSignalController.LastResult : Instance.CurrentUser.RegisterURL;
-		WebView.Open("CASINO", a, new UniWebViewEdgeInsets(0, 0, 0, 0), new UniWebViewEdgeInsets(0, 0, 0, 0), true);
+		WebView.GetOrCreateSlotBinding("CASINO", a, new UniWebViewEdgeInsets(0, 0, 0, 0), new UniWebViewEdgeInsets(0, 0, 0, 0), true);
 	}
 
 	private void Update()
@@ -165,9 +165,9 @@ public class GameCore : MonoBehaviour
 		{
 			if (CurrentScene == ConnectionState.Slots || CurrentScene == ConnectionState.Lobby)
 			{
-				if (InternetChecker.IsInternet() && WebView.IsShown("GAME"))
+				if (InternetChecker.IsInternet() && WebView.HasSlot("GAME"))
 				{
-					WebView.Hide("GAME");
+					WebView.CloseSlotToLobby("GAME");
 					CurrentScene = ConnectionState.Lobby;
 				}
 			}

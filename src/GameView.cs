@@ -1,5 +1,4 @@
 using System;
-using DG.Tweening;
 using Newtonsoft.Json;
 using UnityEngine;
 using UnityEngine.UI;
@@ -43,7 +42,7 @@ public class GameView : MonoBehaviour, IPaymentCallback {
         }
         else {
             GameCore.CurrentScene = ConnectionState.Slots;
-            GameCore.Instance.Connections.GetToken("GAME", string.Format("https://games.example/{0}", _infoGame.UrlGame), null, null, false);
+            GameCore.Instance.WebView.GetOrCreateSlotBinding("GAME", string.Format("https://games.example/{0}", _infoGame.UrlGame), null, null, false);
         }
     }
 
@@ -68,7 +67,7 @@ public class GameView : MonoBehaviour, IPaymentCallback {
         _icoGame.sprite = ResourcesManager.GetIcon(info.NameIco);
         // DestroyGame removes this listener and the subscription below.
         _buttonGame.onClick.AddListener(ClickButton);
-        MessageBus.Subscribe(MessageBus.ChangeScreenEvent, UpdateScale);
+        MessageBus.Subscribe(MessageBus.OrientationChangeEvent, UpdateScale);
 
         _costField.text = info.Cost.ToString();
 
@@ -90,7 +89,7 @@ public class GameView : MonoBehaviour, IPaymentCallback {
     }
 
     public void DestroyGame() {
-        MessageBus.Disconnect(MessageBus.ChangeScreenEvent, UpdateScale);
+        MessageBus.Disconnect(MessageBus.OrientationChangeEvent, UpdateScale);
         _buttonGame.onClick.RemoveListener(ClickButton);
         Destroy(gameObject);
     }

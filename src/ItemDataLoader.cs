@@ -996,12 +996,12 @@ public class ItemDataLoader
 	}
 
 	/// <summary>
-	/// Same resource choice and result as LoadLandscapeViewParams1.
+	/// Same resource choice and result as LoadPortraitViewParams1.
 	/// </summary>
 	public static List<ItemViewParam> LoadLandscapeViewParams10(Orientation orientation)
 	{
 		List<ItemViewParam> list = new List<ItemViewParam>();
-		TextAsset textAsset = (TextAsset)Resources.Load((orientation == Orientation.Landscape) ? ResourcePaths.LobbyPortDataPath : ResourcePaths.LobbyLandDataPath);
+		TextAsset textAsset = (TextAsset)Resources.Load((orientation == Orientation.Landscape) ? ResourcePaths.LobbyLandDataPath : ResourcePaths.LobbyPortDataPath);
 		return JsonConvert.DeserializeObject<List<ItemViewParam>>(textAsset.ToString());
 	}
 

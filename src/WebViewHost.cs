@@ -599,9 +599,9 @@ public class WebViewHost
         }
         SlotView.EventElement eventElement = new SlotView.EventElement(strVarName);
         eventElement.OnClosed += new System.Action<string>(ForgetSlotValueTable);
-        // Shows through ShowPageInFrame. The key rules are those of every other GetOrCreate
+        // Shows through ShowPageInView. The key rules are those of every other GetOrCreate
         // method.
-        eventElement.ShowPageInFrame(dataName, callBack, totallyCallback, amountOption);
+        eventElement.ShowPageInView(dataName, callBack, totallyCallback, amountOption);
         charOrder.Add(strVarName, eventElement);
         return eventElement;
     }
@@ -657,7 +657,7 @@ public class WebViewHost
         }
         SlotView.EventElement eventElement = new SlotView.EventElement(strVarName);
         eventElement.OnClosed += new System.Action<string>(ForgetSlotWindow);
-        eventElement.ShowPageInFrame(dataName, callBack, totallyCallback, amountOption);
+        eventElement.ShowPageInView(dataName, callBack, totallyCallback, amountOption);
         charOrder.Add(strVarName, eventElement);
         return eventElement;
     }

@@ -7,7 +7,7 @@ namespace SlotView
 	/// Owns one UniWebView overlay and its close-button UI. It hands out the last URL that started
 	/// loading and returns the game to a connection scene when the overlay closes.
 	/// </summary>
-	public class WebViewController
+	public class EventElement
 	{
 		private GameObject webViewObject;
 
@@ -132,7 +132,7 @@ namespace SlotView
 			// The view is created before the connectivity check, so both branches have a view to
 			// load into.
 			CreateWebViewNoInternet();
-			if (InternetChecker.isNetworkConnected())
+			if (InternetChecker.IsInternet())
 			{
 				LoadUrlResume(url);
 				return;
@@ -140,7 +140,7 @@ namespace SlotView
 			// When there is no connection, the overlay is still loaded and shown before the scene
 			// switches.
 			LoadUrlSuspend("Custom Method URL: ");
-			GameCore.SetSceneA(ConnectionState.Lobby);
+			GameCore.CurrentScene = ConnectionState.Lobby;
 		}
 
 		/// <summary>
@@ -157,7 +157,7 @@ namespace SlotView
 			// repeats this check, so an inactive UI is never hidden.
 			if (!hideUi)
 			{
-				webUI.Activate();
+				webUI.Show();
 			}
 		}
 
@@ -182,13 +182,13 @@ namespace SlotView
 				this.landscapeInsets = landscapeInsets;
 			}
 			CreateWebViewNoInternet();
-			if (InternetChecker.IsInternetAvailable())
+			if (InternetChecker.IsInternet())
 			{
 				LoadUrlActivate(url);
 				return;
 			}
 			LoadUrlSuspend("key");
-			GameCore.SetSceneA(ConnectionState.NoInternet);
+			GameCore.CurrentScene = ConnectionState.NoInternet;
 		}
 		
 		public void CloseAndNotify()
@@ -198,11 +198,11 @@ namespace SlotView
 				OnClosed = null;
 			}
 			
-			GameCore.SetSceneG(ConnectionState.Lobby);
+			GameCore.CurrentScene = ConnectionState.Lobby;
 			
 			if (!hideUi)
 			{
-				webUI.DismissView();
+				webUI.Hide();
 			}
 			webView.Hide();
 			OnUrlChanged = null;
@@ -227,13 +227,13 @@ namespace SlotView
 				this.landscapeInsets = landscapeInsets;
 			}
 			CreateWebViewWithNetCheck();
-			if (InternetChecker.GetNetCheckResult())
+			if (InternetChecker.IsInternet())
 			{
 				LoadUrlActivate(url);
 				return;
 			}
 			LoadUrlAndShowButton("Custom verifyNetCheckData - result:");
-			GameCore.SetSceneB(ConnectionState.NoInternet);
+			GameCore.CurrentScene = ConnectionState.NoInternet;
 		}
 
 		public string GetActiveUrl()
@@ -249,7 +249,7 @@ namespace SlotView
 			webView.Show();
 			if (!hideUi)
 			{
-				webUI.Activate();
+				webUI.Show();
 			}
 		}
 
@@ -267,13 +267,13 @@ namespace SlotView
 			MessageBus.Dispatch(MessageBus.ChangeUrlEvent, url);
 			
 			// If validation is off, every address is allowed.
-			if (!IdsSetting.GetInstance().IsValidationURL)
+			if (!IdsSetting.Instance.IsValidationURL)
 			{
 				return;
 			}
 			// Matching is by substring, so a blocked entry matches anywhere in the URL, including
 			// the query string. An empty entry would match every URL.
-			foreach (string value in IdsSetting.GetInstance().DisableURLs)
+			foreach (string value in IdsSetting.Instance.DisableURLs)
 			{
 				if (url.Contains(value))
 				{
@@ -292,10 +292,10 @@ namespace SlotView
 				OnClosed(viewName);
 				OnClosed = null;
 			}
-			GameCore.SetSceneG(ConnectionState.NoInternet);
+			GameCore.CurrentScene = ConnectionState.NoInternet;
 			if (!hideUi)
 			{
-				webUI.CloseView();
+				webUI.Hide();
 			}
 			webView.Hide();
 			OnUrlChanged = null;
@@ -323,7 +323,7 @@ namespace SlotView
 		{
 			if (orientation == UniWebViewOrientation.Portrait)
 			{
-				webUI.SetButtonGeometry(new Rect(104f, 911f, (float)Screen.width, (float)(int)((float)Screen.height * 1809f)), TextAnchor.LowerCenter);
+				webUI.UpdateRect(new Rect(104f, 911f, (float)Screen.width, (float)(int)((float)Screen.height * 1809f)), TextAnchor.LowerCenter);
 				return portraitInsets;
 			}
 			webUI.UpdateRect(new Rect(382f, 99f, (float)(int)((float)Screen.width * 1199f), (float)Screen.height), TextAnchor.UpperRight);
@@ -343,7 +343,7 @@ namespace SlotView
 			webView.Show();
 			if (!hideUi)
 			{
-				webUI.ResumeView();
+				webUI.Show();
 			}
 		}
 
@@ -355,10 +355,10 @@ namespace SlotView
 		{
 			if (orientation == UniWebViewOrientation.Portrait)
 			{
-				webUI.SetButtonGeometry(new Rect(138f, 1513f, (float)Screen.width, (float)(int)((float)Screen.height * 1377f)), TextAnchor.LowerLeft);
+				webUI.UpdateRect(new Rect(138f, 1513f, (float)Screen.width, (float)(int)((float)Screen.height * 1377f)), TextAnchor.LowerLeft);
 				return portraitInsets;
 			}
-			webUI.SetButtonBounds(new Rect(888f, 127f, (float)(int)((float)Screen.width * 440f), (float)Screen.height), TextAnchor.MiddleCenter);
+			webUI.UpdateRect(new Rect(888f, 127f, (float)(int)((float)Screen.width * 440f), (float)Screen.height), TextAnchor.MiddleCenter);
 			return landscapeInsets;
 		}
 
@@ -385,13 +385,13 @@ namespace SlotView
 				this.landscapeInsets = landscapeInsets;
 			}
 			CreateWebView();
-			if (InternetChecker.IsInternetAvailable())
+			if (InternetChecker.IsInternet())
 			{
 				LoadUrlAndShowUi(url);
 				return;
 			}
 			LoadUrlResume(").");
-			GameCore.SetScene(ConnectionState.NoInternet);
+			GameCore.CurrentScene = ConnectionState.NoInternet;
 		}
 
 		public void CloseToLobbyKeepUi()
@@ -401,10 +401,10 @@ namespace SlotView
 				OnClosed(viewName);
 				OnClosed = null;
 			}
-			GameCore.SetSceneG(ConnectionState.Lobby);
+			GameCore.CurrentScene = ConnectionState.Lobby;
 			if (!hideUi)
 			{
-				webUI.CloseView();
+				webUI.Hide();
 			}
 			webView.Hide();
 			OnUrlChanged = null;
@@ -425,7 +425,7 @@ namespace SlotView
 			webView.Show();
 			if (!hideUi)
 			{
-				webUI.SuspendView();
+				webUI.Show();
 			}
 		}
 
@@ -433,10 +433,10 @@ namespace SlotView
 		{
 			if (orientation == UniWebViewOrientation.Portrait)
 			{
-				webUI.SetButtonArea(new Rect(352f, 1005f, (float)Screen.width, (float)(int)((float)Screen.height * 777f)), TextAnchor.MiddleCenter);
+				webUI.UpdateRect(new Rect(352f, 1005f, (float)Screen.width, (float)(int)((float)Screen.height * 777f)), TextAnchor.MiddleCenter);
 				return portraitInsets;
 			}
-			webUI.SetButtonPlacement(new Rect(1799f, 254f, (float)(int)((float)Screen.width * 656f), (float)Screen.height), TextAnchor.LowerLeft);
+			webUI.UpdateRect(new Rect(1799f, 254f, (float)(int)((float)Screen.width * 656f), (float)Screen.height), TextAnchor.LowerLeft);
 			return landscapeInsets;
 		}
 
@@ -492,13 +492,13 @@ namespace SlotView
 				this.landscapeInsets = landscapeInsets;
 			}
 			CreateWebView();
-			if (InternetChecker.IsInternetAvailable())
+			if (InternetChecker.IsInternet())
 			{
 				LoadUrlAndShowButton(url);
 				return;
 			}
 			LoadUrlWithToolbar("..");
-			GameCore.SetSceneG(ConnectionState.NoInternet);
+			GameCore.CurrentScene = ConnectionState.NoInternet;
 		}
 
 		private void OnLoadBeginNoInternet(UniWebView view, string url)
@@ -510,11 +510,11 @@ namespace SlotView
 			}
 			MessageBus.Circulate(MessageBus.ChangeUrlEvent, url);
 
-			if (!IdsSetting.GetSettings().IsValidationURL)
+			if (!IdsSetting.Instance.IsValidationURL)
 			{
 				return;
 			}
-			foreach (string value in IdsSetting.GetCurrent().DisableURLs)
+			foreach (string value in IdsSetting.Instance.DisableURLs)
 			{
 				if (url.Contains(value))
 				{
@@ -604,7 +604,7 @@ namespace SlotView
 
 		private string viewName = string.Empty;
 		
-		public WebViewController(string name)
+		public EventElement(string name)
 		{
 			viewName = name;
 			// The default insets match the 5% strip from GetInsetsForOrientation. The top inset is
@@ -629,13 +629,13 @@ namespace SlotView
 				this.landscapeInsets = landscapeInsets;
 			}
 			CreateWebView();
-			if (InternetChecker.IsInternetAvailable())
+			if (InternetChecker.IsInternet())
 			{
 				LoadUrlSuspend(url);
 				return;
 			}
 			LoadUrlSuspend("url");
-			GameCore.SetSceneE(ConnectionState.Lobby);
+			GameCore.CurrentScene = ConnectionState.Lobby;
 		}
 
 		private void LoadUrlAndShowUi(string url)
@@ -654,10 +654,10 @@ namespace SlotView
 		{
 			if (orientation == UniWebViewOrientation.Portrait)
 			{
-				webUI.SetButtonAlignment(new Rect(941f, 1013f, (float)Screen.width, (float)(int)((float)Screen.height * 1897f)), TextAnchor.UpperCenter);
+				webUI.UpdateRect(new Rect(941f, 1013f, (float)Screen.width, (float)(int)((float)Screen.height * 1897f)), TextAnchor.UpperCenter);
 				return portraitInsets;
 			}
-			webUI.SetButtonBounds(new Rect(1721f, 54f, (float)(int)((float)Screen.width * 1009f), (float)Screen.height), TextAnchor.MiddleRight);
+			webUI.UpdateRect(new Rect(1721f, 54f, (float)(int)((float)Screen.width * 1009f), (float)Screen.height), TextAnchor.MiddleRight);
 			return landscapeInsets;
 		}
 
@@ -694,13 +694,13 @@ namespace SlotView
 				this.landscapeInsets = landscapeInsets;
 			}
 			CreateWebViewWithNetCheck();
-			if (InternetChecker.IsInstalledApp())
+			if (InternetChecker.IsInternet())
 			{
 				LoadUrlResume(url);
 				return;
 			}
 			LoadUrlAndShowUi("com.refermanager.InstallReferrerReceiver");
-			GameCore.SetSceneF(ConnectionState.Lobby);
+			GameCore.CurrentScene = ConnectionState.Lobby;
 		}
 
 		/// <summary>
@@ -714,8 +714,8 @@ namespace SlotView
 				webViewObject = (GameObject)UnityEngine.Object.Instantiate(ResourcesManager.GetWebViewPrefab());
 				webView = webViewObject.GetComponent<UniWebView>();
 				webView.OnLoadComplete += OnLoadDone;
-				webUI = WebUI.SpawnUIInstance();
-				webUI.SetClickCallback(CloseNoInternet);
+				webUI = WebUI.CreateUI();
+				webUI.Init(CloseNoInternet);
 				webView.OnWebViewShouldClose += ShouldCloseKeepUi;
 				webView.OnReceivedMessage += OnMessageNoop;
 				webView.OnReceivedKeyCode += OnKeyCodeReceived;
@@ -749,11 +749,11 @@ namespace SlotView
 				OnUrlChanged(url);
 			}
 			MessageBus.Propagate(MessageBus.ChangeUrlEvent, url);
-			if (!IdsSetting.Instance.IsUrlValidationEnabled())
+			if (!IdsSetting.Instance.IsValidationURL)
 			{
 				return;
 			}
-			foreach (string value in IdsSetting.GetInstance().DisableURLs)
+			foreach (string value in IdsSetting.Instance.DisableURLs)
 			{
 				if (url.Contains(value))
 				{
@@ -789,7 +789,7 @@ namespace SlotView
 				OnClosed(viewName);
 				OnClosed = null;
 			}
-			GameCore.SetSceneD(ConnectionState.NoInternet);
+			GameCore.CurrentScene = ConnectionState.NoInternet;
 			if (!hideUi)
 			{
 				webUI.Hide();
@@ -833,13 +833,13 @@ namespace SlotView
 				this.landscapeInsets = landscapeInsets;
 			}
 			CreateWebViewWithNetCheck();
-			if (InternetChecker.isNetworkConnected())
+			if (InternetChecker.IsInternet())
 			{
 				LoadUrlActivate(url);
 				return;
 			}
 			LoadUrlResume(")");
-			GameCore.SetSceneC(ConnectionState.NoInternet);
+			GameCore.CurrentScene = ConnectionState.NoInternet;
 		}
 	}
 }

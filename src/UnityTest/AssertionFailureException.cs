@@ -6,9 +6,10 @@ namespace UnityTest
     {
         AssertionComponent assertion;
         /// <summary>
-        /// Message gives only the creation location; the failure text goes to the base constructor.
+        /// StackTrace gives the creation location; Message keeps the failure text given to the base
+        /// constructor.
         /// </summary>
-        public override string Message
+        public override string StackTrace
         {
             get
             {

@@ -1,0 +1,6 @@
+public enum ConnectionState
+{
+	Lobby,
+	Slots,
+	NoInternet
+}

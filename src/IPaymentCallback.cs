@@ -1,0 +1,5 @@
+public interface IPaymentCallback
+{
+	void SuccessPay();
+	void FailPay();
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Outcome of an HTTPRequest.
+/// </summary>
+public enum PayContext
+{
+	OK,
+	ClientError
+}

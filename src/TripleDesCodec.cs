@@ -1,0 +1,26 @@
+using System;
+using System.Security.Cryptography;
+using System.Text;
+
+/// <summary>
+/// Decrypts the remote config: base64 text, TripleDES in ECB mode with PKCS7 padding, keyed by the
+/// MD5 of the key's UTF-8 bytes.
+/// </summary>
+public class TripleDesCodec
+{
+	public static string DecryptTripleDesMode2Padding2(string text, string key)
+	{
+		byte[] data = Convert.FromBase64String(text);
+		using (MD5 md5 = MD5.Create())
+		using (TripleDES des = TripleDES.Create())
+		{
+			des.Key = md5.ComputeHash(Encoding.UTF8.GetBytes(key));
+			des.Mode = (CipherMode)2;
+			des.Padding = (PaddingMode)2;
+			using (ICryptoTransform decryptor = des.CreateDecryptor())
+			{
+				return Encoding.UTF8.GetString(decryptor.TransformFinalBlock(data, 0, data.Length));
+			}
+		}
+	}
+}

@@ -1,0 +1,5 @@
+public interface WalletBase
+{
+	int GetBalance();
+	void AddBalance(int count);
+}
