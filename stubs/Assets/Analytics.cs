@@ -46,7 +46,7 @@ namespace Analytics
 
 public class AppMetrica
 {
-    private static readonly AppMetrica instance = new AppMetrica();
+    private static AppMetrica instance = new AppMetrica();
 
     public static AppMetrica Instance
     {

@@ -69,8 +69,12 @@ namespace Assets.InternetReachabilityVerifier
             }
         }
 
-        private void Start()
+        /// <summary>
+        /// The first check starts a frame after Start, once every script has seen the settings.
+        /// </summary>
+        private IEnumerator Start()
         {
+            yield return null;
             status = Status.PendingVerification;
         }
 
