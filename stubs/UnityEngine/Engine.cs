@@ -24,6 +24,7 @@ namespace UnityEngine
             Resources.Clear();
             AndroidJavaObject.handlers.Clear();
             Input.Clear();
+            WWW.Clear();
             GUI.Clear();
             Time.Start();
         }
@@ -35,6 +36,7 @@ namespace UnityEngine
         {
             Time.NextFrame();
             Input.NextFrame();
+            WWW.Poll();
             Scene.RunFrame();
         }
 

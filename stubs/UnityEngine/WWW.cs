@@ -10,8 +10,10 @@ namespace UnityEngine
     public class WWW : IDisposable
     {
         private static readonly HttpClient client = new HttpClient();
+        private static readonly List<WWW> running = new List<WWW>();
         private readonly Task<string> request;
         private string failure;
+        private bool done;
 
         public WWW(string url) : this(url, null, null)
         {
@@ -42,6 +44,24 @@ namespace UnityEngine
                 }
             }
             request = Send(message);
+            running.Add(this);
+        }
+
+        /// <summary>
+        /// As in Unity, a request is seen done only from the frame after it finished.
+        /// </summary>
+        internal static void Poll()
+        {
+            foreach (WWW www in running.FindAll(w => w.request.IsCompleted))
+            {
+                www.done = true;
+                running.Remove(www);
+            }
+        }
+
+        internal static void Clear()
+        {
+            running.Clear();
         }
 
         private async Task<string> Send(HttpRequestMessage message)
@@ -69,7 +89,7 @@ namespace UnityEngine
 
         public bool isDone
         {
-            get { return request.IsCompleted; }
+            get { return done; }
         }
 
         public float progress
