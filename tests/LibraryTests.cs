@@ -11,12 +11,19 @@ using Xunit;
 
 public class LibraryTests
 {
-    private static PackBinding Request(string url, int timeOut = 10)
+    private static PackBinding Request(string url, int timeOut = 10, byte[] form = null)
     {
         PackBinding answer = null;
         HTTPRequest request = HTTPRequest.CreateRequest();
         request.TIME_OUT = timeOut;
-        request.Get(url, result => answer = result);
+        if (form == null)
+        {
+            request.Get(url, result => answer = result);
+        }
+        else
+        {
+            request.POST(url, form, new Dictionary<string, string> { { "X-Game", "lobby" } }, result => answer = result);
+        }
         Assert.True(EngineHost.RunUntil(() => answer != null && request == null, 1200));
         return answer;
     }
@@ -29,6 +36,8 @@ public class LibraryTests
             PackBinding ok = Request(lobby.CheckUrl);
             Assert.Equal(PayContext.OK, ok.Context);
             Assert.Equal(ConfigServer.Encrypt("{\"game\": 1}", Lobby.Key), ok.Label);
+            PackBinding posted = Request(lobby.CheckUrl, form: System.Text.Encoding.UTF8.GetBytes("coins=5"));
+            Assert.Equal(ok.Label, posted.Label);
 
             PackBinding refused = Request("http://127.0.0.1:" + Lobby.FreePort() + "/");
             Assert.Equal(PayContext.ClientError, refused.Context);

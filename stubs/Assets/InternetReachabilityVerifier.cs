@@ -36,11 +36,6 @@ namespace Assets.InternetReachabilityVerifier
 
         public bool customMethodWithCacheBuster = false;
 
-        /// <summary>
-        /// A custom page must answer this text, unless it is empty.
-        /// </summary>
-        public string customMethodExpectedData = string.Empty;
-
         public string lastError = string.Empty;
 
         private Status currentStatus = Status.Offline;
@@ -98,7 +93,7 @@ namespace Assets.InternetReachabilityVerifier
                     break;
                 case CaptivePortalDetectionMethod.Custom:
                     url = customMethodURL + (customMethodWithCacheBuster ? (customMethodURL.Contains("?") ? "&" : "?") + Random.Range(0, int.MaxValue) : string.Empty);
-                    expected = customMethodExpectedData;
+                    expected = string.Empty;
                     break;
                 default:
                     url = "http://clients3.google.com/generate_204";

@@ -29,11 +29,9 @@ namespace Soomla.Store
         public PurchaseWithMarket(string productId, double price)
         {
             ProductId = productId;
-            Price = price;
         }
 
         public string ProductId { get; private set; }
-        public double Price { get; private set; }
     }
 
     public abstract class VirtualItem
@@ -41,13 +39,9 @@ namespace Soomla.Store
         protected VirtualItem(string name, string description, string itemId)
         {
             Name = name;
-            Description = description;
-            ItemId = itemId;
         }
 
         public string Name { get; private set; }
-        public string Description { get; private set; }
-        public string ItemId { get; private set; }
     }
 
     public class VirtualCurrency : VirtualItem
@@ -71,19 +65,11 @@ namespace Soomla.Store
     {
         public VirtualCurrencyPack(string name, string description, string itemId, int currencyAmount, string currencyItemId, PurchaseType purchaseType) : base(name, description, itemId, purchaseType)
         {
-            CurrencyAmount = currencyAmount;
-            CurrencyItemId = currencyItemId;
         }
-
-        public int CurrencyAmount { get; private set; }
-        public string CurrencyItemId { get; private set; }
     }
 
-    public class VirtualGood : PurchasableVirtualItem
+    public class VirtualGood
     {
-        public VirtualGood(string name, string description, string itemId, PurchaseType purchaseType) : base(name, description, itemId, purchaseType)
-        {
-        }
     }
 
     public class VirtualCategory

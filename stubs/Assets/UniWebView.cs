@@ -55,7 +55,6 @@ public class UniWebView : MonoBehaviour
     public string url;
 
     public bool IsShown { get; private set; }
-    public bool ToolBarHidden { get; private set; }
     public UniWebViewEdgeInsets Insets { get; private set; }
 
     /// <summary>
@@ -103,7 +102,6 @@ public class UniWebView : MonoBehaviour
 
     public void HideToolBar(bool animate)
     {
-        ToolBarHidden = true;
     }
 
     /// <summary>

@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public class AndroidJavaObject : IDisposable
+    public class AndroidJavaObject
     {
         internal static readonly Dictionary<string, Func<string, object[], object>> handlers = new Dictionary<string, Func<string, object[], object>>();
 
@@ -64,10 +64,6 @@ namespace UnityEngine
         private static void Log(string call, object[] args)
         {
             Debug.Log("[Android] " + call + "(" + string.Join(", ", (args ?? new object[0]).Select(a => a == null ? "null" : a.ToString())) + ")");
-        }
-
-        public void Dispose()
-        {
         }
     }
 

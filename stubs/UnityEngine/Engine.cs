@@ -93,14 +93,6 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Every live game object of the scene, roots first.
-        /// </summary>
-        public static IEnumerable<GameObject> SceneObjects()
-        {
-            return Scene.Live();
-        }
-
-        /// <summary>
         /// Delivers a collision to the scripts of a game object (OnCollisionEnter).
         /// </summary>
         public static void SendCollision(GameObject target, GameObject other)

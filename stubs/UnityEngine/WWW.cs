@@ -7,7 +7,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-    public class WWW : IDisposable
+    public class WWW
     {
         private static readonly HttpClient client = new HttpClient();
         private static readonly List<WWW> running = new List<WWW>();
@@ -25,7 +25,6 @@ namespace UnityEngine
 
         public WWW(string url, byte[] postData, Dictionary<string, string> headers)
         {
-            this.url = url;
             HttpRequestMessage message = new HttpRequestMessage(postData == null ? HttpMethod.Get : HttpMethod.Post, url);
             if (postData != null)
             {
@@ -85,8 +84,6 @@ namespace UnityEngine
             }
         }
 
-        public string url { get; private set; }
-
         public bool isDone
         {
             get { return done; }
@@ -113,10 +110,6 @@ namespace UnityEngine
         public static string UnEscapeURL(string s)
         {
             return WebUtility.UrlDecode(s);
-        }
-
-        public void Dispose()
-        {
         }
     }
 }
