@@ -24,7 +24,7 @@ public class ConfigLoader
 
 	/// <summary>
 	/// Requests the remote config from IdsSetting's GameConfig URL; the answer goes to
-	/// ConfigLoader2.HandleGameConfigResponse.
+	/// ConfigLoader2.HandleGameConfigResponse. Unlike the plugin calls, it needs no Init.
 	/// </summary>
 	public static void Initialization()
 	{
