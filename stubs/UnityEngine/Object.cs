@@ -121,7 +121,7 @@ namespace UnityEngine
             this.name = name;
             Type transformType = types.Contains(typeof(RectTransform)) ? typeof(RectTransform) : typeof(Transform);
             Component transform = (Component)Activator.CreateInstance(transformType, true);
-            transform.gameObject = this;
+            transform.owner = this;
             components.Add(transform);
             Scene.Add(this);
             foreach (Type type in types.Where(t => t != typeof(RectTransform) && t != typeof(Transform)))
@@ -172,7 +172,7 @@ namespace UnityEngine
                 }
             }
             Component component = (Component)Activator.CreateInstance(type, true);
-            component.gameObject = this;
+            component.owner = this;
             components.Add(component);
             Scene.Awake(component);
             return component;
@@ -182,7 +182,7 @@ namespace UnityEngine
         {
             Transform old = transform;
             RectTransform rect = new RectTransform();
-            rect.gameObject = this;
+            rect.owner = this;
             rect.localScale = old.localScale;
             foreach (Transform child in old.children.ToList())
             {
@@ -235,7 +235,12 @@ namespace UnityEngine
 
     public class Component : Object
     {
-        public GameObject gameObject { get; internal set; }
+        internal GameObject owner;
+
+        public GameObject gameObject
+        {
+            get { return owner; }
+        }
 
         public Transform transform
         {
@@ -672,7 +677,7 @@ namespace UnityEngine
             foreach (Component component in source.components)
             {
                 Component clone = (Component)Activator.CreateInstance(component.GetType(), true);
-                clone.gameObject = copy;
+                clone.owner = copy;
                 copy.components.Add(clone);
                 map[component] = clone;
             }
@@ -684,17 +689,27 @@ namespace UnityEngine
             return copy;
         }
 
+        /// <summary>
+        /// The engine's own links, which the clone already has.
+        /// </summary>
+        private static readonly FieldInfo[] EngineOwned =
+        {
+            typeof(Component).GetField(nameof(Component.owner), BindingFlags.Instance | BindingFlags.NonPublic),
+            typeof(Transform).GetField(nameof(Transform.children), BindingFlags.Instance | BindingFlags.NonPublic),
+            typeof(Transform).GetField("parentTransform", BindingFlags.Instance | BindingFlags.NonPublic),
+            typeof(MonoBehaviour).GetField(nameof(MonoBehaviour.started), BindingFlags.Instance | BindingFlags.NonPublic)
+        };
+
         private static void CopyFields(Object from, Object to, Dictionary<Object, Object> map)
         {
             for (Type type = from.GetType(); type != typeof(Object); type = type.BaseType)
             {
                 foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (field.Name.Contains("gameObject") || field.Name.Contains("children") || field.Name.Contains("parentTransform") || field.Name == "started")
+                    if (!EngineOwned.Contains(field))
                     {
-                        continue;
+                        field.SetValue(to, CopyValue(field.GetValue(from), map));
                     }
-                    field.SetValue(to, CopyValue(field.GetValue(from), map));
                 }
             }
         }
