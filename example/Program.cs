@@ -6,6 +6,7 @@ using System.Linq;
 using System.Threading;
 using UnityEngine;
 using UnityEngine.UI;
+using Object = UnityEngine.Object;
 
 /// <summary>
 /// Starts a scene and runs its frames, taking one command a line from standard input.
@@ -97,7 +98,7 @@ public static class Program
         switch (command)
         {
             case "tap":
-                Button button = FindObjectsOfType<Button>().FirstOrDefault(b => b.name == argument);
+                Button button = Object.FindObjectsOfType<Button>().FirstOrDefault(b => b.name == argument);
                 if (button == null)
                 {
                     Console.WriteLine("no button named '" + argument + "' on screen");
@@ -173,13 +174,13 @@ public static class Program
     private static void PrintScreen()
     {
         Console.WriteLine((GameCore.Instance != null ? "scene: " + GameCore.CurrentScene + ", " : string.Empty) + "screen " + Screen.width + "x" + Screen.height);
-        GameController lobby = FindObjectsOfType<GameController>().FirstOrDefault();
+        GameController lobby = Object.FindObjectsOfType<GameController>().FirstOrDefault();
         if (lobby != null)
         {
             Console.WriteLine("lobby shown; balance: " + lobby.transform.Find("coins/coinsText").GetComponent<Text>().text);
             Image back = lobby.transform.Find("background/front").GetComponent<Image>();
             Console.WriteLine("background: " + (back.sprite == null ? "none" : back.sprite.name));
-            foreach (GameView tile in FindObjectsOfType<GameView>())
+            foreach (GameView tile in Object.FindObjectsOfType<GameView>())
             {
                 RectTransform rect = tile.GetComponent<RectTransform>();
                 GameObject locker = tile.transform.Find("locker").gameObject;
@@ -196,7 +197,7 @@ public static class Program
         {
             Console.WriteLine("web view: " + view.url + " insets " + view.Insets);
         }
-        foreach (WebUI overlay in FindObjectsOfType<WebUI>())
+        foreach (WebUI overlay in Object.FindObjectsOfType<WebUI>())
         {
             RectTransform area = overlay.GetComponent<RectTransform>();
             Console.WriteLine("close button over " + area.anchoredPosition + " size " + area.sizeDelta + " (tap Close)");
@@ -205,11 +206,6 @@ public static class Program
         {
             Console.WriteLine("  " + control);
         }
-    }
-
-    private static T[] FindObjectsOfType<T>() where T : UnityEngine.Object
-    {
-        return (T[])UnityEngine.Object.FindObjectsOfType(typeof(T));
     }
 
     /// <summary>

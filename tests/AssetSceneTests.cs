@@ -2,6 +2,7 @@ using System.Linq;
 using Assets.InternetReachabilityVerifier;
 using UnityEngine;
 using Xunit;
+using Object = UnityEngine.Object;
 
 public class AssetSceneTests
 {
@@ -65,7 +66,7 @@ public class AssetSceneTests
             lobby.Frames(2);
             lobby.Tap("Spin");
 
-            Slot machine = Lobby.Find<Slot>().Single();
+            Slot machine = Object.FindObjectsOfType<Slot>().Single();
             Assert.Equal("5ReelSlot2D(Clone)", machine.name);
             Assert.False(machine.GetComponent<SlotSimpleGUI>().enabled);
             Assert.Equal(1, machine.Spins);

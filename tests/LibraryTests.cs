@@ -8,6 +8,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityTest;
 using Xunit;
+using Object = UnityEngine.Object;
 
 public class LibraryTests
 {
@@ -42,7 +43,7 @@ public class LibraryTests
             PackBinding refused = Request("http://127.0.0.1:" + Lobby.FreePort() + "/");
             Assert.Equal(PayContext.ClientError, refused.Context);
             Assert.False(string.IsNullOrEmpty(refused.Label));
-            Assert.Empty(Lobby.Find<HTTPRequest>());
+            Assert.Empty(Object.FindObjectsOfType<HTTPRequest>());
         }
     }
 
@@ -244,7 +245,7 @@ public class LibraryTests
             Assert.Contains("[ResourcesManager] Ico not found missing", lobby.Log);
             Assert.Same(prefab, ResourcesManager.GetWebViewPrefab());
             Assert.Same(CoroutineManager.Instance, CoroutineManager.Instance);
-            Assert.Single(Lobby.Find<CoroutineManager>());
+            Assert.Single(Object.FindObjectsOfType<CoroutineManager>());
         }
     }
 }

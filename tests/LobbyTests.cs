@@ -6,6 +6,7 @@ using Newtonsoft.Json;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using Object = UnityEngine.Object;
 
 public class LobbyTests
 {
@@ -25,7 +26,7 @@ public class LobbyTests
             Assert.Equal(1, lobby.User.CountLoginCasino);
             Assert.Equal("flurry-api-key", MonoSingleton<Flurry>.Instance.SessionKey);
             List<GameItem> games = JsonConvert.DeserializeObject<List<GameItem>>(File.ReadAllText(Path.Combine(lobby.DataPath, "Resources", "data", "games.json")));
-            Assert.Equal(games.Count, Lobby.Find<GameView>().Length);
+            Assert.Equal(games.Count, Object.FindObjectsOfType<GameView>().Length);
             for (int i = 0; i < games.Count; i++)
             {
                 GameView tile = lobby.Tile(i);
@@ -42,7 +43,7 @@ public class LobbyTests
     {
         using (Lobby lobby = new Lobby().Serve().Start())
         {
-            Transform root = Lobby.Find<GameController>().Single().transform;
+            Transform root = Object.FindObjectsOfType<GameController>().Single().transform;
             RectTransform coins = root.Find("coins").GetComponent<RectTransform>();
             Assert.Equal(new Vector2(420, 110), coins.sizeDelta);
 

@@ -3,6 +3,7 @@ using System.Linq;
 using Soomla.Store;
 using UnityEngine;
 using Xunit;
+using Object = UnityEngine.Object;
 
 public class StoreAndConfigTests
 {
@@ -33,7 +34,7 @@ public class StoreAndConfigTests
             Assert.Equal("https://casino.example/?a=1&subId=" + OneSignalController.LastResult, lobby.TopView.url);
             Assert.NotEqual(string.Empty, OneSignalController.LastResult);
             Assert.True(GameCore.Instance.WebView.HasSlot("CASINO"));
-            Assert.Empty(Lobby.Find<WebUI>());
+            Assert.Empty(Object.FindObjectsOfType<WebUI>());
             Assert.False(AppConfig.CurrentConfig.isDemo);
         }
     }

@@ -1,6 +1,7 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using Object = UnityEngine.Object;
 
 public class WebViewTests
 {
@@ -12,9 +13,9 @@ public class WebViewTests
             lobby.Tap("Game_0");
 
             Assert.Equal(ConnectionState.Slots, GameCore.CurrentScene);
-            Assert.Empty(Lobby.Find<GameController>());
+            Assert.Empty(Object.FindObjectsOfType<GameController>());
             Assert.Equal("https://games.example/fruits", lobby.TopView.url);
-            RectTransform closeArea = Lobby.Find<WebUI>().Single().GetComponent<RectTransform>();
+            RectTransform closeArea = Object.FindObjectsOfType<WebUI>().Single().GetComponent<RectTransform>();
             Assert.Equal(new Vector2(96, 1080), closeArea.sizeDelta);
 
             EngineHost.PressKey(KeyCode.Escape);
@@ -22,7 +23,7 @@ public class WebViewTests
 
             Assert.Equal(ConnectionState.Lobby, GameCore.CurrentScene);
             Assert.False(GameCore.Instance.WebView.HasSlot("GAME"));
-            Assert.Single(Lobby.Find<GameController>());
+            Assert.Single(Object.FindObjectsOfType<GameController>());
 
             lobby.Tap("Game_1");
             Assert.Equal("https://games.example/sevens", lobby.TopView.url);
@@ -30,7 +31,7 @@ public class WebViewTests
 
             Assert.Equal(ConnectionState.Lobby, GameCore.CurrentScene);
             Assert.False(GameCore.Instance.WebView.HasSlot("GAME"));
-            Assert.Empty(Lobby.Find<WebUI>());
+            Assert.Empty(Object.FindObjectsOfType<WebUI>());
         }
     }
 

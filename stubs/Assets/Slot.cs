@@ -43,6 +43,6 @@ public class GUIMgr : MonoBehaviour
     /// </summary>
     public Button getButton(string buttonName)
     {
-        return FindObjectsOfType(typeof(Button)).Cast<Button>().FirstOrDefault(b => b.name == buttonName);
+        return FindObjectsOfType<Button>().FirstOrDefault(b => b.name == buttonName);
     }
 }

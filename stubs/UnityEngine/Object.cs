@@ -83,6 +83,11 @@ namespace UnityEngine
             return (T)FindObjectOfType(typeof(T));
         }
 
+        public static T[] FindObjectsOfType<T>() where T : Object
+        {
+            return (T[])FindObjectsOfType(typeof(T));
+        }
+
         /// <summary>
         /// Returns an array of the asked type, so it can be cast to that type's array.
         /// </summary>

@@ -11,6 +11,7 @@ using Newtonsoft.Json.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using Object = UnityEngine.Object;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -106,7 +107,7 @@ public sealed class Lobby : IDisposable
 
     public void Tap(string name)
     {
-        Button button = Find<Button>().FirstOrDefault(b => b.name == name);
+        Button button = Object.FindObjectsOfType<Button>().FirstOrDefault(b => b.name == name);
         Assert.True(button != null, "no button " + name);
         button.onClick.Invoke();
         Frames();
@@ -114,12 +115,12 @@ public sealed class Lobby : IDisposable
 
     public GameView Tile(int index)
     {
-        return Find<GameView>().FirstOrDefault(t => t.name == "Game_" + index);
+        return Object.FindObjectsOfType<GameView>().FirstOrDefault(t => t.name == "Game_" + index);
     }
 
     public string Balance
     {
-        get { return Find<CoinsView>().Single().transform.Find("coinsText").GetComponent<Text>().text; }
+        get { return Object.FindObjectsOfType<CoinsView>().Single().transform.Find("coinsText").GetComponent<Text>().text; }
     }
 
     public UniWebView TopView
@@ -130,11 +131,6 @@ public sealed class Lobby : IDisposable
     public UserInfo User
     {
         get { return GameCore.Instance.CurrentUser; }
-    }
-
-    public static T[] Find<T>() where T : UnityEngine.Object
-    {
-        return (T[])UnityEngine.Object.FindObjectsOfType(typeof(T));
     }
 
     public void Dispose()
