@@ -125,7 +125,6 @@ public class LibraryTests
     {
         using (Lobby lobby = new Lobby())
         {
-            Directory.CreateDirectory(Path.Combine(lobby.DataPath, "Resources", "secret"));
             GeneratorBullShit generator = new GameObject("Generator").AddComponent<GeneratorBullShit>();
             generator.sizeArray = 5;
 
@@ -135,7 +134,7 @@ public class LibraryTests
             Assert.Equal(5, generator.names.Count);
             Regex shape = new Regex("^(SH|ZH|[BCDFGHJKLMNPQRSTVWX])(ae|[aeiouy])((sh|zh|[bcdfghjklmnpqrstvwx])(ae|[aeiouy])){4,9}$");
             Assert.All(generator.names, name => Assert.Matches(shape, name));
-            Assert.Equal(generator.names.Distinct().Count(), Directory.GetFiles(Path.Combine(lobby.DataPath, "Resources", "secret")).Length);
+            Assert.Equal(generator.names.Distinct().Count(), Directory.GetFiles(Path.Combine(lobby.DataPath, "Resources", "secret"), "*.txt").Length);
             Assert.Equal(generator.names, generator.bullshit.Select(text => text.text));
         }
     }

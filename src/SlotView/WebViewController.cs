@@ -144,8 +144,8 @@ namespace SlotView
 		}
 
 		/// <summary>
-		/// The Load helpers differ only in the toolbar flag and which webUI method they call. All
-		/// of them set url before Load and call Show after it.
+		/// The Load helpers differ only in the toolbar flag. All of them set url before Load and
+		/// call Show after it.
 		/// </summary>
 		private void LoadUrlActivate(string url)
 		{
@@ -817,10 +817,6 @@ namespace SlotView
 			}
 		}
 
-		/// <summary>
-		/// Unlike the other variants, this one checks with isNetworkConnected rather than
-		/// IsInternetAvailable.
-		/// </summary>
 		public void ShowPageOrCloseNet(string url, UniWebViewEdgeInsets landscapeInsets = null, UniWebViewEdgeInsets portraitInsets = null, bool hide = false)
 		{
 			hideUi = hide;
