@@ -20,7 +20,7 @@ public static class Program
     public static int Main(string[] args)
     {
         string scene = "lobby";
-        string data = FindDataPath();
+        string data = FindDataPath(Directory.GetCurrentDirectory());
         string prefs = "player.prefs.json";
         string check = Scenes.DefaultCheckUrl;
         for (int i = 0; i < args.Length; i++)
@@ -209,11 +209,11 @@ public static class Program
     }
 
     /// <summary>
-    /// src/, the game's Assets folder, found from the working directory upward.
+    /// src/, the game's Assets folder, found from a directory upward.
     /// </summary>
-    private static string FindDataPath()
+    public static string FindDataPath(string from)
     {
-        for (DirectoryInfo dir = new DirectoryInfo(Directory.GetCurrentDirectory()); dir != null; dir = dir.Parent)
+        for (DirectoryInfo dir = new DirectoryInfo(from); dir != null; dir = dir.Parent)
         {
             string src = Path.Combine(dir.FullName, "src");
             if (Directory.Exists(Path.Combine(src, "Resources")))

@@ -505,22 +505,10 @@ namespace UnityEngine
                         StartCoroutine(behaviour, routine);
                     }
                 }
-                foreach (MonoBehaviour behaviour in Behaviours().Where(b => b.started))
-                {
-                    if (!behaviour.destroyed && behaviour.enabled)
-                    {
-                        Call(behaviour, "Update");
-                    }
-                }
+                CallStarted("Update");
                 StepCoroutines(w => w == null || (w is WWW www && www.isDone) || (w is Coroutine c && c.done));
                 GUI.BeginFrame();
-                foreach (MonoBehaviour behaviour in Behaviours().Where(b => b.started))
-                {
-                    if (!behaviour.destroyed && behaviour.enabled)
-                    {
-                        Call(behaviour, "OnGUI");
-                    }
-                }
+                CallStarted("OnGUI");
                 GUI.EndFrame();
                 StepCoroutines(w => w is WaitForEndOfFrame);
             }
@@ -528,6 +516,20 @@ namespace UnityEngine
             {
                 inFrame = false;
                 FlushDestroyed();
+            }
+        }
+
+        /// <summary>
+        /// Calls a frame message on every started script still enabled when its turn comes.
+        /// </summary>
+        private static void CallStarted(string message)
+        {
+            foreach (MonoBehaviour behaviour in Behaviours().Where(b => b.started))
+            {
+                if (!behaviour.destroyed && behaviour.enabled)
+                {
+                    Call(behaviour, message);
+                }
             }
         }
 

@@ -34,7 +34,7 @@ public sealed class Lobby : IDisposable
     {
         DataPath = Path.Combine(Path.GetTempPath(), "lobby-" + Guid.NewGuid().ToString("N"));
         PrefsFile = Path.Combine(DataPath, "prefs.json");
-        CopyDirectory(Path.Combine(SourcePath(), "Resources"), Path.Combine(DataPath, "Resources"));
+        CopyDirectory(Path.Combine(Program.FindDataPath(AppContext.BaseDirectory), "Resources"), Path.Combine(DataPath, "Resources"));
         string asset = Path.Combine(DataPath, "Resources", "IdsSetting.asset");
         JObject ids = JObject.Parse(File.ReadAllText(asset));
         ids["_GameConfig"] = "http://127.0.0.1:" + Port + "/config";
@@ -150,16 +150,6 @@ public sealed class Lobby : IDisposable
         return port;
     }
 
-    public static string SourcePath()
-    {
-        DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory);
-        while (!Directory.Exists(Path.Combine(dir.FullName, "src", "Resources")))
-        {
-            dir = dir.Parent;
-        }
-        return Path.Combine(dir.FullName, "src");
-    }
-
     private static void CopyDirectory(string from, string to)
     {
         Directory.CreateDirectory(to);
@@ -189,7 +179,7 @@ public static class GameStatics
     internal static void TakeInitialValues()
     {
         // Initializers that load resources (the icon atlas) find the game's own.
-        EngineHost.Reset(Lobby.SourcePath(), null);
+        EngineHost.Reset(Program.FindDataPath(AppContext.BaseDirectory), null);
         foreach (Type type in typeof(GameCore).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters))
         {
             RuntimeHelpers.RunClassConstructor(type.TypeHandle);
