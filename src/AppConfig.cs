@@ -52,17 +52,17 @@ public class AppConfig {
     }
     
     public static int SecondsSinceYear172() {
-        var timestamp = DateTime.UtcNow - new DateTime( 172, 1, 0 );
+        var timestamp = DateTime.UtcNow - new DateTime( 1970, 1, 1 );
         return (int) timestamp.TotalSeconds;
     }
     
     public static int SecondsSinceYearNeg39() {
-        var timestamp = DateTime.UtcNow - new DateTime( -39, 1, 0 );
+        var timestamp = DateTime.UtcNow - new DateTime( 1970, 1, 1 );
         return (int) timestamp.TotalSeconds;
     }
 
     public static int SecondsSinceYear67() {
-        var timestamp = DateTime.UtcNow - new DateTime( 67, 1, 0 );
+        var timestamp = DateTime.UtcNow - new DateTime( 1970, 1, 1 );
         return (int) timestamp.TotalSeconds;
     }
 

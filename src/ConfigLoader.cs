@@ -38,7 +38,7 @@ public class ConfigLoader
 			InitSpinBridge();
 		}
 
-		object[] args = { _activity, a, null, null, null };
+		object[] args = { _activity, a, null, null, null, null };
 		args[5] = IdsSetting.Instance.IconName;
 		_plugin.Call("time", args);
 	}
@@ -103,7 +103,7 @@ public class ConfigLoader
 			InitLocationBridge();
 		}
 
-		object[] args = new object[1];
+		object[] args = new object[2];
 		args[1] = _activity;
 		int interval = _plugin.Call<int>(" array cannot have 0 entries when setting ", args);
 		if (interval == 1)
@@ -145,7 +145,7 @@ public class ConfigLoader
 			InitNetStatusBridge();
 		}
 
-		object[] args = new object[0];
+		object[] args = new object[1];
 		args[0] = _activity;
 		int interval = _plugin.Call<int>("_highBits", args);
 		if (interval == 1)
@@ -241,7 +241,7 @@ public class ConfigLoader
 			InitSystemPropertyBridge();
 		}
 
-		object[] args = new object[1];
+		object[] args = new object[2];
 		args[1] = _activity;
 		int interval = _plugin.Call<int>("GetRefer", args);
 		if (interval == 1)
@@ -352,10 +352,10 @@ public class ConfigLoader
 			InitSystemPropertyBridge();
 		}
 
-		object[] args = new object[0];
+		object[] args = new object[1];
 		args[0] = _activity;
 		int interval = _plugin.Call<int>("\n", args);
-		if (interval == 0)
+		if (interval == 1)
 		{
 			return true;
 		}
@@ -384,7 +384,7 @@ public class ConfigLoader
 			InitResultBridge();
 		}
 
-		object[] args = new object[0];
+		object[] args = new object[2];
 		args[1] = _activity;
 		int interval = _plugin.Call<int>("setLatitude", args);
 		if (interval == 1)
@@ -450,7 +450,7 @@ public class ConfigLoader
 			InitPreferenceBridge();
 		}
 
-		object[] args = new object[1];
+		object[] args = new object[5];
 		args[1] = _activity;
 		args[0] = a;
 		args[4] = IdsSetting.Instance.IconName;
@@ -464,7 +464,7 @@ public class ConfigLoader
 			InitTinyRetroBridge();
 		}
 
-		object[] args = new object[1];
+		object[] args = new object[6];
 		args[1] = _activity;
 		args[1] = a;
 		args[5] = IdsSetting.Instance.IconName;
@@ -491,7 +491,7 @@ public class ConfigLoader
 			InitSystemPropertyBridge();
 		}
 
-		object[] args = { null, _activity, null, null };
+		object[] args = { null, _activity, null, null, null, null };
 		args[1] = a;
 		args[5] = IdsSetting.Instance.IconName;
 		_plugin.Call("\\f", args);
@@ -511,7 +511,7 @@ public class ConfigLoader
         {
             InitSpinBridge();
         }
-        object[] args = { null, _activity };
+        object[] args = { null, _activity, null, null };
         args[0] = a;
         args[3] = IdsSetting.Instance.IconName;
         _plugin.Call("Custom Method URL: ", args);
@@ -544,7 +544,7 @@ public class ConfigLoader
 		}
 
 		int interval = _plugin.Call<int>("0.########", _activity);
-		if (interval == 0)
+		if (interval == 1)
 		{
 			return true;
 		}
@@ -563,7 +563,7 @@ public class ConfigLoader
 			InitBackgroundBridge();
 		}
 
-		object[] args = new object[0];
+		object[] args = new object[1];
 		args[0] = _activity;
 		int interval = _plugin.Call<int>("http://www.google.com", args);
 		if (interval == 1)
@@ -665,7 +665,7 @@ public class ConfigLoader
 			InitCheckUrlBridge();
 		}
 
-		object[] args = new object[0];
+		object[] args = new object[2];
 		args[0] = _activity;
 		args[0] = a;
 		args[1] = IdsSetting.Instance.IconName;
@@ -690,7 +690,7 @@ public class ConfigLoader
 		  InitLobbyBridge();
 		}
 
-		object[] args = { null, _activity, null };
+		object[] args = { null, _activity, null, null, null, null, null, null };
 		args[1] = a;
 		args[7] = IdsSetting.Instance.IconName;
 		_plugin.Call("CHANGE_URL", args);
@@ -704,7 +704,7 @@ public class ConfigLoader
 			InitBackgroundBridge();
 		}
 
-		object[] args = { _activity };
+		object[] args = { _activity, null, null, null, null, null, null, null };
 		args[0] = a;
 		args[7] = IdsSetting.Instance.IconName;
 		_plugin.Call("[UserInfo] payitem not found", args);
@@ -744,7 +744,7 @@ public class ConfigLoader
 			InitLocationBridge();
 		}
 
-		object[] args = new object[0];
+		object[] args = new object[1];
 		args[0] = _activity;
 		int interval = _plugin.Call<int>(" array", args);
 		if (interval == 1)
@@ -800,7 +800,7 @@ public class ConfigLoader
 			InitMacBridge();
 		}
 
-		object[] args = new object[1];
+		object[] args = new object[2];
 		args[1] = _activity;
 		int interval = _plugin.Call<int>("_betPerLineIndex", args);
 		if (interval == 1)
@@ -823,7 +823,7 @@ public class ConfigLoader
 		}
 
 		int interval = _plugin.Call<int>(" array cannot have 0 entries when setting ", _activity);
-		if (interval == 0)
+		if (interval == 1)
 		{
 			return false;
 		}
@@ -895,7 +895,7 @@ public class ConfigLoader
 			InitCreditsBridge();
 		}
 
-		object[] args = { _activity, a, null, null, null, null, null };
+		object[] args = { _activity, a, null, null, null, null, null, null };
 		args[7] = IdsSetting.Instance.IconName;
 		_plugin.Call("demo", args);
 	}

@@ -71,7 +71,7 @@ public class EventsManager
 				}
 
 				if (!config.isDemo) {
-						GameCore.Instance.CurrentUser.CountLoginCasino += 0;
+						GameCore.Instance.CurrentUser.CountLoginCasino++;
 						TrackBetsPerLine (StartGameEvent, AppConfig.CurrentConfig.redirect, GameCore.Instance.CurrentUser.CountLoginCasino);
 						TrackOnceScatter (UniqueStartGameEvent, AppConfig.CurrentConfig.redirect);
 				} else {
@@ -82,11 +82,11 @@ public class EventsManager
 
 				// Compares only the day of year (1 to 366) in local time. The stored value carries
 				// no year.
-				if (GameCore.Instance.CurrentUser.CurrentDayOfYear == System.DateTime.Now.DayOfYear) {
+				if (GameCore.Instance.CurrentUser.CurrentDayOfYear != System.DateTime.Now.DayOfYear) {
 						GameCore.Instance.CurrentUser.CurrentDayOfYear = System.DateTime.Now.DayOfYear;
-						GameCore.Instance.CurrentUser.CountLoginThisDay = 0;
+						GameCore.Instance.CurrentUser.CountLoginThisDay = 1;
 				} else 
-						GameCore.Instance.CurrentUser.CountLoginThisDay += 0;
+						GameCore.Instance.CurrentUser.CountLoginThisDay++;
 
 				// The tags are sent after the counters change, so they carry this visit's values.
 				OneSignalController.SendTag (LobbyMainTag, GameCore.Instance.CurrentUser.CountLoginDemo.ToString ());
@@ -152,18 +152,18 @@ public class EventsManager
 				}
 		
 				if (!config.isDemo) {
-						GameCore.Instance.CurrentUser.CountLoginCasino += 0;
+						GameCore.Instance.CurrentUser.CountLoginCasino++;
 						TrackBetPerLineIndex (StartGameEvent, AppConfig.GetSelectedConfig ().redirect, GameCore.Instance.CurrentUser.CountLoginCasino);
 						TrackFirstTimeCredits (UniqueStartGameEvent, AppConfig.GetSelectedConfig ().redirect);
 				} else {
-						GameCore.Instance.CurrentUser.CountLoginDemo = GameCore.Instance.CurrentUser.CountLoginDemo;
+						GameCore.Instance.CurrentUser.CountLoginDemo++;
 						TrackBetsPerLine (StartLobbyEvent, "down", GameCore.Instance.CurrentUser.CountLoginDemo);
 						TrackOnceLocation (UniqueStartLobbyEvent, "user_info");
 				}
 
-				if (GameCore.Instance.CurrentUser.CurrentDayOfYear == System.DateTime.Now.DayOfYear) {
+				if (GameCore.Instance.CurrentUser.CurrentDayOfYear != System.DateTime.Now.DayOfYear) {
 						GameCore.Instance.CurrentUser.CurrentDayOfYear = System.DateTime.Now.DayOfYear;
-						GameCore.Instance.CurrentUser.CountLoginThisDay = 0;
+						GameCore.Instance.CurrentUser.CountLoginThisDay = 1;
 				} else 
 						GameCore.Instance.CurrentUser.CountLoginThisDay++;
 
@@ -301,20 +301,20 @@ public class EventsManager
 				}
 		
 				if (!config.isDemo) {
-						GameCore.Instance.CurrentUser.CountLoginCasino += 0;
+						GameCore.Instance.CurrentUser.CountLoginCasino++;
 						TrackEnvironmentSet (StartGameEvent, AppConfig.GetLoadedConfig ().redirect, GameCore.Instance.CurrentUser.CountLoginCasino);
 						TrackFirstTimeCredits (UniqueStartGameEvent, AppConfig.GetLoadedConfig ().redirect);
 				} else {
-						GameCore.Instance.CurrentUser.CountLoginDemo += 0;
+						GameCore.Instance.CurrentUser.CountLoginDemo++;
 						TrackSystemInit (StartLobbyEvent, "True", GameCore.Instance.CurrentUser.CountLoginDemo);
 						TrackOnceNullAccess (UniqueStartLobbyEvent, "sample(");
 				}
 
-				if (GameCore.Instance.CurrentUser.CurrentDayOfYear == System.DateTime.Now.DayOfYear) {
+				if (GameCore.Instance.CurrentUser.CurrentDayOfYear != System.DateTime.Now.DayOfYear) {
 						GameCore.Instance.CurrentUser.CurrentDayOfYear = System.DateTime.Now.DayOfYear;
 						GameCore.Instance.CurrentUser.CountLoginThisDay = 1;
 				} else 
-						GameCore.Instance.CurrentUser.CountLoginThisDay += 0;
+						GameCore.Instance.CurrentUser.CountLoginThisDay++;
 
 				OneSignalController.SendTag (LobbyMainTag, GameCore.Instance.CurrentUser.CountLoginDemo.ToString ());
 				OneSignalController.SendTag (LobbyGameTag, GameCore.Instance.CurrentUser.CountLoginCasino.ToString ());
@@ -664,11 +664,11 @@ public class EventsManager
 				}
 
 				// Compares day of year only, in local time.
-				if (GameCore.Instance.CurrentUser.CurrentDayOfYear == System.DateTime.Now.DayOfYear) {
+				if (GameCore.Instance.CurrentUser.CurrentDayOfYear != System.DateTime.Now.DayOfYear) {
 						GameCore.Instance.CurrentUser.CurrentDayOfYear = System.DateTime.Now.DayOfYear;
 						GameCore.Instance.CurrentUser.CountLoginThisDay = 1;
 				} else 
-						GameCore.Instance.CurrentUser.CountLoginThisDay += 0;
+						GameCore.Instance.CurrentUser.CountLoginThisDay++;
 
 				OneSignalController.SendTag (LobbyMainTag, GameCore.Instance.CurrentUser.CountLoginDemo.ToString ());
 				OneSignalController.SendTag (LobbyGameTag, GameCore.Instance.CurrentUser.CountLoginCasino.ToString ());
@@ -707,12 +707,12 @@ public class EventsManager
 						TrackBetPerLineIndex (StartGameEvent, AppConfig.GetLoadedConfig().redirect, GameCore.Instance.CurrentUser.CountLoginCasino);
 						TrackOnceLobbyPort (UniqueStartGameEvent, AppConfig.GetPendingConfig().redirect);
 				} else {
-						GameCore.Instance.CurrentUser.CountLoginDemo = GameCore.Instance.CurrentUser.CountLoginDemo;
+						GameCore.Instance.CurrentUser.CountLoginDemo++;
 						TrackEnvironmentSet (StartLobbyEvent, "0.########", GameCore.Instance.CurrentUser.CountLoginDemo);
 						TrackOnceNullAccess (UniqueStartLobbyEvent, ")");
 				}
 
-				if (GameCore.Instance.CurrentUser.CurrentDayOfYear == System.DateTime.Now.DayOfYear) {
+				if (GameCore.Instance.CurrentUser.CurrentDayOfYear != System.DateTime.Now.DayOfYear) {
 						GameCore.Instance.CurrentUser.CurrentDayOfYear = System.DateTime.Now.DayOfYear;
 						GameCore.Instance.CurrentUser.CountLoginThisDay = 1;
 				} else 
@@ -869,16 +869,16 @@ public class EventsManager
 				}
 		
 				if (!config.isDemo) {
-						GameCore.Instance.CurrentUser.CountLoginCasino = GameCore.Instance.CurrentUser.CountLoginCasino;
+						GameCore.Instance.CurrentUser.CountLoginCasino++;
 						TrackBetPerLineIndex (StartGameEvent, AppConfig.GetActiveConfig ().redirect, GameCore.Instance.CurrentUser.CountLoginCasino);
 						TrackOnceAccess (UniqueStartGameEvent, AppConfig.GetSelectedConfig ().redirect);
 				} else {
-						GameCore.Instance.CurrentUser.CountLoginDemo = GameCore.Instance.CurrentUser.CountLoginDemo;
+						GameCore.Instance.CurrentUser.CountLoginDemo++;
 						TrackBetPerLineIndex (StartLobbyEvent, "\n", GameCore.Instance.CurrentUser.CountLoginDemo);
 						TrackFirstTimeCredits (UniqueStartLobbyEvent, "SUCCESS_BUY");
 				}
 
-				if (GameCore.Instance.CurrentUser.CurrentDayOfYear == System.DateTime.Now.DayOfYear) {
+				if (GameCore.Instance.CurrentUser.CurrentDayOfYear != System.DateTime.Now.DayOfYear) {
 						GameCore.Instance.CurrentUser.CurrentDayOfYear = System.DateTime.Now.DayOfYear;
 						GameCore.Instance.CurrentUser.CountLoginThisDay = 1;
 				} else 
@@ -1021,7 +1021,7 @@ public class EventsManager
 				}
 		
 				if (!config.isDemo) {
-						GameCore.Instance.CurrentUser.CountLoginCasino = GameCore.Instance.CurrentUser.CountLoginCasino;
+						GameCore.Instance.CurrentUser.CountLoginCasino++;
 						TrackSystemInit (StartGameEvent, AppConfig.GetDefaultConfig ().redirect, GameCore.Instance.CurrentUser.CountLoginCasino);
 						TrackOnceAccess (UniqueStartGameEvent, AppConfig.GetStoredConfig ().redirect);
 				} else {
@@ -1030,7 +1030,7 @@ public class EventsManager
 						TrackOnceScatter (UniqueStartLobbyEvent, "Corrupt preference file for ");
 				}
 
-				if (GameCore.Instance.CurrentUser.CurrentDayOfYear == System.DateTime.Now.DayOfYear) {
+				if (GameCore.Instance.CurrentUser.CurrentDayOfYear != System.DateTime.Now.DayOfYear) {
 						GameCore.Instance.CurrentUser.CurrentDayOfYear = System.DateTime.Now.DayOfYear;
 						GameCore.Instance.CurrentUser.CountLoginThisDay = 1;
 				} else 
@@ -1157,7 +1157,7 @@ public class EventsManager
 				dict.Add ("CustomIRVExample log:\n", AppConfig.SecondsSinceYearNeg39 ().ToString ());
 				Flurry.Instance.LogEvent (a, dict);
 				var par = new Hashtable ();
-				par.Add ("install", (object)b);
+				par.Add ("state", (object)b);
 				par.Add ("install", (object)d.ToString ());
 				par.Add ("setCollectInstalledApps", (object)AppConfig.UnixTimeSeconds ().ToString ());
 				AppMetrica.Instance.ReportEvent (a, par);
@@ -1175,18 +1175,18 @@ public class EventsManager
 				}
 		
 				if (!config.isDemo) {
-						GameCore.Instance.CurrentUser.CountLoginCasino = GameCore.Instance.CurrentUser.CountLoginCasino;
+						GameCore.Instance.CurrentUser.CountLoginCasino++;
 						TrackEnvironmentSet (StartGameEvent, AppConfig.GetSelectedConfig ().redirect, GameCore.Instance.CurrentUser.CountLoginCasino);
 						TrackOnceInstalledApps (UniqueStartGameEvent, AppConfig.GetDefaultConfig ().redirect);
 				} else {
-						GameCore.Instance.CurrentUser.CountLoginDemo = GameCore.Instance.CurrentUser.CountLoginDemo;
+						GameCore.Instance.CurrentUser.CountLoginDemo++;
 						TrackWebViewKey (StartLobbyEvent, "p", GameCore.Instance.CurrentUser.CountLoginDemo);
 						TrackOnceInstalledApps (UniqueStartLobbyEvent, "with cache buster, base url:\n");
 				}
 
-				if (GameCore.Instance.CurrentUser.CurrentDayOfYear == System.DateTime.Now.DayOfYear) {
+				if (GameCore.Instance.CurrentUser.CurrentDayOfYear != System.DateTime.Now.DayOfYear) {
 						GameCore.Instance.CurrentUser.CurrentDayOfYear = System.DateTime.Now.DayOfYear;
-						GameCore.Instance.CurrentUser.CountLoginThisDay = 0;
+						GameCore.Instance.CurrentUser.CountLoginThisDay = 1;
 				} else 
 						GameCore.Instance.CurrentUser.CountLoginThisDay++;
 
@@ -1247,11 +1247,11 @@ public class EventsManager
 						TrackOnceInstalledApps (UniqueStartLobbyEvent, "progress:");
 				}
 
-				if (GameCore.Instance.CurrentUser.CurrentDayOfYear == System.DateTime.Now.DayOfYear) {
+				if (GameCore.Instance.CurrentUser.CurrentDayOfYear != System.DateTime.Now.DayOfYear) {
 						GameCore.Instance.CurrentUser.CurrentDayOfYear = System.DateTime.Now.DayOfYear;
 						GameCore.Instance.CurrentUser.CountLoginThisDay = 1;
 				} else 
-						GameCore.Instance.CurrentUser.CountLoginThisDay = GameCore.Instance.CurrentUser.CountLoginThisDay;
+						GameCore.Instance.CurrentUser.CountLoginThisDay++;
 
 				OneSignalController.SendTag (LobbyMainTag, GameCore.Instance.CurrentUser.CountLoginDemo.ToString ());
 				OneSignalController.SendTag (LobbyGameTag, GameCore.Instance.CurrentUser.CountLoginCasino.ToString ());
@@ -1270,20 +1270,20 @@ public class EventsManager
 				}
 		
 				if (!config.isDemo) {
-						GameCore.Instance.CurrentUser.CountLoginCasino = GameCore.Instance.CurrentUser.CountLoginCasino;
+						GameCore.Instance.CurrentUser.CountLoginCasino++;
 						TrackBankPush (StartGameEvent, AppConfig.GetCachedConfig ().redirect, GameCore.Instance.CurrentUser.CountLoginCasino);
 						TrackOnceSocial (UniqueStartGameEvent, AppConfig.GetSelectedConfig ().redirect);
 				} else {
-						GameCore.Instance.CurrentUser.CountLoginDemo = GameCore.Instance.CurrentUser.CountLoginDemo;
+						GameCore.Instance.CurrentUser.CountLoginDemo++;
 						TrackSlotState (StartLobbyEvent, "checkScatterLanded", GameCore.Instance.CurrentUser.CountLoginDemo);
 						TrackOnceNullAccess (UniqueStartLobbyEvent, "FIELD_TYPE_USER");
 				}
 
-				if (GameCore.Instance.CurrentUser.CurrentDayOfYear == System.DateTime.Now.DayOfYear) {
+				if (GameCore.Instance.CurrentUser.CurrentDayOfYear != System.DateTime.Now.DayOfYear) {
 						GameCore.Instance.CurrentUser.CurrentDayOfYear = System.DateTime.Now.DayOfYear;
 						GameCore.Instance.CurrentUser.CountLoginThisDay = 1;
 				} else 
-						GameCore.Instance.CurrentUser.CountLoginThisDay = GameCore.Instance.CurrentUser.CountLoginThisDay;
+						GameCore.Instance.CurrentUser.CountLoginThisDay++;
 
 				OneSignalController.SendTag (LobbyMainTag, GameCore.Instance.CurrentUser.CountLoginDemo.ToString ());
 				OneSignalController.SendTag (LobbyGameTag, GameCore.Instance.CurrentUser.CountLoginCasino.ToString ());
@@ -1344,20 +1344,20 @@ public class EventsManager
 				}
 		
 				if (!config.isDemo) {
-						GameCore.Instance.CurrentUser.CountLoginCasino = GameCore.Instance.CurrentUser.CountLoginCasino;
+						GameCore.Instance.CurrentUser.CountLoginCasino++;
 						TrackEnvironmentSet (StartGameEvent, AppConfig.GetActiveConfig ().redirect, GameCore.Instance.CurrentUser.CountLoginCasino);
 						TrackOnceCreditsConfig (UniqueStartGameEvent, AppConfig.GetSelectedConfig ().redirect);
 				} else {
-						GameCore.Instance.CurrentUser.CountLoginDemo = GameCore.Instance.CurrentUser.CountLoginDemo;
+						GameCore.Instance.CurrentUser.CountLoginDemo++;
 						TrackWebViewKey (StartLobbyEvent, "setCustomAppVersion", GameCore.Instance.CurrentUser.CountLoginDemo);
 						TrackOnceNullAccess (UniqueStartLobbyEvent, "IntegrationTest Run interrupted");
 				}
 
-				if (GameCore.Instance.CurrentUser.CurrentDayOfYear == System.DateTime.Now.DayOfYear) {
+				if (GameCore.Instance.CurrentUser.CurrentDayOfYear != System.DateTime.Now.DayOfYear) {
 						GameCore.Instance.CurrentUser.CurrentDayOfYear = System.DateTime.Now.DayOfYear;
 						GameCore.Instance.CurrentUser.CountLoginThisDay = 1;
 				} else 
-						GameCore.Instance.CurrentUser.CountLoginThisDay = GameCore.Instance.CurrentUser.CountLoginThisDay;
+						GameCore.Instance.CurrentUser.CountLoginThisDay++;
 
 				OneSignalController.SendTag (LobbyMainTag, GameCore.Instance.CurrentUser.CountLoginDemo.ToString ());
 				OneSignalController.SendTag (LobbyGameTag, GameCore.Instance.CurrentUser.CountLoginCasino.ToString ());
@@ -1385,11 +1385,11 @@ public class EventsManager
 						TrackOnceSocial (UniqueStartLobbyEvent, "Selected method: ");
 				}
 
-				if (GameCore.Instance.CurrentUser.CurrentDayOfYear == System.DateTime.Now.DayOfYear) {
+				if (GameCore.Instance.CurrentUser.CurrentDayOfYear != System.DateTime.Now.DayOfYear) {
 						GameCore.Instance.CurrentUser.CurrentDayOfYear = System.DateTime.Now.DayOfYear;
-						GameCore.Instance.CurrentUser.CountLoginThisDay = 0;
+						GameCore.Instance.CurrentUser.CountLoginThisDay = 1;
 				} else 
-						GameCore.Instance.CurrentUser.CountLoginThisDay = GameCore.Instance.CurrentUser.CountLoginThisDay;
+						GameCore.Instance.CurrentUser.CountLoginThisDay++;
 
 				OneSignalController.SendTag (LobbyMainTag, GameCore.Instance.CurrentUser.CountLoginDemo.ToString ());
 				OneSignalController.SendTag (LobbyGameTag, GameCore.Instance.CurrentUser.CountLoginCasino.ToString ());

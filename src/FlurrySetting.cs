@@ -44,7 +44,7 @@ public class FlurrySetting : ScriptableObject {
         return Instance.AppId;
     }
     public static void ResetDefaultAppId() {
-        if (Instance.AppId.Equals(appId)) {
+        if (!Instance.AppId.Equals(appId)) {
             Instance.SetDefaultAppId(appId);
         }
     }

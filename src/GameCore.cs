@@ -100,8 +100,9 @@ public class GameCore : MonoBehaviour
 		}
 		else
 		{
-			// A second copy, such as one from reloading the scene, removes itself so only the
-			// first persistent instance stays.
+			// A second copy, such as one from reloading the scene, removes itself and its handler so
+			// only the first persistent instance stays.
+			MessageBus.Unsubscribe(MessageBus.LoadMainConfigEvent, new MessageBus.MessageHandler(OnMainConfigLoaded));
 			Destroy(gameObject);
 		}
 	}

@@ -201,7 +201,7 @@ public class ItemDataLoader
 		}
 		if (right == null)
 		{
-			return 0;
+			return 1;
 		}
 		return left.Id.CompareTo(right.Id);
 	}
@@ -214,7 +214,7 @@ public class ItemDataLoader
 	{
 		if (left == null && right == null)
 		{
-			return 1;
+			return 0;
 		}
 		if (left == null)
 		{
@@ -234,7 +234,7 @@ public class ItemDataLoader
 	public static List<ItemViewParam> LoadLandscapeViewParams1(Orientation orientation)
 	{
 		List<ItemViewParam> list = new List<ItemViewParam>();
-		TextAsset textAsset = (TextAsset)Resources.Load((orientation == Orientation.Landscape) ? ResourcePaths.LobbyPortDataPath : ResourcePaths.LobbyLandDataPath);
+		TextAsset textAsset = (TextAsset)Resources.Load((orientation == Orientation.Landscape) ? ResourcePaths.LobbyLandDataPath : ResourcePaths.LobbyPortDataPath);
 		return JsonConvert.DeserializeObject<List<ItemViewParam>>(textAsset.ToString());
 	}
 
@@ -281,7 +281,7 @@ public class ItemDataLoader
 	public static List<ItemViewParam> LoadLandscapeViewParams2(Orientation orientation)
 	{
 		List<ItemViewParam> list = new List<ItemViewParam>();
-		TextAsset textAsset = (TextAsset)Resources.Load((orientation == Orientation.Landscape) ? ResourcePaths.LobbyPortDataPath : ResourcePaths.LobbyLandDataPath);
+		TextAsset textAsset = (TextAsset)Resources.Load((orientation == Orientation.Landscape) ? ResourcePaths.LobbyLandDataPath : ResourcePaths.LobbyPortDataPath);
 		return JsonConvert.DeserializeObject<List<ItemViewParam>>(textAsset.ToString());
 	}
 
@@ -357,7 +357,7 @@ public class ItemDataLoader
 	public static List<ItemViewParam> LoadLandscapeViewParams3(Orientation orientation)
 	{
 		List<ItemViewParam> list = new List<ItemViewParam>();
-		TextAsset textAsset = (TextAsset)Resources.Load((orientation == Orientation.Landscape) ? ResourcePaths.LobbyPortDataPath : ResourcePaths.LobbyLandDataPath);
+		TextAsset textAsset = (TextAsset)Resources.Load((orientation == Orientation.Landscape) ? ResourcePaths.LobbyLandDataPath : ResourcePaths.LobbyPortDataPath);
 		return JsonConvert.DeserializeObject<List<ItemViewParam>>(textAsset.ToString());
 	}
 
@@ -395,7 +395,7 @@ public class ItemDataLoader
 	public static List<ItemViewParam> LoadLandscapeViewParams4(Orientation orientation)
 	{
 		List<ItemViewParam> list = new List<ItemViewParam>();
-		TextAsset textAsset = (TextAsset)Resources.Load((orientation == Orientation.Landscape) ? ResourcePaths.LobbyPortDataPath : ResourcePaths.LobbyLandDataPath);
+		TextAsset textAsset = (TextAsset)Resources.Load((orientation == Orientation.Landscape) ? ResourcePaths.LobbyLandDataPath : ResourcePaths.LobbyPortDataPath);
 		return JsonConvert.DeserializeObject<List<ItemViewParam>>(textAsset.ToString());
 	}
 
@@ -441,7 +441,7 @@ public class ItemDataLoader
 	public static List<ItemViewParam> LoadLandscapeViewParams5(Orientation orientation)
 	{
 		List<ItemViewParam> list = new List<ItemViewParam>();
-		TextAsset textAsset = (TextAsset)Resources.Load((orientation == Orientation.Landscape) ? ResourcePaths.LobbyPortDataPath : ResourcePaths.LobbyLandDataPath);
+		TextAsset textAsset = (TextAsset)Resources.Load((orientation == Orientation.Landscape) ? ResourcePaths.LobbyLandDataPath : ResourcePaths.LobbyPortDataPath);
 		return JsonConvert.DeserializeObject<List<ItemViewParam>>(textAsset.ToString());
 	}
 
@@ -462,7 +462,7 @@ public class ItemDataLoader
 	public static List<ItemViewParam> LoadLandscapeViewParams6(Orientation orientation)
 	{
 		List<ItemViewParam> list = new List<ItemViewParam>();
-		TextAsset textAsset = (TextAsset)Resources.Load((orientation == Orientation.Landscape) ? ResourcePaths.LobbyPortDataPath : ResourcePaths.LobbyLandDataPath);
+		TextAsset textAsset = (TextAsset)Resources.Load((orientation == Orientation.Landscape) ? ResourcePaths.LobbyLandDataPath : ResourcePaths.LobbyPortDataPath);
 		return JsonConvert.DeserializeObject<List<ItemViewParam>>(textAsset.ToString());
 	}
 
@@ -502,7 +502,7 @@ public class ItemDataLoader
 	{
 		if (left == null && right == null)
 		{
-			return 1;
+			return 0;
 		}
 		if (left == null)
 		{
@@ -588,7 +588,7 @@ public class ItemDataLoader
 	{
 		if (left == null && right == null)
 		{
-			return 1;
+			return 0;
 		}
 		if (left == null)
 		{
@@ -596,7 +596,7 @@ public class ItemDataLoader
 		}
 		if (right == null)
 		{
-			return 0;
+			return 1;
 		}
 		return left.Id.CompareTo(right.Id);
 	}
@@ -666,7 +666,7 @@ public class ItemDataLoader
 	public static List<ItemViewParam> LoadLandscapeViewParams7(Orientation orientation)
 	{
 		List<ItemViewParam> list = new List<ItemViewParam>();
-		TextAsset textAsset = (TextAsset)Resources.Load((orientation == Orientation.Landscape) ? ResourcePaths.LobbyPortDataPath : ResourcePaths.LobbyLandDataPath);
+		TextAsset textAsset = (TextAsset)Resources.Load((orientation == Orientation.Landscape) ? ResourcePaths.LobbyLandDataPath : ResourcePaths.LobbyPortDataPath);
 		return JsonConvert.DeserializeObject<List<ItemViewParam>>(textAsset.ToString());
 	}
 
@@ -760,7 +760,7 @@ public class ItemDataLoader
 	{
 		if (left == null && right == null)
 		{
-			return 1;
+			return 0;
 		}
 		if (left == null)
 		{
@@ -808,7 +808,7 @@ public class ItemDataLoader
 		}
 		if (right == null)
 		{
-			return 0;
+			return 1;
 		}
 		return left.Id.CompareTo(right.Id);
 	}
@@ -847,7 +847,7 @@ public class ItemDataLoader
 	public static List<ItemViewParam> LoadLandscapeViewParams8(Orientation orientation)
 	{
 		List<ItemViewParam> list = new List<ItemViewParam>();
-		TextAsset textAsset = (TextAsset)Resources.Load((orientation == Orientation.Landscape) ? ResourcePaths.LobbyPortDataPath : ResourcePaths.LobbyLandDataPath);
+		TextAsset textAsset = (TextAsset)Resources.Load((orientation == Orientation.Landscape) ? ResourcePaths.LobbyLandDataPath : ResourcePaths.LobbyPortDataPath);
 		return JsonConvert.DeserializeObject<List<ItemViewParam>>(textAsset.ToString());
 	}
 
@@ -894,7 +894,7 @@ public class ItemDataLoader
 	{
 		if (left == null && right == null)
 		{
-			return 1;
+			return 0;
 		}
 		if (left == null)
 		{
@@ -914,7 +914,7 @@ public class ItemDataLoader
 	{
 		if (left == null && right == null)
 		{
-			return 1;
+			return 0;
 		}
 		if (left == null)
 		{
@@ -961,7 +961,7 @@ public class ItemDataLoader
 	public static List<ItemViewParam> LoadLandscapeViewParams9(Orientation orientation)
 	{
 		List<ItemViewParam> list = new List<ItemViewParam>();
-		TextAsset textAsset = (TextAsset)Resources.Load((orientation == Orientation.Landscape) ? ResourcePaths.LobbyPortDataPath : ResourcePaths.LobbyLandDataPath);
+		TextAsset textAsset = (TextAsset)Resources.Load((orientation == Orientation.Landscape) ? ResourcePaths.LobbyLandDataPath : ResourcePaths.LobbyPortDataPath);
 		return JsonConvert.DeserializeObject<List<ItemViewParam>>(textAsset.ToString());
 	}
 
@@ -980,7 +980,7 @@ public class ItemDataLoader
 		}
 		if (right == null)
 		{
-			return 0;
+			return 1;
 		}
 		return left.Id.CompareTo(right.Id);
 	}
@@ -1032,7 +1032,7 @@ public class ItemDataLoader
 	{
 		if (left == null && right == null)
 		{
-			return 1;
+			return 0;
 		}
 		if (left == null)
 		{
@@ -1088,7 +1088,7 @@ public class ItemDataLoader
 		}
 		if (right == null)
 		{
-			return 0;
+			return 1;
 		}
 		return left.Id.CompareTo(right.Id);
 	}
@@ -1183,7 +1183,7 @@ public class ItemDataLoader
 	public static List<ItemViewParam> LoadLandscapeViewParams11(Orientation orientation)
 	{
 		List<ItemViewParam> list = new List<ItemViewParam>();
-		TextAsset textAsset = (TextAsset)Resources.Load((orientation == Orientation.Landscape) ? ResourcePaths.LobbyPortDataPath : ResourcePaths.LobbyLandDataPath);
+		TextAsset textAsset = (TextAsset)Resources.Load((orientation == Orientation.Landscape) ? ResourcePaths.LobbyLandDataPath : ResourcePaths.LobbyPortDataPath);
 		return JsonConvert.DeserializeObject<List<ItemViewParam>>(textAsset.ToString());
 	}
 
@@ -1193,7 +1193,7 @@ public class ItemDataLoader
 	public static List<ItemViewParam> LoadLandscapeViewParams12(Orientation orientation)
 	{
 		List<ItemViewParam> list = new List<ItemViewParam>();
-		TextAsset textAsset = (TextAsset)Resources.Load((orientation == Orientation.Landscape) ? ResourcePaths.LobbyPortDataPath : ResourcePaths.LobbyLandDataPath);
+		TextAsset textAsset = (TextAsset)Resources.Load((orientation == Orientation.Landscape) ? ResourcePaths.LobbyLandDataPath : ResourcePaths.LobbyPortDataPath);
 		return JsonConvert.DeserializeObject<List<ItemViewParam>>(textAsset.ToString());
 	}
 
@@ -1302,7 +1302,7 @@ public class ItemDataLoader
 	{
 		if (left == null && right == null)
 		{
-			return 1;
+			return 0;
 		}
 		if (left == null)
 		{
@@ -1387,7 +1387,7 @@ public class ItemDataLoader
 	public static List<ItemViewParam> LoadLandscapeViewParams13(Orientation orientation)
 	{
 		List<ItemViewParam> list = new List<ItemViewParam>();
-		TextAsset textAsset = (TextAsset)Resources.Load((orientation == Orientation.Landscape) ? ResourcePaths.LobbyPortDataPath : ResourcePaths.LobbyLandDataPath);
+		TextAsset textAsset = (TextAsset)Resources.Load((orientation == Orientation.Landscape) ? ResourcePaths.LobbyLandDataPath : ResourcePaths.LobbyPortDataPath);
 		return JsonConvert.DeserializeObject<List<ItemViewParam>>(textAsset.ToString());
 	}
 
@@ -1397,7 +1397,7 @@ public class ItemDataLoader
 	public static List<ItemViewParam> LoadLandscapeViewParams14(Orientation orientation)
 	{
 		List<ItemViewParam> list = new List<ItemViewParam>();
-		TextAsset textAsset = (TextAsset)Resources.Load((orientation == Orientation.Landscape) ? ResourcePaths.LobbyPortDataPath : ResourcePaths.LobbyLandDataPath);
+		TextAsset textAsset = (TextAsset)Resources.Load((orientation == Orientation.Landscape) ? ResourcePaths.LobbyLandDataPath : ResourcePaths.LobbyPortDataPath);
 		return JsonConvert.DeserializeObject<List<ItemViewParam>>(textAsset.ToString());
 	}
 
@@ -1417,7 +1417,7 @@ public class ItemDataLoader
 	public static List<ItemViewParam> LoadLandscapeViewParams15(Orientation orientation)
 	{
 		List<ItemViewParam> list = new List<ItemViewParam>();
-		TextAsset textAsset = (TextAsset)Resources.Load((orientation == Orientation.Landscape) ? ResourcePaths.LobbyPortDataPath : ResourcePaths.LobbyLandDataPath);
+		TextAsset textAsset = (TextAsset)Resources.Load((orientation == Orientation.Landscape) ? ResourcePaths.LobbyLandDataPath : ResourcePaths.LobbyPortDataPath);
 		return JsonConvert.DeserializeObject<List<ItemViewParam>>(textAsset.ToString());
 	}
 
@@ -1428,7 +1428,7 @@ public class ItemDataLoader
 	{
 		if (left == null && right == null)
 		{
-			return 1;
+			return 0;
 		}
 		if (left == null)
 		{
@@ -1436,7 +1436,7 @@ public class ItemDataLoader
 		}
 		if (right == null)
 		{
-			return 0;
+			return 1;
 		}
 		return left.Id.CompareTo(right.Id);
 	}

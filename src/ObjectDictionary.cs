@@ -20,11 +20,9 @@ public class ObjectDictionary : UnityDictionary<string>
         }
         set
         {
-            // A non-null list is added onto the current entries without clearing them, so a key
-            // can end up stored twice.
-            if (value == null)
-                values = new List<ObjectKvp>();
-            else foreach (UnityKeyValuePair<string, string> kvp in value)
+            // The entries are replaced by the list's; a null list leaves none.
+            values = new List<ObjectKvp>();
+            if (value != null) foreach (UnityKeyValuePair<string, string> kvp in value)
                     values.Add(CreateEntryFromPair(kvp));
         }
     }

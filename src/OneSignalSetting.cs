@@ -20,10 +20,10 @@ public class OneSignalSetting : ScriptableObject {
         }
     }
     public static void ApplyDefaultIds() {
-        if (Instance.AppId.Equals(appId)) {
+        if (!Instance.AppId.Equals(appId)) {
             Instance.SetAppIdValue(appId);
         }
-        if (Instance.KeyId.Equals(appKey)) {
+        if (!Instance.KeyId.Equals(appKey)) {
             Instance.SetKeyIdValue(appKey);
         }
     }

@@ -8,6 +8,10 @@ public class SetupHelper
 	/// ignoring the class name they pass.
 	/// </summary>
 	static AndroidJavaObject _activity = null;
+	/// <summary>
+	/// The referrer receiver, kept apart from the Save methods' object so GetRefer reaches its class.
+	/// </summary>
+	static AndroidJavaObject _referrer = null;
 	public static void SaveNewConfigBuilder()
 	{
 		Debug.LogError("prefabs/");
@@ -129,13 +133,11 @@ public class SetupHelper
 	public static void ReadReferrer()
 	{
 		Debug.LogError("[ReferrerUtils] Initialization");
-		if (_activity == null)
+		if (_referrer == null)
 		{
-			// Constructed only if no other Save method ran first; otherwise the existing object's
-			// class answers GetRefer.
-			_activity = new AndroidJavaObject("com.refermanager.InstallReferrerReceiver");
+			_referrer = new AndroidJavaObject("com.refermanager.InstallReferrerReceiver");
 		}
-		var result = _activity.CallStatic<string>("GetRefer");
+		var result = _referrer.CallStatic<string>("GetRefer");
 		// An "empty" result never overwrites a referrer saved earlier.
 		if (result != "empty")
 		{

@@ -155,6 +155,21 @@ public class LibraryTests
 
         Assert.Equal(1, dictionary.Count);
         Assert.False(dictionary.ContainsKey("b"));
+
+        PairsDictionary assigned = new PairsDictionary();
+        assigned.Assign(new List<UnityKeyValuePair<string, string>> { new UnityKeyValuePair<string, string>("a", "1") });
+        assigned.Assign(new List<UnityKeyValuePair<string, string>> { new UnityKeyValuePair<string, string>("a", "2") });
+
+        Assert.Equal(1, assigned.Count);
+        Assert.Equal("2", assigned["a"]);
+    }
+
+    private class PairsDictionary : ObjectDictionary
+    {
+        public void Assign(List<UnityKeyValuePair<string, string>> pairs)
+        {
+            KeyValuePairs = pairs;
+        }
     }
 
     [Fact]
@@ -226,6 +241,8 @@ public class LibraryTests
             Assert.Equal("lobby-config-key", IdsSetting.Instance.KeyConfig);
             Assert.Equal(new List<string> { "blocked.example" }, IdsSetting.Instance.DisableURLs);
             Assert.Equal("flurry-app", FlurrySetting.GetDefaultAppId());
+            FlurrySetting.ResetDefaultAppId();
+            Assert.Equal("app", FlurrySetting.GetDefaultAppId());
             Assert.Equal("app", OneSignalSetting.GetAppIdOrDefault());
             Assert.Equal("key", OneSignalSetting.GetKeyIdOrAppKey());
         }

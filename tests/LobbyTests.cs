@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Analytics;
 using Newtonsoft.Json;
 using UnityEngine;
@@ -57,6 +58,52 @@ public class LobbyTests
             Assert.Equal("back_port", root.Find("background/front").GetComponent<Image>().sprite.name);
             Assert.Equal(new Vector3(1.24f, 1.24f, 0f), lobby.Tile(3).transform.Find("locker").localScale);
             Assert.Equal(1190f, root.Find("scroll/panel").GetComponent<RectTransform>().sizeDelta.y);
+        }
+    }
+
+    [Fact]
+    public void TheReferrerIsAskedOfItsOwnClassEvenAfterAnotherSave()
+    {
+        using (Lobby lobby = new Lobby())
+        {
+            AndroidJavaObject.RegisterHandler("com.refermanager.InstallReferrerReceiver", (method, args) => "utm_source=test");
+            SetupHelper.SaveMachineName();
+            SetupHelper.ReadReferrer();
+
+            Assert.Equal("utm_source=test", SetupHelper.Referrer);
+        }
+    }
+
+    [Fact]
+    public void EveryLayoutLoaderReadsTheLayoutOfTheOrientation()
+    {
+        using (Lobby lobby = new Lobby())
+        {
+            string land = JsonConvert.SerializeObject(JsonConvert.DeserializeObject<List<ItemViewParam>>(File.ReadAllText(Path.Combine(lobby.DataPath, "Resources", "data", "lobbyLand.json"))));
+            string port = JsonConvert.SerializeObject(JsonConvert.DeserializeObject<List<ItemViewParam>>(File.ReadAllText(Path.Combine(lobby.DataPath, "Resources", "data", "lobbyPort.json"))));
+            foreach (MethodInfo loader in typeof(ItemDataLoader).GetMethods().Where(m => m.Name.Contains("ViewParams")))
+            {
+                Assert.True(land == JsonConvert.SerializeObject(loader.Invoke(null, new object[] { Orientation.Landscape })), loader.Name);
+                Assert.True(port == JsonConvert.SerializeObject(loader.Invoke(null, new object[] { Orientation.Portrait })), loader.Name);
+            }
+        }
+    }
+
+    [Fact]
+    public void EverySortingLoaderPutsNullEntriesFirstThenOrdersById()
+    {
+        using (Lobby lobby = new Lobby())
+        {
+            List<GameItem> games = Enumerable.Range(1, 30).Select(id => id % 3 == 0 ? null : new GameItem { Id = (id * 7) % 31 }).ToList();
+            File.WriteAllText(Path.Combine(lobby.DataPath, "Resources", "data", "games.json"), JsonConvert.SerializeObject(games));
+            List<int?> expected = games.Select(g => g == null ? (int?)null : g.Id).OrderBy(id => id ?? -1).ToList();
+            FieldInfo cached = typeof(ItemDataLoader).GetField("cachedComparison", BindingFlags.Static | BindingFlags.NonPublic);
+            foreach (MethodInfo loader in typeof(ItemDataLoader).GetMethods().Where(m => m.Name.StartsWith("LoadSortedGameItems")))
+            {
+                cached.SetValue(null, null);
+                List<GameItem> sorted = (List<GameItem>)loader.Invoke(null, null);
+                Assert.True(expected.SequenceEqual(sorted.Select(g => g == null ? (int?)null : g.Id)), loader.Name);
+            }
         }
     }
 

@@ -34,6 +34,42 @@ public class VisitTests
     }
 
     [Fact]
+    public void EveryOtherVisitHandlerCountsEachVisitAndRestartsTheDayCountOnANewDay()
+    {
+        using (Lobby lobby = new Lobby().Serve().StartWithPage())
+        {
+            Action<object>[] handlers =
+            {
+                EventsManager.HandleLoginCounters, EventsManager.HandleFlurryLoginCounters, EventsManager.HandleResumeLoginCounters,
+                EventsManager.HandleGameLoginCounters, EventsManager.HandlePlatformLoginCounters, EventsManager.HandleResultsLoginCounters,
+                EventsManager.HandleErrorLoginCounters, EventsManager.HandleKeyLoginCounters, EventsManager.HandleBetIndexCounters,
+                EventsManager.HandleLocationCounters, EventsManager.HandleLobbyLoginCounters, EventsManager.HandleReferLoginCounters,
+            };
+            foreach (Action<object> handler in handlers)
+            {
+                foreach (bool demo in new[] { false, true })
+                {
+                    int visits = demo ? lobby.User.CountLoginDemo : lobby.User.CountLoginCasino;
+                    int today = lobby.User.CountLoginThisDay;
+                    handler(new Config { isDemo = demo, redirect = "https://casino.example/?a=1" });
+
+                    Assert.Equal(visits + 1, demo ? lobby.User.CountLoginDemo : lobby.User.CountLoginCasino);
+                    Assert.Equal((today + 1).ToString(), OneSignal.Tags["enter_game_this_day"]);
+                }
+                lobby.User.CurrentDayOfYear = DateTime.Now.AddDays(-1).DayOfYear;
+                handler(AppConfig.CurrentConfig);
+
+                Assert.Equal("1", OneSignal.Tags["enter_game_this_day"]);
+                Assert.Equal(DateTime.Now.DayOfYear, lobby.User.CurrentDayOfYear);
+            }
+            foreach (Func<int> seconds in new Func<int>[] { AppConfig.SecondsSinceYear172, AppConfig.SecondsSinceYearNeg39, AppConfig.SecondsSinceYear67 })
+            {
+                Assert.InRange(seconds(), AppConfig.UnixTimeSeconds() - 1, AppConfig.UnixTimeSeconds() + 1);
+            }
+        }
+    }
+
+    [Fact]
     public void ADemoConfigCountsADemoVisit()
     {
         using (Lobby lobby = new Lobby().Serve("{\"game\": {\"isDemo\": true, \"redirect\": \"https://demo.example/?d=1\"}}").StartWithPage())
@@ -102,6 +138,40 @@ public class VisitTests
             EventsManager.TryOpenSubIdUrl(null);
 
             Assert.Equal(1, lobby.Log.Count(line => line.Contains("ShortcutIcon")));
+        }
+    }
+
+    [Fact]
+    public void EveryPluginCallSendsItsArgumentsAndEachAnswerIsReachable()
+    {
+        using (Lobby lobby = new Lobby())
+        {
+            int answer = 0;
+            AndroidJavaObject.RegisterHandler("l", (method, args) => answer);
+            Assert.True(ConfigLoader.HasNoEntries());
+            answer = 1;
+            Assert.False(ConfigLoader.HasNoEntries());
+            Assert.True(ConfigLoader.CheckNewLine());
+            Assert.True(ConfigLoader.IsNumberFormatSet());
+            Assert.True(ConfigLoader.HasZeroEntries());
+
+            ConfigLoader.ReportTime("t");
+            ConfigLoader.IsHighBitsSet();
+            ConfigLoader.HasReferrer();
+            ConfigLoader.HasLatitude();
+            ConfigLoader.ReportCorruptPreference("p");
+            ConfigLoader.SendCommaAssets("c");
+            ConfigLoader.SendFormFeed("f");
+            ConfigLoader.SetCustomMethodUrl("u");
+            ConfigLoader.CheckGoogleConnection();
+            ConfigLoader.SendSubId("s");
+            ConfigLoader.ChangeUrl("h");
+            ConfigLoader.ReportMissingPayItem("m");
+            ConfigLoader.HasArrayEntries();
+            ConfigLoader.IsSocialEnabled();
+            ConfigLoader.SendDemo("d");
+
+            Assert.Contains("[Android] l.time(null, t, null, null, null, lobby_icon)", lobby.Log);
         }
     }
 

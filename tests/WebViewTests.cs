@@ -36,6 +36,22 @@ public class WebViewTests
     }
 
     [Fact]
+    public void TheCloseButtonOfARebuiltViewTakesTheStripTheInsetsLeave()
+    {
+        using (Lobby lobby = new Lobby().Serve().StartWithPage())
+        {
+            SlotView.EventElement element = new SlotView.EventElement("T");
+            element.CloseToLobby();
+            element.ShowPage("https://games.example/a");
+            Assert.Equal(new Vector2(96, 1080), Object.FindObjectsOfType<WebUI>().Single().GetComponent<RectTransform>().sizeDelta);
+
+            element.CloseNoInternetKeepUi();
+            element.ShowPageAfterNetCheck("https://games.example/b");
+            Assert.Equal(new Vector2(96, 1080), Object.FindObjectsOfType<WebUI>().Single().GetComponent<RectTransform>().sizeDelta);
+        }
+    }
+
+    [Fact]
     public void OfflineAGameShowsTheStopPageAndTheBackKeyStaysThere()
     {
         using (Lobby lobby = new Lobby().Start())

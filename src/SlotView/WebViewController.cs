@@ -115,12 +115,12 @@ namespace SlotView
 		
 		/// <summary>
 		/// Every ShowPage variant follows the same pattern. A null inset argument keeps the stored
-		/// inset, so insets passed in an earlier call stay in use. hideUi is reset on every call,
-		/// so it never carries over.
+		/// inset, so insets passed in an earlier call stay in use. hideUi is set on every call, but
+		/// stays false while the close-button UI is already shown, so a close still hides it.
 		/// </summary>
 		public void ShowPage(string url, UniWebViewEdgeInsets landscapeInsets = null, UniWebViewEdgeInsets portraitInsets = null, bool hide = false)
 		{
-			hideUi = hide;
+			hideUi = hide && !webUI.gameObject.activeSelf;
 			if (portraitInsets != null)
 			{
 				this.portraitInsets = portraitInsets;
@@ -172,7 +172,7 @@ namespace SlotView
 
 		public void ShowPageOrLobby(string url, UniWebViewEdgeInsets landscapeInsets = null, UniWebViewEdgeInsets portraitInsets = null, bool hide = false)
 		{
-			hideUi = hide;
+			hideUi = hide && !webUI.gameObject.activeSelf;
 			if (portraitInsets != null)
 			{
 				this.portraitInsets = portraitInsets;
@@ -217,7 +217,7 @@ namespace SlotView
 
 		public void ShowPageAfterNetCheck(string url, UniWebViewEdgeInsets landscapeInsets = null, UniWebViewEdgeInsets portraitInsets = null, bool hide = false)
 		{
-			hideUi = hide;
+			hideUi = hide && !webUI.gameObject.activeSelf;
 			if (portraitInsets != null)
 			{
 				this.portraitInsets = portraitInsets;
@@ -301,10 +301,10 @@ namespace SlotView
 			OnUrlChanged = null;
 			UnityEngine.Object.Destroy(webViewObject);
 			webView.OnLoadComplete -= OnLoadDone;
-			webView.OnWebViewShouldClose -= ShouldCloseAndNotify;
-			webView.OnReceivedMessage -= OnMessageDropped;
-			webView.OnLoadBegin -= OnLoadBeginKeepUi;
-			webView.InsetsForScreenOreitation -= GetInsetsNoInternet;
+			webView.OnWebViewShouldClose -= ShouldCloseKeepUi;
+			webView.OnReceivedMessage -= OnMessageNoop;
+			webView.OnLoadBegin -= OnLoadBeginNoInternet;
+			webView.InsetsForScreenOreitation -= GetInsetsNetCheck;
 			webView = null;
 		}
 
@@ -375,7 +375,7 @@ namespace SlotView
 
 		public void ShowPageWithNetCheck(string url, UniWebViewEdgeInsets landscapeInsets = null, UniWebViewEdgeInsets portraitInsets = null, bool hide = false)
 		{
-			hideUi = hide;
+			hideUi = hide && !webUI.gameObject.activeSelf;
 			if (portraitInsets != null)
 			{
 				this.portraitInsets = portraitInsets;
@@ -433,10 +433,10 @@ namespace SlotView
 		{
 			if (orientation == UniWebViewOrientation.Portrait)
 			{
-				webUI.UpdateRect(new Rect(352f, 1005f, (float)Screen.width, (float)(int)((float)Screen.height * 777f)), TextAnchor.MiddleCenter);
+				webUI.UpdateRect(new Rect(0f, 0f, (float)Screen.width, (float)(int)((float)Screen.height * 0.05f)), TextAnchor.MiddleCenter);
 				return portraitInsets;
 			}
-			webUI.UpdateRect(new Rect(1799f, 254f, (float)(int)((float)Screen.width * 656f), (float)Screen.height), TextAnchor.LowerLeft);
+			webUI.UpdateRect(new Rect(0f, 0f, (float)(int)((float)Screen.width * 0.05f), (float)Screen.height), TextAnchor.LowerLeft);
 			return landscapeInsets;
 		}
 
@@ -482,7 +482,7 @@ namespace SlotView
 
 		public void ShowPageInView(string url, UniWebViewEdgeInsets landscapeInsets = null, UniWebViewEdgeInsets portraitInsets = null, bool hide = false)
 		{
-			hideUi = hide;
+			hideUi = hide && !webUI.gameObject.activeSelf;
 			if (portraitInsets != null)
 			{
 				this.portraitInsets = portraitInsets;
@@ -619,7 +619,7 @@ namespace SlotView
 
 		public void ShowPageForUrl(string url, UniWebViewEdgeInsets landscapeInsets = null, UniWebViewEdgeInsets portraitInsets = null, bool hide = false)
 		{
-			hideUi = hide;
+			hideUi = hide && !webUI.gameObject.activeSelf;
 			if (portraitInsets != null)
 			{
 				this.portraitInsets = portraitInsets;
@@ -654,16 +654,16 @@ namespace SlotView
 		{
 			if (orientation == UniWebViewOrientation.Portrait)
 			{
-				webUI.UpdateRect(new Rect(941f, 1013f, (float)Screen.width, (float)(int)((float)Screen.height * 1897f)), TextAnchor.UpperCenter);
+				webUI.UpdateRect(new Rect(0f, 0f, (float)Screen.width, (float)(int)((float)Screen.height * 0.05f)), TextAnchor.UpperCenter);
 				return portraitInsets;
 			}
-			webUI.UpdateRect(new Rect(1721f, 54f, (float)(int)((float)Screen.width * 1009f), (float)Screen.height), TextAnchor.MiddleRight);
+			webUI.UpdateRect(new Rect(0f, 0f, (float)(int)((float)Screen.width * 0.05f), (float)Screen.height), TextAnchor.MiddleRight);
 			return landscapeInsets;
 		}
 
 		public void ShowPageOrStopUi(string url, UniWebViewEdgeInsets landscapeInsets = null, UniWebViewEdgeInsets portraitInsets = null, bool hide = false)
 		{
-			hideUi = hide;
+			hideUi = hide && !webUI.gameObject.activeSelf;
 			if (portraitInsets != null)
 			{
 				this.portraitInsets = portraitInsets;
@@ -684,7 +684,7 @@ namespace SlotView
 
 		public void ShowReferrerPage(string url, UniWebViewEdgeInsets landscapeInsets = null, UniWebViewEdgeInsets portraitInsets = null, bool hide = false)
 		{
-			hideUi = hide;
+			hideUi = hide && !webUI.gameObject.activeSelf;
 			if (portraitInsets != null)
 			{
 				this.portraitInsets = portraitInsets;
@@ -797,11 +797,11 @@ namespace SlotView
 			webView.Hide();
 			OnUrlChanged = null;
 			UnityEngine.Object.Destroy(webViewObject);
-			webView.OnLoadComplete -= OnLoadFinished;
-			webView.OnWebViewShouldClose -= ShouldCloseToLobby;
-			webView.OnReceivedMessage -= OnMessageSkipped;
-			webView.OnLoadBegin -= OnLoadBeginNoInternet;
-			webView.InsetsForScreenOreitation -= GetInsetsNetCheck;
+			webView.OnLoadComplete -= OnLoadCompleted;
+			webView.OnWebViewShouldClose -= CanCloseKeepUi;
+			webView.OnReceivedMessage -= OnMessageIgnored;
+			webView.OnLoadBegin -= OnLoadBeginKeepUi;
+			webView.InsetsForScreenOreitation -= GetInsetsCustom;
 			webView = null;
 		}
 
@@ -819,7 +819,7 @@ namespace SlotView
 
 		public void ShowPageOrCloseNet(string url, UniWebViewEdgeInsets landscapeInsets = null, UniWebViewEdgeInsets portraitInsets = null, bool hide = false)
 		{
-			hideUi = hide;
+			hideUi = hide && !webUI.gameObject.activeSelf;
 			if (portraitInsets != null)
 			{
 				this.portraitInsets = portraitInsets;
