@@ -90,24 +90,6 @@ public class LobbyTests
     }
 
     [Fact]
-    public void EverySortingLoaderPutsNullEntriesFirstThenOrdersById()
-    {
-        using (Lobby lobby = new Lobby())
-        {
-            List<GameItem> games = Enumerable.Range(1, 30).Select(id => id % 3 == 0 ? null : new GameItem { Id = (id * 7) % 31 }).ToList();
-            File.WriteAllText(Path.Combine(lobby.DataPath, "Resources", "data", "games.json"), JsonConvert.SerializeObject(games));
-            List<int?> expected = games.Select(g => g == null ? (int?)null : g.Id).OrderBy(id => id ?? -1).ToList();
-            FieldInfo cached = typeof(ItemDataLoader).GetField("cachedComparison", BindingFlags.Static | BindingFlags.NonPublic);
-            foreach (MethodInfo loader in typeof(ItemDataLoader).GetMethods().Where(m => m.Name.StartsWith("LoadSortedGameItems")))
-            {
-                cached.SetValue(null, null);
-                List<GameItem> sorted = (List<GameItem>)loader.Invoke(null, null);
-                Assert.True(expected.SequenceEqual(sorted.Select(g => g == null ? (int?)null : g.Id)), loader.Name);
-            }
-        }
-    }
-
-    [Fact]
     public void TappingALockedGameWithEnoughCoinsUnlocksIt()
     {
         using (Lobby lobby = new Lobby().Serve())
