@@ -5,7 +5,7 @@ using UnityEngine;
 /// methods overwrite the same two fields, so a call reaches whichever plugin was set up last, not
 /// necessarily the one its own Init names.
 /// </summary>
-public class ConfigLoader
+public partial class ConfigLoader
 {
 	/// <summary>
 	/// Static field read from a Java class by the last Init; passed to the plugin as an argument.
@@ -24,11 +24,11 @@ public class ConfigLoader
 
 	/// <summary>
 	/// Requests the remote config from IdsSetting's GameConfig URL; the answer goes to
-	/// ConfigLoader2.HandleGameConfigResponse. Unlike the plugin calls, it needs no Init.
+	/// HandleGameConfigResponse. Unlike the plugin calls, it needs no Init.
 	/// </summary>
 	public static void Initialization()
 	{
-		HTTPRequest.CreateRequest().Get(IdsSetting.Instance.GameConfig, ConfigLoader2.HandleGameConfigResponse);
+		HTTPRequest.CreateRequest().Get(IdsSetting.Instance.GameConfig, HandleGameConfigResponse);
 	}
 
 	public static void ReportTime(string a)

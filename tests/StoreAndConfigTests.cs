@@ -70,7 +70,7 @@ public class StoreAndConfigTests
             Config first = AppConfig.CurrentConfig;
             string again = ConfigServer.Encrypt("{\"game\": {\"isDemo\": false, \"redirect\": \"https://other.example/?b=2\"}}", Lobby.Key);
 
-            ConfigLoader2.HandleGameConfigResponse(new PackBinding(PayContext.OK, again));
+            ConfigLoader.HandleGameConfigResponse(new PackBinding(PayContext.OK, again));
 
             Assert.Contains("[Config] Now we have valid config", lobby.Log);
             Assert.Same(first, AppConfig.CurrentConfig);

@@ -1,6 +1,6 @@
 using Newtonsoft.Json;
 
-public class ConfigLoader2
+public partial class ConfigLoader
 {
 	public static void HandleGameConfigResponse(PackBinding a)
 	{
