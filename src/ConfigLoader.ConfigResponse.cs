@@ -9,7 +9,7 @@ public partial class ConfigLoader
 		{
 			if (a.Context == PayContext.OK)
 			{
-				string json = TripleDesCodec.DecryptTripleDesMode2Padding2(a.Label, IdsSetting.Instance.KeyConfig);
+				string json = TripleDesCodec.Decrypt(a.Label, IdsSetting.Instance.KeyConfig);
 				JsonNode jsonData = JsonNode.Parse(json, -2, false, false);
 				if (!jsonData.IsNull)
 				{

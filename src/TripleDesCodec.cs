@@ -8,15 +8,15 @@ using System.Text;
 /// </summary>
 public class TripleDesCodec
 {
-	public static string DecryptTripleDesMode2Padding2(string text, string key)
+	public static string Decrypt(string text, string key)
 	{
 		byte[] data = Convert.FromBase64String(text);
 		using (MD5 md5 = MD5.Create())
 		using (TripleDES des = TripleDES.Create())
 		{
 			des.Key = md5.ComputeHash(Encoding.UTF8.GetBytes(key));
-			des.Mode = (CipherMode)2;
-			des.Padding = (PaddingMode)2;
+			des.Mode = CipherMode.ECB;
+			des.Padding = PaddingMode.PKCS7;
 			using (ICryptoTransform decryptor = des.CreateDecryptor())
 			{
 				return Encoding.UTF8.GetString(decryptor.TransformFinalBlock(data, 0, data.Length));
