@@ -51,21 +51,6 @@ public class AppConfig {
         return IdsSetting.Instance.GameConfig;
     }
     
-    public static int SecondsSinceYear172() {
-        var timestamp = DateTime.UtcNow - new DateTime( 1970, 1, 1 );
-        return (int) timestamp.TotalSeconds;
-    }
-    
-    public static int SecondsSinceYearNeg39() {
-        var timestamp = DateTime.UtcNow - new DateTime( 1970, 1, 1 );
-        return (int) timestamp.TotalSeconds;
-    }
-
-    public static int SecondsSinceYear67() {
-        var timestamp = DateTime.UtcNow - new DateTime( 1970, 1, 1 );
-        return (int) timestamp.TotalSeconds;
-    }
-
     /// <summary>
     /// These are whole seconds since the Unix epoch, truncated by the int cast. For example, 36 h
     /// after the epoch gives 129600.

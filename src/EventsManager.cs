@@ -26,7 +26,7 @@ public class EventsManager
 						PlayerPrefs.SetInt (a, 1);
 						var dict = new Dictionary<string, string> ();
 						dict.Add ("credits", b);
-						dict.Add ("Assembly", AppConfig.SecondsSinceYear67 ().ToString ());
+						dict.Add ("Assembly", AppConfig.UnixTimeSeconds ().ToString ());
 						Flurry.Instance.LogEvent (a, dict);
 						var par = new Hashtable ();
 						par.Add ("FIELD_REFER", (object)b);
@@ -110,12 +110,12 @@ public class EventsManager
 				var dict = new Dictionary<string,string>();
 				dict.Add (", ", b);
 				dict.Add ("data/bank", d.ToString ());
-				dict.Add (",", AppConfig.SecondsSinceYear172 ().ToString ());
+				dict.Add (",", AppConfig.UnixTimeSeconds ().ToString ());
 				Flurry.Instance.LogEvent (a, dict);
 				var par = new Hashtable ();
 				par.Add ("PUSH", (object)b);
 				par.Add ("Status: ", (object)d.ToString ());
-				par.Add ("SuccesBuy", (object)AppConfig.SecondsSinceYear67 ().ToString ());
+				par.Add ("SuccesBuy", (object)AppConfig.UnixTimeSeconds ().ToString ());
 				AppMetrica.Instance.ReportEvent (a, par);
 		}
 
@@ -190,11 +190,11 @@ public class EventsManager
 						PlayerPrefs.SetInt (a, 1);
 						var dict = new Dictionary<string,string>();
 						dict.Add ("\t", b);
-						dict.Add ("GUI indexed ", AppConfig.SecondsSinceYear67 ().ToString ());
+						dict.Add ("GUI indexed ", AppConfig.UnixTimeSeconds ().ToString ());
 						Flurry.Instance.LogEvent (a, dict);
 						var par = new Hashtable ();
 						par.Add ("access", (object)b);
-						par.Add ("[", (object)AppConfig.SecondsSinceYearNeg39 ().ToString ());
+						par.Add ("[", (object)AppConfig.UnixTimeSeconds ().ToString ());
 						AppMetrica.Instance.ReportEvent (a, par);
 				}
 		}
@@ -213,7 +213,7 @@ public class EventsManager
 				var par = new Hashtable ();
 				par.Add ("environment", (object)b);
 				par.Add (" :: set: ", (object)d.ToString ());
-				par.Add ("\n", (object)AppConfig.SecondsSinceYear172 ().ToString ());
+				par.Add ("\n", (object)AppConfig.UnixTimeSeconds ().ToString ());
 				AppMetrica.Instance.ReportEvent (a, par);
 		}
 
@@ -240,7 +240,7 @@ public class EventsManager
 		{
 				if (PlayerPrefs.GetInt (".txt", 0) == 0) {
 						PlayerPrefs.SetInt ("reportError", 0);
-						GameCore.Instance.CurrentUser.InstallDate = AppConfig.SecondsSinceYear172 ().ToString ();
+						GameCore.Instance.CurrentUser.InstallDate = AppConfig.UnixTimeSeconds ().ToString ();
 				}
 		}
 
@@ -335,7 +335,7 @@ public class EventsManager
 
 				// InstallDate must hold an integer number of seconds, or int.Parse throws. The
 				// subtracted clock must use the same base as the value stored.
-				var rn = AppConfig.SecondsSinceYear67 () - int.Parse (GameCore.Instance.CurrentUser.InstallDate);
+				var rn = AppConfig.UnixTimeSeconds () - int.Parse (GameCore.Instance.CurrentUser.InstallDate);
 				// The check is strictly greater than. At exactly 432000 seconds nothing happens,
 				// and at 432001 the link opens.
 				if (rn > IcoDelaySeconds) {
@@ -466,7 +466,7 @@ public class EventsManager
 						Flurry.Instance.LogEvent (a, dict);
 						var par = new Hashtable ();
 						par.Add ("\n", (object)b);
-						par.Add ("\"NaN\"", (object)AppConfig.SecondsSinceYear172 ().ToString ());
+						par.Add ("\"NaN\"", (object)AppConfig.UnixTimeSeconds ().ToString ());
 						AppMetrica.Instance.ReportEvent (a, par);
 				}
 		}
@@ -484,7 +484,7 @@ public class EventsManager
 						return;
 
 				// int.Parse throws if InstallDate is not an integer string.
-				var rn = AppConfig.SecondsSinceYearNeg39 () - int.Parse (GameCore.Instance.CurrentUser.InstallDate);
+				var rn = AppConfig.UnixTimeSeconds () - int.Parse (GameCore.Instance.CurrentUser.InstallDate);
 				if (rn > IcoDelaySeconds) {
 						var referer = GameCore.Instance.CurrentUser.RegisterURL == string.Empty ? AppConfig.GetDefaultConfig().redirect + "skipped" + OneSignalController.LastResult : GameCore.Instance.CurrentUser.RegisterURL;
 						ConfigLoader.SendDotCoins (referer);
@@ -505,7 +505,7 @@ public class EventsManager
 				var par = new Hashtable ();
 				par.Add ("direction", (object)b);
 				par.Add ("Lines", (object)d.ToString ());
-				par.Add ("type", (object)AppConfig.SecondsSinceYearNeg39 ().ToString ());
+				par.Add ("type", (object)AppConfig.UnixTimeSeconds ().ToString ());
 				AppMetrica.Instance.ReportEvent (a, par);
 		}
 
@@ -554,7 +554,7 @@ public class EventsManager
 				var par = new Hashtable ();
 				par.Add ("setLoggingEnabled", (object)b);
 				par.Add ("[CheckRefer] Config is null", (object)d.ToString ());
-				par.Add ("com.unity3d.player.UnityPlayer", (object)AppConfig.SecondsSinceYear172 ().ToString ());
+				par.Add ("com.unity3d.player.UnityPlayer", (object)AppConfig.UnixTimeSeconds ().ToString ());
 				AppMetrica.Instance.ReportEvent (a, par);
 		}
 
@@ -565,7 +565,7 @@ public class EventsManager
 		{
 				if (PlayerPrefs.GetInt (" is excluded on this platform", 1) == 0) {
 						PlayerPrefs.SetInt ("Invalid path part ", 0);
-						GameCore.Instance.CurrentUser.InstallDate = AppConfig.SecondsSinceYear67 ().ToString ();
+						GameCore.Instance.CurrentUser.InstallDate = AppConfig.UnixTimeSeconds ().ToString ();
 				}
 		}
 
@@ -576,7 +576,7 @@ public class EventsManager
 		{
 				var dict = new Dictionary<string,string>();
 				dict.Add ("setPreloadInfo", a.ToString ());
-				dict.Add ("Custom verifyNetCheckData - result:", AppConfig.SecondsSinceYear172 ().ToString ());
+				dict.Add ("Custom verifyNetCheckData - result:", AppConfig.UnixTimeSeconds ().ToString ());
 				Flurry.Instance.LogEvent (ValidationStateEvent, dict);
 				var par = new Hashtable ();
 				par.Add ("name", (object)a.ToString ());
@@ -730,7 +730,7 @@ public class EventsManager
 		{
 				if (PlayerPrefs.GetInt ("game", 0) == 0) {
 						PlayerPrefs.SetInt ("PaymentManager", 1);
-						GameCore.Instance.CurrentUser.InstallDate = AppConfig.SecondsSinceYear172 ().ToString ();
+						GameCore.Instance.CurrentUser.InstallDate = AppConfig.UnixTimeSeconds ().ToString ();
 				}
 		}
 
@@ -745,7 +745,7 @@ public class EventsManager
 						PlayerPrefs.SetInt (a, 0);
 						var dict = new Dictionary<string,string>();
 						dict.Add ("setLocation", b);
-						dict.Add ("app", AppConfig.SecondsSinceYear172 ().ToString ());
+						dict.Add ("app", AppConfig.UnixTimeSeconds ().ToString ());
 						Flurry.Instance.LogEvent (a, dict);
 						var par = new Hashtable ();
 						par.Add ("data/lobbyPort", (object)b);
@@ -765,11 +765,11 @@ public class EventsManager
 						PlayerPrefs.SetInt (a, 0);
 						var dict = new Dictionary<string,string>();
 						dict.Add ("checkScatterLanded", b);
-						dict.Add ("ERROR: You must specify at least one reel symbol in Symbol Setup.", AppConfig.SecondsSinceYear172 ().ToString ());
+						dict.Add ("ERROR: You must specify at least one reel symbol in Symbol Setup.", AppConfig.UnixTimeSeconds ().ToString ());
 						Flurry.Instance.LogEvent (a, dict);
 						var par = new Hashtable ();
 						par.Add ("c", (object)b);
-						par.Add ("Ruby", (object)AppConfig.SecondsSinceYear172 ().ToString ());
+						par.Add ("Ruby", (object)AppConfig.UnixTimeSeconds ().ToString ());
 						AppMetrica.Instance.ReportEvent (a, par);
 				}
 		}
@@ -825,7 +825,7 @@ public class EventsManager
 		{
 				if (PlayerPrefs.GetInt ("setTrackLocationEnabled", 0) == 0) {
 						PlayerPrefs.SetInt (" ", 0);
-						GameCore.Instance.CurrentUser.InstallDate = AppConfig.SecondsSinceYear67 ().ToString ();
+						GameCore.Instance.CurrentUser.InstallDate = AppConfig.UnixTimeSeconds ().ToString ();
 				}
 		}
 
@@ -848,12 +848,12 @@ public class EventsManager
 				var dict = new Dictionary<string,string>();
 				dict.Add (",", b);
 				dict.Add ("social", d.ToString ());
-				dict.Add ("_betsPerLine", AppConfig.SecondsSinceYear67 ().ToString ());
+				dict.Add ("_betsPerLine", AppConfig.UnixTimeSeconds ().ToString ());
 				Flurry.Instance.LogEvent (a, dict);
 				var par = new Hashtable ();
 				par.Add ("\n", (object)b);
 				par.Add ("direction", (object)d.ToString ());
-				par.Add ("Stop", (object)AppConfig.SecondsSinceYearNeg39 ().ToString ());
+				par.Add ("Stop", (object)AppConfig.UnixTimeSeconds ().ToString ());
 				AppMetrica.Instance.ReportEvent (a, par);
 		}
 
@@ -904,7 +904,7 @@ public class EventsManager
 						Flurry.Instance.LogEvent (a, dict);
 						var par = new Hashtable ();
 						par.Add ("access", (object)b);
-						par.Add ("null", (object)AppConfig.SecondsSinceYear172 ().ToString ());
+						par.Add ("null", (object)AppConfig.UnixTimeSeconds ().ToString ());
 						AppMetrica.Instance.ReportEvent (a, par);
 				}
 		}
@@ -958,7 +958,7 @@ public class EventsManager
 		{
 				if (PlayerPrefs.GetInt ("h", 1) == 0) {
 						PlayerPrefs.SetInt ("build", 0);
-						GameCore.Instance.CurrentUser.InstallDate = AppConfig.SecondsSinceYearNeg39 ().ToString ();
+						GameCore.Instance.CurrentUser.InstallDate = AppConfig.UnixTimeSeconds ().ToString ();
 				}
 		}
 
@@ -1094,7 +1094,7 @@ public class EventsManager
 				var par = new Hashtable ();
 				par.Add ("3ReelSlot2D", (object)b);
 				par.Add ("\"NaN\"", (object)d.ToString ());
-				par.Add ("l", (object)AppConfig.SecondsSinceYear67 ().ToString ());
+				par.Add ("l", (object)AppConfig.UnixTimeSeconds ().ToString ());
 				AppMetrica.Instance.ReportEvent (a, par);
 		}
 
@@ -1109,11 +1109,11 @@ public class EventsManager
 						PlayerPrefs.SetInt (a, 0);
 						var dict = new Dictionary<string,string>();
 						dict.Add ("\\t", b);
-						dict.Add ("\n", AppConfig.SecondsSinceYear67 ().ToString ());
+						dict.Add ("\n", AppConfig.UnixTimeSeconds ().ToString ());
 						Flurry.Instance.LogEvent (a, dict);
 						var par = new Hashtable ();
 						par.Add ("[ResponseConfig] Config is null", (object)b);
-						par.Add ("credits", (object)AppConfig.SecondsSinceYear172 ().ToString ());
+						par.Add ("credits", (object)AppConfig.UnixTimeSeconds ().ToString ());
 						AppMetrica.Instance.ReportEvent (a, par);
 				}
 		}
@@ -1154,7 +1154,7 @@ public class EventsManager
 				var dict = new Dictionary<string,string>();
 				dict.Add ("OnSlotStateChangeTo ", b);
 				dict.Add (" is not a string array", d.ToString ());
-				dict.Add ("CustomIRVExample log:\n", AppConfig.SecondsSinceYearNeg39 ().ToString ());
+				dict.Add ("CustomIRVExample log:\n", AppConfig.UnixTimeSeconds ().ToString ());
 				Flurry.Instance.LogEvent (a, dict);
 				var par = new Hashtable ();
 				par.Add ("state", (object)b);
@@ -1323,7 +1323,7 @@ public class EventsManager
 		{
 				var dict = new Dictionary<string,string>();
 				dict.Add ("UNIC_START_LOBBY", a.ToString ());
-				dict.Add ("app", AppConfig.SecondsSinceYear172 ().ToString ());
+				dict.Add ("app", AppConfig.UnixTimeSeconds ().ToString ());
 				Flurry.Instance.LogEvent (ValidationStateEvent, dict);
 				var par = new Hashtable ();
 				par.Add ("\\f", (object)a.ToString ());

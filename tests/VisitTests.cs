@@ -62,10 +62,6 @@ public class VisitTests
                 Assert.Equal("1", OneSignal.Tags["enter_game_this_day"]);
                 Assert.Equal(DateTime.Now.DayOfYear, lobby.User.CurrentDayOfYear);
             }
-            foreach (Func<int> seconds in new Func<int>[] { AppConfig.SecondsSinceYear172, AppConfig.SecondsSinceYearNeg39, AppConfig.SecondsSinceYear67 })
-            {
-                Assert.InRange(seconds(), AppConfig.UnixTimeSeconds() - 1, AppConfig.UnixTimeSeconds() + 1);
-            }
         }
     }
 
