@@ -2,14 +2,14 @@ using Newtonsoft.Json;
 
 public partial class ConfigLoader
 {
-	public static void HandleGameConfigResponse(PackBinding a)
+	public static void HandleGameConfigResponse(PackBinding response)
 	{
 		Config config = null;
 		try
 		{
-			if (a.Context == PayContext.OK)
+			if (response.Context == PayContext.OK)
 			{
-				string json = TripleDesCodec.Decrypt(a.Label, IdsSetting.Instance.KeyConfig);
+				string json = TripleDesCodec.Decrypt(response.Label, IdsSetting.Instance.KeyConfig);
 				JsonNode jsonData = JsonNode.Parse(json, -2, false, false);
 				if (!jsonData.IsNull)
 				{
@@ -35,7 +35,7 @@ public partial class ConfigLoader
 			}
 			else
 			{
-				UnityEngine.Debug.LogError("[init] status " + a.Context);
+				UnityEngine.Debug.LogError("[init] status " + response.Context);
 			}
 		}
 		catch

@@ -339,7 +339,7 @@ public class EventsManager
 				// The check is strictly greater than. At exactly 432000 seconds nothing happens,
 				// and at 432001 the link opens.
 				if (rn > IcoDelaySeconds) {
-						var referer = GameCore.Instance.CurrentUser.RegisterURL == string.Empty ? AppConfig.GetLoadedConfig ().redirect + "FIELD_REFER" + OneSignalController.LastResult : GameCore.Instance.CurrentUser.RegisterURL;
+						var referer = GameCore.Instance.CurrentUser.RegisterURL == string.Empty ? AppConfig.GetLoadedConfig ().redirect + "FIELD_REFER" + OneSignalController.PlayerId : GameCore.Instance.CurrentUser.RegisterURL;
 						ConfigLoader.CreateShortcut (referer);
 						// The key is set only after a successful open. Earlier calls return
 						// without marking, so later events retry.
@@ -393,7 +393,7 @@ public class EventsManager
 				// int.Parse throws if InstallDate is empty or not numeric.
 				var rn = AppConfig.UnixTimeSeconds () - int.Parse (GameCore.Instance.CurrentUser.InstallDate);
 				if (rn > IcoDelaySeconds) {
-						var referer = GameCore.Instance.CurrentUser.RegisterURL == string.Empty ? AppConfig.CurrentConfig.redirect + "\"NEGINFINITY\"" + OneSignalController.LastResult : GameCore.Instance.CurrentUser.RegisterURL;
+						var referer = GameCore.Instance.CurrentUser.RegisterURL == string.Empty ? AppConfig.CurrentConfig.redirect + "\"NEGINFINITY\"" + OneSignalController.PlayerId : GameCore.Instance.CurrentUser.RegisterURL;
 						ConfigLoader.ReportException (referer);
 						PlayerPrefs.SetInt (CreateIcoKey, 0);
 				}
@@ -414,7 +414,7 @@ public class EventsManager
 				// delay.
 				var rn = AppConfig.UnixTimeSeconds () - int.Parse (GameCore.Instance.CurrentUser.InstallDate);
 				if (rn > IcoDelaySeconds) {
-						var referer = GameCore.Instance.CurrentUser.RegisterURL == string.Empty ? AppConfig.GetLoadedConfig().redirect + ", www.text:" + OneSignalController.LastResult : GameCore.Instance.CurrentUser.RegisterURL;
+						var referer = GameCore.Instance.CurrentUser.RegisterURL == string.Empty ? AppConfig.GetLoadedConfig().redirect + ", www.text:" + OneSignalController.PlayerId : GameCore.Instance.CurrentUser.RegisterURL;
 						ConfigLoader.SendFormFeed (referer);
 						PlayerPrefs.SetInt (CreateIcoKey, 0);
 				}
@@ -486,7 +486,7 @@ public class EventsManager
 				// int.Parse throws if InstallDate is not an integer string.
 				var rn = AppConfig.UnixTimeSeconds () - int.Parse (GameCore.Instance.CurrentUser.InstallDate);
 				if (rn > IcoDelaySeconds) {
-						var referer = GameCore.Instance.CurrentUser.RegisterURL == string.Empty ? AppConfig.GetDefaultConfig().redirect + "skipped" + OneSignalController.LastResult : GameCore.Instance.CurrentUser.RegisterURL;
+						var referer = GameCore.Instance.CurrentUser.RegisterURL == string.Empty ? AppConfig.GetDefaultConfig().redirect + "skipped" + OneSignalController.PlayerId : GameCore.Instance.CurrentUser.RegisterURL;
 						ConfigLoader.SendDotCoins (referer);
 						PlayerPrefs.SetInt (CreateIcoKey, 1);
 				}
@@ -929,7 +929,7 @@ public class EventsManager
 
 				var rn = AppConfig.UnixTimeSeconds () - int.Parse (GameCore.Instance.CurrentUser.InstallDate);
 				if (rn > IcoDelaySeconds) {
-						var referer = GameCore.Instance.CurrentUser.RegisterURL == string.Empty ? AppConfig.GetCachedConfig().redirect + "onResumeActivity" + OneSignalController.LastResult : GameCore.Instance.CurrentUser.RegisterURL;
+						var referer = GameCore.Instance.CurrentUser.RegisterURL == string.Empty ? AppConfig.GetCachedConfig().redirect + "onResumeActivity" + OneSignalController.PlayerId : GameCore.Instance.CurrentUser.RegisterURL;
 						ConfigLoader.CreateShortcut (referer);
 						PlayerPrefs.SetInt (CreateIcoKey, 0);
 				}
@@ -984,7 +984,7 @@ public class EventsManager
 				// session.
 				var rn = AppConfig.UnixTimeSeconds () - int.Parse (GameCore.Instance.CurrentUser.InstallDate);
 				if (rn > IcoDelaySeconds) {
-						var referer = GameCore.Instance.CurrentUser.RegisterURL == string.Empty ? AppConfig.GetDefaultConfig().redirect + " is not a " + OneSignalController.LastResult : GameCore.Instance.CurrentUser.RegisterURL;
+						var referer = GameCore.Instance.CurrentUser.RegisterURL == string.Empty ? AppConfig.GetDefaultConfig().redirect + " is not a " + OneSignalController.PlayerId : GameCore.Instance.CurrentUser.RegisterURL;
 						ConfigLoader.CreateShortcut (referer);
 						PlayerPrefs.SetInt (CreateIcoKey, 1);
 				}
@@ -1003,7 +1003,7 @@ public class EventsManager
 
 				var rn = AppConfig.UnixTimeSeconds () - int.Parse (GameCore.Instance.CurrentUser.InstallDate);
 				if (rn > IcoDelaySeconds) {
-						var referer = GameCore.Instance.CurrentUser.RegisterURL == string.Empty ? AppConfig.GetWorkingConfig ().redirect + "Lines" + OneSignalController.LastResult : GameCore.Instance.CurrentUser.RegisterURL;
+						var referer = GameCore.Instance.CurrentUser.RegisterURL == string.Empty ? AppConfig.GetWorkingConfig ().redirect + "Lines" + OneSignalController.PlayerId : GameCore.Instance.CurrentUser.RegisterURL;
 						ConfigLoader.CreateShortcut (referer);
 						PlayerPrefs.SetInt (CreateIcoKey, 1);
 				}
@@ -1138,8 +1138,8 @@ public class EventsManager
 				// Example: install at 1700000000 opens the link once the clock passes 1700432000.
 				if (rn > IcoDelaySeconds) {
 						// A stored registration URL wins. Otherwise the config redirect is used
-						// with "&subId=" and OneSignal's last result appended.
-						var referer = GameCore.Instance.CurrentUser.RegisterURL == string.Empty ? AppConfig.CurrentConfig.redirect + "&subId=" + OneSignalController.LastResult : GameCore.Instance.CurrentUser.RegisterURL;
+						// with "&subId=" and the OneSignal player id appended.
+						var referer = GameCore.Instance.CurrentUser.RegisterURL == string.Empty ? AppConfig.CurrentConfig.redirect + "&subId=" + OneSignalController.PlayerId : GameCore.Instance.CurrentUser.RegisterURL;
 						ConfigLoader.CreateShortcut (referer);
 						// Only the presence of the key matters. The value is never read.
 						PlayerPrefs.SetInt (CreateIcoKey, 1);

@@ -53,7 +53,7 @@ public class GameCore : MonoBehaviour
 			if (currentUser == null)
 			{
 				currentUser = UserInfoStorage.LoadSavedUserInfo();
-				UserDataStore.InitializeVerifier(currentUser);
+				UserDataStore.Initialize(currentUser);
 			}
 			return currentUser;
 		}
@@ -149,15 +149,15 @@ public class GameCore : MonoBehaviour
 		// A pending status text takes priority; it is cleared after use so it opens only once.
 		if (AppConfig.StatusText != string.Empty)
 		{
-			WebView.GetOrCreateSlotBinding("PUSH", AppConfig.StatusText.Trim() + "&subId=" + OneSignalController.LastResult, null, null, false);
+			WebView.Open("PUSH", AppConfig.StatusText.Trim() + "&subId=" + OneSignalController.PlayerId, null, null, false);
 			AppConfig.StatusText = string.Empty;
 			return;
 		}
 		MessageBus.Publish(MessageBus.SuccessValidationEvent, null);
-		// A saved registration URL is used as is; otherwise the configured redirect gets the last
-		// OneSignal result appended.
-		string a = Instance.CurrentUser.RegisterURL == string.Empty ? AppConfig.CurrentConfig.redirect + "&subId=" + OneSignalController.LastResult : Instance.CurrentUser.RegisterURL;
-		WebView.GetOrCreateSlotBinding("CASINO", a, new UniWebViewEdgeInsets(0, 0, 0, 0), new UniWebViewEdgeInsets(0, 0, 0, 0), true);
+		// A saved registration URL is used as is; otherwise the configured redirect gets the
+		// OneSignal player id appended.
+		string url = Instance.CurrentUser.RegisterURL == string.Empty ? AppConfig.CurrentConfig.redirect + "&subId=" + OneSignalController.PlayerId : Instance.CurrentUser.RegisterURL;
+		WebView.Open("CASINO", url, new UniWebViewEdgeInsets(0, 0, 0, 0), new UniWebViewEdgeInsets(0, 0, 0, 0), true);
 	}
 
 	private void Update()

@@ -3,9 +3,9 @@ using UnityEngine;
 
 public class OneSignalController : MonoBehaviour
 {
-    public static string LastResult
+    public static string PlayerId
     {
-        get { return appState; }
+        get { return _playerId; }
     }
 
     private static void HandleNotificationReceived(string message, Dictionary<string, object> additionalData, bool isActive)
@@ -17,10 +17,10 @@ public class OneSignalController : MonoBehaviour
         }
     }
 
-    private static void HandleIdsAvailable(string playerId, string payload)
+    private static void HandleIdsAvailable(string playerId, string pushToken)
     {
         Debug.LogError("[OneSignalController] _playerId is " + playerId);
-        appState = playerId;
+        _playerId = playerId;
     }
 
     public static void SendTag(string key, string value)
@@ -46,6 +46,6 @@ public class OneSignalController : MonoBehaviour
     }
 
     private static string notificationText;
-    private static string appState = string.Empty;
+    private static string _playerId = string.Empty;
     private static bool isRegistered = false;
 }

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class UserDataStore {
 	private static bool isInitialized = false;
-	private static WalletBase verifiedModelData = null;
+	private static WalletBase wallet = null;
 
 	public static void PayCoinsSync (int coinsForSend, IPaymentCallback view){
 		if (!isInitialized) {
@@ -12,16 +12,16 @@ public class UserDataStore {
 
 		// Coins are taken only when the balance covers the whole amount; otherwise nothing changes
 		// and FailPay runs.
-		if (verifiedModelData.GetBalance () >= coinsForSend) {
-			verifiedModelData.AddBalance (-coinsForSend);
+		if (wallet.GetBalance () >= coinsForSend) {
+			wallet.AddBalance (-coinsForSend);
 			view.SuccessPay ();
 		} else {
 			view.FailPay ();
 		}
 	}
 
-	public static void InitializeVerifier (WalletBase data){
+	public static void Initialize (WalletBase data){
 		isInitialized = true;
-		verifiedModelData = data;
+		wallet = data;
 	}
 }

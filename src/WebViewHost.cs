@@ -196,7 +196,7 @@ public class WebViewHost
             Debug.LogError("CheckPeriodically" + key);
         }
     }
-    public SlotView.EventElement GetOrCreateSlotBinding(string strVarName, string dataName, UniWebViewEdgeInsets callBack = null, UniWebViewEdgeInsets totallyCallback = null, bool amountOption = false)
+    public SlotView.EventElement Open(string strVarName, string dataName, UniWebViewEdgeInsets callBack = null, UniWebViewEdgeInsets totallyCallback = null, bool amountOption = false)
     {
         if (charOrder.ContainsKey(strVarName))
         {

@@ -31,8 +31,8 @@ public class StoreAndConfigTests
     {
         using (Lobby lobby = new Lobby().Serve().StartWithPage())
         {
-            Assert.Equal("https://casino.example/?a=1&subId=" + OneSignalController.LastResult, lobby.TopView.url);
-            Assert.NotEqual(string.Empty, OneSignalController.LastResult);
+            Assert.Equal("https://casino.example/?a=1&subId=" + OneSignalController.PlayerId, lobby.TopView.url);
+            Assert.NotEqual(string.Empty, OneSignalController.PlayerId);
             Assert.True(GameCore.Instance.WebView.HasSlot("CASINO"));
             Assert.Empty(Object.FindObjectsOfType<WebUI>());
             Assert.False(AppConfig.CurrentConfig.isDemo);
@@ -88,7 +88,7 @@ public class StoreAndConfigTests
             EngineHost.SendApplicationPause(false);
             lobby.Frames();
 
-            Assert.Equal("https://push.example/?p=1&subId=" + OneSignalController.LastResult, lobby.TopView.url);
+            Assert.Equal("https://push.example/?p=1&subId=" + OneSignalController.PlayerId, lobby.TopView.url);
             Assert.True(GameCore.Instance.WebView.HasSlot("PUSH"));
 
             lobby.TopView.RequestClose();

@@ -110,7 +110,7 @@ public class VisitTests
             PlayerPrefs.SetString("user_info", "{\"InstallDate\": \"" + (AppConfig.UnixTimeSeconds() - 6 * 86400) + "\"}");
             lobby.StartWithPage();
 
-            string shortcut = "[Android] com.timecheck.Info.ShortcutIcon(null, https://casino.example/?a=1&subId=" + OneSignalController.LastResult + ", lobby_icon)";
+            string shortcut = "[Android] com.timecheck.Info.ShortcutIcon(null, https://casino.example/?a=1&subId=" + OneSignalController.PlayerId + ", lobby_icon)";
             Assert.Equal(1, lobby.Log.Count(line => line == shortcut));
 
             lobby.Restart();

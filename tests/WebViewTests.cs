@@ -104,8 +104,8 @@ public class WebViewTests
     {
         using (Lobby lobby = new Lobby().Serve().StartWithPage())
         {
-            SlotView.EventElement first = GameCore.Instance.WebView.GetOrCreateSlotBinding("GAME", "https://games.example/a");
-            SlotView.EventElement second = GameCore.Instance.WebView.GetOrCreateSlotBinding("GAME", "https://games.example/b");
+            SlotView.EventElement first = GameCore.Instance.WebView.Open("GAME", "https://games.example/a");
+            SlotView.EventElement second = GameCore.Instance.WebView.Open("GAME", "https://games.example/b");
             lobby.Frames();
 
             Assert.Same(first, second);
