@@ -10,7 +10,7 @@ public class CoinsView : MonoBehaviour {
     [SerializeField]
     private Button btn_buy;
 
-    void OnSuccesPay(PayItem item)
+    void OnSuccessPay(PayItem item)
     {
         Debug.LogError("SuccesBuy");
         // UserInfo credits the bought coins on this event; this view never changes the balance
@@ -28,7 +28,7 @@ public class CoinsView : MonoBehaviour {
 
     void BuyOne()
     {
-        PaymentManager.Instance.BuyCoins(1, OnSuccesPay, OnFail);
+        PaymentManager.Instance.BuyCoins(1, OnSuccessPay, OnFail);
     }
 
     void OnFail()

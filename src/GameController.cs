@@ -28,7 +28,7 @@ public class GameController : MonoBehaviour {
         _rectTransform = GetComponent<RectTransform>();
         _coinsView     = _rectTransform.GetComponentInChildren<CoinsView>();
         _scrollRect    = _rectTransform.GetComponentInChildren<ScrollRect>();
-        _games         = ItemDataLoader.LoadSortedGameItems15();
+        _games         = ItemDataLoader.LoadSortedGameItems();
         // With no games the method returns before subscribing, so UpdatePosition never runs on an
         // empty list or a null _calculator.
         if (_games.Count == 0) {
@@ -39,7 +39,7 @@ public class GameController : MonoBehaviour {
         _calculator = new GridLayout();
         _coinsView.Initialization(GameCore.Instance.CurrentUser.GetBalance());
         MessageBus.Subscribe(MessageBus.OrientationChangeEvent, new MessageBus.MessageHandler(UpdatePosition));
-        MessageBus.Subscribe(MessageBus.GameStateChangeEvent, new MessageBus.MessageHandler(ErrorBigGames));
+        MessageBus.Subscribe(MessageBus.GameStateChangeEvent, new MessageBus.MessageHandler(OnGameStateChanged));
         UpdatePosition(orientation);
     }
 
@@ -48,7 +48,7 @@ public class GameController : MonoBehaviour {
         _calculator.LoadLayout(orient == Orientation.Landscape ?
             AppConfig.PrimaryLayout :
             AppConfig.SecondaryLayout);
-        UpdatePosition(ItemDataLoader.LoadLandscapeViewParams10(orient));
+        UpdatePosition(ItemDataLoader.LoadViewParams(orient));
         // backs[0] is the landscape background and backs[1] is the portrait one, so the list needs
         // at least two sprites.
         _rectTransform.FindChild("background/front")
@@ -112,12 +112,12 @@ public class GameController : MonoBehaviour {
         rect.sizeDelta        = _calculator.GetCellSize();
     }
 
-    private void ErrorBigGames(object state) {
+    private void OnGameStateChanged(object state) {
         ConnectionState check = (ConnectionState) state;
-        VisibleGames(check == ConnectionState.Lobby);
+        SetGamesVisible(check == ConnectionState.Lobby);
     }
 
-    private void VisibleGames(bool visible) {
+    private void SetGamesVisible(bool visible) {
         _rectTransform.gameObject.SetActive(visible);
     }
 
@@ -125,6 +125,6 @@ public class GameController : MonoBehaviour {
         // A new delegate to the same instance method counts as equal to the subscribed one, so
         // this removes the handler that Initialization added.
         MessageBus.Disconnect(MessageBus.OrientationChangeEvent, new MessageBus.MessageHandler(UpdatePosition));
-        MessageBus.Disconnect(MessageBus.GameStateChangeEvent, new MessageBus.MessageHandler(ErrorBigGames));
+        MessageBus.Disconnect(MessageBus.GameStateChangeEvent, new MessageBus.MessageHandler(OnGameStateChanged));
     }
 }

@@ -45,14 +45,14 @@ public class HTTPRequest : MonoBehaviour
         // With TEST set, no coroutine is started: the handler is never called and the object is
         // never destroyed.
         if (!TEST)
-            StartCoroutine(WaitForRequset(Www, action));
+            StartCoroutine(WaitForRequest(Www, action));
         return Www;
     }
     #endregion
 
     #region 方法 輔助
-    #region WaitForRequset
-    public IEnumerator WaitForRequset(WWW Www, Action<PackBinding> action = null)
+    #region WaitForRequest
+    public IEnumerator WaitForRequest(WWW Www, Action<PackBinding> action = null)
     {
         float elapsed = 0.0f;
         bool isTimeout = false;

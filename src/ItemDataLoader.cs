@@ -694,7 +694,7 @@ public class ItemDataLoader
 	/// Same as LoadSortedGameItems30, but the comparer is written inline. It is stored in the
 	/// shared cache only if this method runs first.
 	/// </summary>
-	public static List<GameItem> LoadSortedGameItems15()
+	public static List<GameItem> LoadSortedGameItems()
 	{
 		List<GameItem> list = new List<GameItem>();
 		TextAsset textAsset = (TextAsset)Resources.Load(ResourcePaths.GamesDataPath);
@@ -998,7 +998,7 @@ public class ItemDataLoader
 	/// <summary>
 	/// Same resource choice and result as LoadPortraitViewParams1.
 	/// </summary>
-	public static List<ItemViewParam> LoadLandscapeViewParams10(Orientation orientation)
+	public static List<ItemViewParam> LoadViewParams(Orientation orientation)
 	{
 		List<ItemViewParam> list = new List<ItemViewParam>();
 		TextAsset textAsset = (TextAsset)Resources.Load((orientation == Orientation.Landscape) ? ResourcePaths.LobbyLandDataPath : ResourcePaths.LobbyPortDataPath);
@@ -1404,7 +1404,7 @@ public class ItemDataLoader
 	/// <summary>
 	/// Same resource and result as LoadPayItems1.
 	/// </summary>
-	public static List<PayItem> LoadPayItems26()
+	public static List<PayItem> LoadPayItems()
 	{
 		List<PayItem> list = new List<PayItem>();
 		TextAsset textAsset = (TextAsset)Resources.Load(ResourcePaths.BankDataPath);

@@ -7,7 +7,7 @@ using Soomla.Store;
 public class PaymentManager : MonoBehaviour
 {
     private static PaymentManager _instance;
-    private AndroidPurchase androidPurch;
+    private AndroidPurchase storeAssets;
     private Action<PayItem> successPay;
     private Action failPay;
     private List<PayItem> packs;
@@ -29,16 +29,16 @@ public class PaymentManager : MonoBehaviour
 
     public void Initialization()
     {
-        packs = ItemDataLoader.LoadPayItems26();
+        packs = ItemDataLoader.LoadPayItems();
 
-        string[] strings = new string[packs.Count];
+        string[] packNames = new string[packs.Count];
 
         for (int i = 0; i < packs.Count; i++)
         {
-            strings[i] = packs[i].PackName;
+            packNames[i] = packs[i].PackName;
         }
         
-        androidPurch = new AndroidPurchase(strings);
+        storeAssets = new AndroidPurchase(packNames);
     }
     
     private void Start()
@@ -46,10 +46,10 @@ public class PaymentManager : MonoBehaviour
         _instance = this;
         
         StoreEvents.OnMarketPurchase += FinishBuy;
-        StoreEvents.OnSoomlaStoreInitialized += InitizalizationSuccess;
-        StoreEvents.OnMarketPurchaseCancelled += CanselPurchase;
+        StoreEvents.OnSoomlaStoreInitialized += InitializationSuccess;
+        StoreEvents.OnMarketPurchaseCancelled += CancelPurchase;
 
-        SoomlaStore.Initialize(androidPurch);
+        SoomlaStore.Initialize(storeAssets);
     }
 
     public void BuyCoins(int id, Action<PayItem> success, Action fail)
@@ -73,7 +73,7 @@ public class PaymentManager : MonoBehaviour
         SoomlaStore.BuyMarketItem(payItem.PackName, "access");
     }
     
-    private void InitizalizationSuccess()
+    private void InitializationSuccess()
     {
         Debug.LogError("[Soomla] Init success");
     }
@@ -90,7 +90,7 @@ public class PaymentManager : MonoBehaviour
         failPay = null;
     }
 
-    private void CanselPurchase(PurchasableVirtualItem pvi)
+    private void CancelPurchase(PurchasableVirtualItem pvi)
     {
         if(failPay != null)
             failPay();
