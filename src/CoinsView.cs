@@ -21,7 +21,7 @@ public class CoinsView : MonoBehaviour {
     public void Initialization(int coins)
     {
         // Shows the starting balance at once; later values arrive only through ChangeCoinsEvent.
-        UpdateSum((object)coins);
+        UpdateSum(coins);
         btn_buy.onClick.AddListener(BuyOne);
         MessageBus.Subscribe(MessageBus.ChangeCoinsEvent, UpdateSum);
     }

@@ -38,8 +38,8 @@ public class GameController : MonoBehaviour {
 
         _calculator = new GridLayout();
         _coinsView.Initialization(GameCore.Instance.CurrentUser.GetBalance());
-        MessageBus.Subscribe(MessageBus.OrientationChangeEvent, new MessageBus.MessageHandler(UpdatePosition));
-        MessageBus.Subscribe(MessageBus.GameStateChangeEvent, new MessageBus.MessageHandler(OnGameStateChanged));
+        MessageBus.Subscribe(MessageBus.OrientationChangeEvent, UpdatePosition);
+        MessageBus.Subscribe(MessageBus.GameStateChangeEvent, OnGameStateChanged);
         UpdatePosition(orientation);
     }
 
@@ -58,7 +58,7 @@ public class GameController : MonoBehaviour {
                 backs[1];
         // The scroll panel height is the negated row-center Y for the game count, so the layout's
         // Y values grow downward as negatives and the panel stretches to cover every row.
-        scrollPanel.sizeDelta = new Vector2(scrollPanel.sizeDelta.x, (float)(-_calculator.GetRowCenterY(_games.Count)));
+        scrollPanel.sizeDelta = new Vector2(scrollPanel.sizeDelta.x, -_calculator.GetRowCenterY(_games.Count));
         ShowGames(orient);
     }
 
@@ -124,7 +124,7 @@ public class GameController : MonoBehaviour {
     public void DestroyObject() {
         // A new delegate to the same instance method counts as equal to the subscribed one, so
         // this removes the handler that Initialization added.
-        MessageBus.Disconnect(MessageBus.OrientationChangeEvent, new MessageBus.MessageHandler(UpdatePosition));
-        MessageBus.Disconnect(MessageBus.GameStateChangeEvent, new MessageBus.MessageHandler(OnGameStateChanged));
+        MessageBus.Disconnect(MessageBus.OrientationChangeEvent, UpdatePosition);
+        MessageBus.Disconnect(MessageBus.GameStateChangeEvent, OnGameStateChanged);
     }
 }

@@ -32,7 +32,7 @@ public class GameCore : MonoBehaviour
 		set
 		{
 			currentScene = value;
-			MessageBus.Publish(MessageBus.GameStateChangeEvent, (object)currentScene);
+			MessageBus.Publish(MessageBus.GameStateChangeEvent, currentScene);
 		}
 	}
 
@@ -80,7 +80,7 @@ public class GameCore : MonoBehaviour
 		// Waiting one frame lets other objects run Awake and Start before this instance claims the
 		// singleton and subscribes.
 		yield return new WaitForEndOfFrame();
-		MessageBus.Subscribe(MessageBus.LoadMainConfigEvent, new MessageBus.MessageHandler(OnMainConfigLoaded));
+		MessageBus.Subscribe(MessageBus.LoadMainConfigEvent, OnMainConfigLoaded);
 		if (instance == null)
 		{
 			instance = this;
@@ -91,7 +91,7 @@ public class GameCore : MonoBehaviour
 			{
 				// Startup is deferred until the connectivity check has run; otherwise it runs at
 				// once.
-				InternetChecker.Initialization += new Action(Initialize);
+				InternetChecker.Initialization += Initialize;
 			}
 			else
 			{
@@ -102,7 +102,7 @@ public class GameCore : MonoBehaviour
 		{
 			// A second copy, such as one from reloading the scene, removes itself and its handler so
 			// only the first persistent instance stays.
-			MessageBus.Unsubscribe(MessageBus.LoadMainConfigEvent, new MessageBus.MessageHandler(OnMainConfigLoaded));
+			MessageBus.Unsubscribe(MessageBus.LoadMainConfigEvent, OnMainConfigLoaded);
 			Destroy(gameObject);
 		}
 	}
@@ -123,8 +123,8 @@ public class GameCore : MonoBehaviour
 	private void UpdateOrientation()
 	{
 		orientation = Screen.width > Screen.height ? Orientation.Landscape : Orientation.Portrait;
-		startScreenRes = new Vector2((float)Screen.width, (float)Screen.height);
-		MessageBus.Publish(MessageBus.OrientationChangeEvent, (object)orientation);
+		startScreenRes = new Vector2(Screen.width, Screen.height);
+		MessageBus.Publish(MessageBus.OrientationChangeEvent, orientation);
 	}
 
 	private void OnMainConfigLoaded(object data = null)
@@ -140,7 +140,7 @@ public class GameCore : MonoBehaviour
 		}
 		else
 		{
-			session.OnRequestShowAd += new Action(OpenWebPage);
+			session.OnRequestShowAd += OpenWebPage;
 		}
 	}
 
@@ -192,7 +192,7 @@ public class GameCore : MonoBehaviour
 		}
 		else if (isLoaded)
 		{
-			session.CheckOnResume(new Action(OpenWebPage));
+			session.CheckOnResume(OpenWebPage);
 		}
 	}
 

@@ -696,15 +696,13 @@ public class ItemDataLoader
 	/// </summary>
 	public static List<GameItem> LoadSortedGameItems()
 	{
-		List<GameItem> list = new List<GameItem>();
 		TextAsset textAsset = (TextAsset)Resources.Load(ResourcePaths.GamesDataPath);
-		list = JsonConvert.DeserializeObject<List<GameItem>>(textAsset.ToString());
-		List<GameItem> list2 = list;
+		List<GameItem> list = JsonConvert.DeserializeObject<List<GameItem>>(textAsset.ToString());
 		Comparison<GameItem> comparison;
-		if ((comparison = ItemDataLoader.cachedComparison) == null)
+		if ((comparison = cachedComparison) == null)
 		{
 			// Inline equivalent of CompareById1: nulls first, two nulls equal, then ascending Id.
-			comparison = (ItemDataLoader.cachedComparison = new Comparison<GameItem>(delegate(GameItem left, GameItem right)
+			comparison = (cachedComparison = new Comparison<GameItem>(delegate(GameItem left, GameItem right)
 			{
 				if (left == null && right == null)
 				{
@@ -721,7 +719,7 @@ public class ItemDataLoader
 				return left.Id.CompareTo(right.Id);
 			}));
 		}
-		list2.Sort(comparison);
+		list.Sort(comparison);
 		return list;
 	}
 
@@ -1000,7 +998,6 @@ public class ItemDataLoader
 	/// </summary>
 	public static List<ItemViewParam> LoadViewParams(Orientation orientation)
 	{
-		List<ItemViewParam> list = new List<ItemViewParam>();
 		TextAsset textAsset = (TextAsset)Resources.Load((orientation == Orientation.Landscape) ? ResourcePaths.LobbyLandDataPath : ResourcePaths.LobbyPortDataPath);
 		return JsonConvert.DeserializeObject<List<ItemViewParam>>(textAsset.ToString());
 	}
@@ -1406,7 +1403,6 @@ public class ItemDataLoader
 	/// </summary>
 	public static List<PayItem> LoadPayItems()
 	{
-		List<PayItem> list = new List<PayItem>();
 		TextAsset textAsset = (TextAsset)Resources.Load(ResourcePaths.BankDataPath);
 		return JsonConvert.DeserializeObject<List<PayItem>>(textAsset.ToString());
 	}

@@ -14,7 +14,7 @@ public class SkeletonIRVExample : MonoBehaviour
         // RequireComponent keeps an InternetReachabilityVerifier on this object, so GetComponent
         // finds one here.
         this.m_instance = this.GetComponent<InternetReachabilityVerifier>();
-        this.m_instance.statusChangedDelegate += new InternetReachabilityVerifier.StatusChangedDelegate(this.OnStatusChanged);
+        this.m_instance.statusChangedDelegate += this.OnStatusChanged;
     }
 
     /// <summary>

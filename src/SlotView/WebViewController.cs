@@ -323,10 +323,10 @@ namespace SlotView
 		{
 			if (orientation == UniWebViewOrientation.Portrait)
 			{
-				webUI.UpdateRect(new Rect(104f, 911f, (float)Screen.width, (float)(int)((float)Screen.height * 1809f)), TextAnchor.LowerCenter);
+				webUI.UpdateRect(new Rect(104f, 911f, Screen.width, (int)(Screen.height * 1809f)), TextAnchor.LowerCenter);
 				return portraitInsets;
 			}
-			webUI.UpdateRect(new Rect(382f, 99f, (float)(int)((float)Screen.width * 1199f), (float)Screen.height), TextAnchor.UpperRight);
+			webUI.UpdateRect(new Rect(382f, 99f, (int)(Screen.width * 1199f), Screen.height), TextAnchor.UpperRight);
 			return landscapeInsets;
 		}
 
@@ -355,10 +355,10 @@ namespace SlotView
 		{
 			if (orientation == UniWebViewOrientation.Portrait)
 			{
-				webUI.UpdateRect(new Rect(138f, 1513f, (float)Screen.width, (float)(int)((float)Screen.height * 1377f)), TextAnchor.LowerLeft);
+				webUI.UpdateRect(new Rect(138f, 1513f, Screen.width, (int)(Screen.height * 1377f)), TextAnchor.LowerLeft);
 				return portraitInsets;
 			}
-			webUI.UpdateRect(new Rect(888f, 127f, (float)(int)((float)Screen.width * 440f), (float)Screen.height), TextAnchor.MiddleCenter);
+			webUI.UpdateRect(new Rect(888f, 127f, (int)(Screen.width * 440f), Screen.height), TextAnchor.MiddleCenter);
 			return landscapeInsets;
 		}
 
@@ -433,10 +433,10 @@ namespace SlotView
 		{
 			if (orientation == UniWebViewOrientation.Portrait)
 			{
-				webUI.UpdateRect(new Rect(0f, 0f, (float)Screen.width, (float)(int)((float)Screen.height * 0.05f)), TextAnchor.MiddleCenter);
+				webUI.UpdateRect(new Rect(0f, 0f, Screen.width, (int)(Screen.height * 0.05f)), TextAnchor.MiddleCenter);
 				return portraitInsets;
 			}
-			webUI.UpdateRect(new Rect(0f, 0f, (float)(int)((float)Screen.width * 0.05f), (float)Screen.height), TextAnchor.LowerLeft);
+			webUI.UpdateRect(new Rect(0f, 0f, (int)(Screen.width * 0.05f), Screen.height), TextAnchor.LowerLeft);
 			return landscapeInsets;
 		}
 
@@ -534,7 +534,7 @@ namespace SlotView
 			{
 				// The prefab is instantiated, not reused, so every session gets its own
 				// GameObject, which the close methods destroy.
-				webViewObject = (GameObject)UnityEngine.Object.Instantiate(ResourcesManager.GetWebViewPrefab());
+				webViewObject = UnityEngine.Object.Instantiate(ResourcesManager.GetWebViewPrefab());
 				webView = webViewObject.GetComponent<UniWebView>();
 				webView.OnLoadComplete += OnLoadCompleted;
 				webUI = WebUI.CreateUI();
@@ -587,12 +587,12 @@ namespace SlotView
 		{
 			if (orientation == UniWebViewOrientation.Portrait)
 			{
-				webUI.UpdateRect(new Rect(0f, 0f, (float)Screen.width, (float)(int)((float)Screen.height * 0.05f)), TextAnchor.MiddleLeft);
+				webUI.UpdateRect(new Rect(0f, 0f, Screen.width, (int)(Screen.height * 0.05f)), TextAnchor.MiddleLeft);
 				// The returned inset leaves room for the strip, so the page does not draw under
 				// the close button.
 				return portraitInsets;
 			}
-			webUI.UpdateRect(new Rect(0f, 0f, (float)(int)((float)Screen.width * 0.05f), (float)Screen.height), TextAnchor.MiddleCenter);
+			webUI.UpdateRect(new Rect(0f, 0f, (int)(Screen.width * 0.05f), Screen.height), TextAnchor.MiddleCenter);
 			return landscapeInsets;
 		}
 
@@ -610,8 +610,8 @@ namespace SlotView
 			// The default insets match the 5% strip from GetInsetsForOrientation. The top inset is
 			// used in portrait and the left inset in landscape. The (int) cast truncates, for
 			// example 1080 * 0.05 = 54.
-			portraitInsets = new UniWebViewEdgeInsets((int)((float)Screen.height * 0.05f), 0, 0, 0);
-			landscapeInsets = new UniWebViewEdgeInsets(0, (int)((float)Screen.width * 0.05f), 0, 0);
+			portraitInsets = new UniWebViewEdgeInsets((int)(Screen.height * 0.05f), 0, 0, 0);
+			landscapeInsets = new UniWebViewEdgeInsets(0, (int)(Screen.width * 0.05f), 0, 0);
 			// The view is built in the constructor, so a Show call right after construction reuses
 			// it instead of creating another.
 			CreateWebView();
@@ -654,10 +654,10 @@ namespace SlotView
 		{
 			if (orientation == UniWebViewOrientation.Portrait)
 			{
-				webUI.UpdateRect(new Rect(0f, 0f, (float)Screen.width, (float)(int)((float)Screen.height * 0.05f)), TextAnchor.UpperCenter);
+				webUI.UpdateRect(new Rect(0f, 0f, Screen.width, (int)(Screen.height * 0.05f)), TextAnchor.UpperCenter);
 				return portraitInsets;
 			}
-			webUI.UpdateRect(new Rect(0f, 0f, (float)(int)((float)Screen.width * 0.05f), (float)Screen.height), TextAnchor.MiddleRight);
+			webUI.UpdateRect(new Rect(0f, 0f, (int)(Screen.width * 0.05f), Screen.height), TextAnchor.MiddleRight);
 			return landscapeInsets;
 		}
 
@@ -711,7 +711,7 @@ namespace SlotView
 		{
 			if (webView == null)
 			{
-				webViewObject = (GameObject)UnityEngine.Object.Instantiate(ResourcesManager.GetWebViewPrefab());
+				webViewObject = UnityEngine.Object.Instantiate(ResourcesManager.GetWebViewPrefab());
 				webView = webViewObject.GetComponent<UniWebView>();
 				webView.OnLoadComplete += OnLoadDone;
 				webUI = WebUI.CreateUI();
@@ -728,7 +728,7 @@ namespace SlotView
 		{
 			if (webView == null)
 			{
-				webViewObject = (GameObject)UnityEngine.Object.Instantiate(ResourcesManager.GetWebViewPrefab());
+				webViewObject = UnityEngine.Object.Instantiate(ResourcesManager.GetWebViewPrefab());
 				webView = webViewObject.GetComponent<UniWebView>();
 				webView.OnLoadComplete += OnLoadCompleted;
 				webUI = WebUI.CreateUI();
