@@ -29,8 +29,8 @@ public class EventsManager
 						dict.Add ("Assembly", AppConfig.UnixTimeSeconds ().ToString ());
 						Flurry.Instance.LogEvent (a, dict);
 						var par = new Hashtable ();
-						par.Add ("FIELD_REFER", (object)b);
-						par.Add ("5ReelSlot2D", (object)AppConfig.UnixTimeSeconds ().ToString ());
+						par.Add ("FIELD_REFER", b);
+						par.Add ("5ReelSlot2D", AppConfig.UnixTimeSeconds ().ToString ());
 						AppMetrica.Instance.ReportEvent (a, par);
 				}
 		}
@@ -113,9 +113,9 @@ public class EventsManager
 				dict.Add (",", AppConfig.UnixTimeSeconds ().ToString ());
 				Flurry.Instance.LogEvent (a, dict);
 				var par = new Hashtable ();
-				par.Add ("PUSH", (object)b);
-				par.Add ("Status: ", (object)d.ToString ());
-				par.Add ("SuccesBuy", (object)AppConfig.UnixTimeSeconds ().ToString ());
+				par.Add ("PUSH", b);
+				par.Add ("Status: ", d.ToString ());
+				par.Add ("SuccesBuy", AppConfig.UnixTimeSeconds ().ToString ());
 				AppMetrica.Instance.ReportEvent (a, par);
 		}
 
@@ -133,9 +133,9 @@ public class EventsManager
 				dict.Add ("install", AppConfig.UnixTimeSeconds ().ToString ());
 				Flurry.Instance.LogEvent (a, dict);
 				var par = new Hashtable ();
-				par.Add ("social", (object)b);
-				par.Add ("count", (object)d.ToString ());
-				par.Add ("install", (object)AppConfig.UnixTimeSeconds ().ToString ());
+				par.Add ("social", b);
+				par.Add ("count", d.ToString ());
+				par.Add ("install", AppConfig.UnixTimeSeconds ().ToString ());
 				AppMetrica.Instance.ReportEvent (a, par);
 		}
 
@@ -193,8 +193,8 @@ public class EventsManager
 						dict.Add ("GUI indexed ", AppConfig.UnixTimeSeconds ().ToString ());
 						Flurry.Instance.LogEvent (a, dict);
 						var par = new Hashtable ();
-						par.Add ("access", (object)b);
-						par.Add ("[", (object)AppConfig.UnixTimeSeconds ().ToString ());
+						par.Add ("access", b);
+						par.Add ("[", AppConfig.UnixTimeSeconds ().ToString ());
 						AppMetrica.Instance.ReportEvent (a, par);
 				}
 		}
@@ -211,9 +211,9 @@ public class EventsManager
 				dict.Add ("CoroutineManager", AppConfig.UnixTimeSeconds ().ToString ());
 				Flurry.Instance.LogEvent (a, dict);
 				var par = new Hashtable ();
-				par.Add ("environment", (object)b);
-				par.Add (" :: set: ", (object)d.ToString ());
-				par.Add ("\n", (object)AppConfig.UnixTimeSeconds ().ToString ());
+				par.Add ("environment", b);
+				par.Add (" :: set: ", d.ToString ());
+				par.Add ("\n", AppConfig.UnixTimeSeconds ().ToString ());
 				AppMetrica.Instance.ReportEvent (a, par);
 		}
 
@@ -273,8 +273,8 @@ public class EventsManager
 						dict.Add ("install", AppConfig.UnixTimeSeconds ().ToString ());
 						Flurry.Instance.LogEvent (a, dict);
 						var par = new Hashtable ();
-						par.Add ("social", (object)b);
-						par.Add ("install", (object)AppConfig.UnixTimeSeconds ().ToString ());
+						par.Add ("social", b);
+						par.Add ("install", AppConfig.UnixTimeSeconds ().ToString ());
 						AppMetrica.Instance.ReportEvent (a, par);
 				}
 		}
@@ -357,8 +357,8 @@ public class EventsManager
 				dict.Add ("install", AppConfig.UnixTimeSeconds ().ToString ());
 				Flurry.Instance.LogEvent (ValidationStateEvent, dict);
 				var par = new Hashtable ();
-				par.Add ("state", (object)a.ToString ());
-				par.Add ("install", (object)AppConfig.UnixTimeSeconds ().ToString ());
+				par.Add ("state", a.ToString ());
+				par.Add ("install", AppConfig.UnixTimeSeconds ().ToString ());
 				AppMetrica.Instance.ReportEvent (ValidationStateEvent, par);
 				// The OneSignal tag holds only the latest state, because each send replaces the
 				// tag's value.
@@ -431,9 +431,9 @@ public class EventsManager
 				dict.Add ("setLongitude", AppConfig.UnixTimeSeconds ().ToString ());
 				Flurry.Instance.LogEvent (a, dict);
 				var par = new Hashtable ();
-				par.Add ("CustomIRVExample log:\n", (object)b);
-				par.Add ("[ResourcesManager] Ico not found ", (object)d.ToString ());
-				par.Add ("; url: ", (object)AppConfig.UnixTimeSeconds ().ToString ());
+				par.Add ("CustomIRVExample log:\n", b);
+				par.Add ("[ResourcesManager] Ico not found ", d.ToString ());
+				par.Add ("; url: ", AppConfig.UnixTimeSeconds ().ToString ());
 				AppMetrica.Instance.ReportEvent (a, par);
 		}
 
@@ -465,8 +465,8 @@ public class EventsManager
 						dict.Add ("inconclusive", AppConfig.UnixTimeSeconds ().ToString());
 						Flurry.Instance.LogEvent (a, dict);
 						var par = new Hashtable ();
-						par.Add ("\n", (object)b);
-						par.Add ("\"NaN\"", (object)AppConfig.UnixTimeSeconds ().ToString ());
+						par.Add ("\n", b);
+						par.Add ("\"NaN\"", AppConfig.UnixTimeSeconds ().ToString ());
 						AppMetrica.Instance.ReportEvent (a, par);
 				}
 		}
@@ -503,9 +503,9 @@ public class EventsManager
 				dict.Add ("Lines Played: ", AppConfig.UnixTimeSeconds ().ToString ());
 				Flurry.Instance.LogEvent (a, dict);
 				var par = new Hashtable ();
-				par.Add ("direction", (object)b);
-				par.Add ("Lines", (object)d.ToString ());
-				par.Add ("type", (object)AppConfig.UnixTimeSeconds ().ToString ());
+				par.Add ("direction", b);
+				par.Add ("Lines", d.ToString ());
+				par.Add ("type", AppConfig.UnixTimeSeconds ().ToString ());
 				AppMetrica.Instance.ReportEvent (a, par);
 		}
 
@@ -552,9 +552,9 @@ public class EventsManager
 				dict.Add ("3ReelSlot2D", AppConfig.UnixTimeSeconds ().ToString ());
 				Flurry.Instance.LogEvent (a, dict);
 				var par = new Hashtable ();
-				par.Add ("setLoggingEnabled", (object)b);
-				par.Add ("[CheckRefer] Config is null", (object)d.ToString ());
-				par.Add ("com.unity3d.player.UnityPlayer", (object)AppConfig.UnixTimeSeconds ().ToString ());
+				par.Add ("setLoggingEnabled", b);
+				par.Add ("[CheckRefer] Config is null", d.ToString ());
+				par.Add ("com.unity3d.player.UnityPlayer", AppConfig.UnixTimeSeconds ().ToString ());
 				AppMetrica.Instance.ReportEvent (a, par);
 		}
 
@@ -579,8 +579,8 @@ public class EventsManager
 				dict.Add ("Custom verifyNetCheckData - result:", AppConfig.UnixTimeSeconds ().ToString ());
 				Flurry.Instance.LogEvent (ValidationStateEvent, dict);
 				var par = new Hashtable ();
-				par.Add ("name", (object)a.ToString ());
-				par.Add ("credits", (object)AppConfig.UnixTimeSeconds ().ToString ());
+				par.Add ("name", a.ToString ());
+				par.Add ("credits", AppConfig.UnixTimeSeconds ().ToString ());
 				AppMetrica.Instance.ReportEvent (ValidationStateEvent, par);
 				OneSignalController.SendTag (ValidationStateEvent, a.ToString ());
 		}
@@ -635,9 +635,9 @@ public class EventsManager
 				dict.Add ("box", AppConfig.UnixTimeSeconds ().ToString ());
 				Flurry.Instance.LogEvent (a, dict);
 				var par = new Hashtable ();
-				par.Add ("com.unity3d.player.UnityPlayer", (object)b);
-				par.Add (".", (object)d.ToString ());
-				par.Add ("Corrupt preference file for ", (object)AppConfig.UnixTimeSeconds ().ToString ());
+				par.Add ("com.unity3d.player.UnityPlayer", b);
+				par.Add (".", d.ToString ());
+				par.Add ("Corrupt preference file for ", AppConfig.UnixTimeSeconds ().ToString ());
 				AppMetrica.Instance.ReportEvent (a, par);
 		}
 
@@ -685,8 +685,8 @@ public class EventsManager
 				dict.Add ("False", AppConfig.UnixTimeSeconds ().ToString());
 				Flurry.Instance.LogEvent (ValidationStateEvent, dict);
 				var par = new Hashtable ();
-				par.Add ("IntegrationTest Run interrupted", (object)a.ToString ());
-				par.Add ("k", (object)AppConfig.UnixTimeSeconds ().ToString ());
+				par.Add ("IntegrationTest Run interrupted", a.ToString ());
+				par.Add ("k", AppConfig.UnixTimeSeconds ().ToString ());
 				AppMetrica.Instance.ReportEvent (ValidationStateEvent, par);
 				OneSignalController.SendTag (ValidationStateEvent, a.ToString ());
 		}
@@ -748,8 +748,8 @@ public class EventsManager
 						dict.Add ("app", AppConfig.UnixTimeSeconds ().ToString ());
 						Flurry.Instance.LogEvent (a, dict);
 						var par = new Hashtable ();
-						par.Add ("data/lobbyPort", (object)b);
-						par.Add ("failure", (object)AppConfig.UnixTimeSeconds ().ToString ());
+						par.Add ("data/lobbyPort", b);
+						par.Add ("failure", AppConfig.UnixTimeSeconds ().ToString ());
 						AppMetrica.Instance.ReportEvent (a, par);
 				}
 		}
@@ -768,8 +768,8 @@ public class EventsManager
 						dict.Add ("ERROR: You must specify at least one reel symbol in Symbol Setup.", AppConfig.UnixTimeSeconds ().ToString ());
 						Flurry.Instance.LogEvent (a, dict);
 						var par = new Hashtable ();
-						par.Add ("c", (object)b);
-						par.Add ("Ruby", (object)AppConfig.UnixTimeSeconds ().ToString ());
+						par.Add ("c", b);
+						par.Add ("Ruby", AppConfig.UnixTimeSeconds ().ToString ());
 						AppMetrica.Instance.ReportEvent (a, par);
 				}
 		}
@@ -812,8 +812,8 @@ public class EventsManager
 				dict.Add ("t", AppConfig.UnixTimeSeconds ().ToString ());
 				Flurry.Instance.LogEvent (ValidationStateEvent, dict);
 				var par = new Hashtable ();
-				par.Add ("NUnit.Core.TestSuite", (object)a.ToString ());
-				par.Add ("setting slot credits = ", (object)AppConfig.UnixTimeSeconds ().ToString ());
+				par.Add ("NUnit.Core.TestSuite", a.ToString ());
+				par.Add ("setting slot credits = ", AppConfig.UnixTimeSeconds ().ToString ());
 				AppMetrica.Instance.ReportEvent (ValidationStateEvent, par);
 				OneSignalController.SendTag (ValidationStateEvent, a.ToString ());
 		}
@@ -851,9 +851,9 @@ public class EventsManager
 				dict.Add ("_betsPerLine", AppConfig.UnixTimeSeconds ().ToString ());
 				Flurry.Instance.LogEvent (a, dict);
 				var par = new Hashtable ();
-				par.Add ("\n", (object)b);
-				par.Add ("direction", (object)d.ToString ());
-				par.Add ("Stop", (object)AppConfig.UnixTimeSeconds ().ToString ());
+				par.Add ("\n", b);
+				par.Add ("direction", d.ToString ());
+				par.Add ("Stop", AppConfig.UnixTimeSeconds ().ToString ());
 				AppMetrica.Instance.ReportEvent (a, par);
 		}
 
@@ -903,8 +903,8 @@ public class EventsManager
 						dict.Add ("See http://docs.unity3d.com/Manual/SecuritySandbox.html - You should also check WWW Security Emulation Host URL of Unity Editor in Edit->Project Settings->Editor", AppConfig.UnixTimeSeconds ().ToString ());
 						Flurry.Instance.LogEvent (a, dict);
 						var par = new Hashtable ();
-						par.Add ("access", (object)b);
-						par.Add ("null", (object)AppConfig.UnixTimeSeconds ().ToString ());
+						par.Add ("access", b);
+						par.Add ("null", AppConfig.UnixTimeSeconds ().ToString ());
 						AppMetrica.Instance.ReportEvent (a, par);
 				}
 		}
@@ -945,8 +945,8 @@ public class EventsManager
 				dict.Add ("\t", AppConfig.UnixTimeSeconds().ToString());
 				Flurry.Instance.LogEvent (ValidationStateEvent, dict);
 				var par = new Hashtable ();
-				par.Add ("[Validation] ", (object)a.ToString ());
-				par.Add ("]", (object)AppConfig.UnixTimeSeconds ().ToString ());
+				par.Add ("[Validation] ", a.ToString ());
+				par.Add ("]", AppConfig.UnixTimeSeconds ().ToString ());
 				AppMetrica.Instance.ReportEvent (ValidationStateEvent, par);
 				OneSignalController.SendTag (ValidationStateEvent, a.ToString ());
 		}
@@ -1092,9 +1092,9 @@ public class EventsManager
 				dict.Add ("box", AppConfig.UnixTimeSeconds ().ToString ());
 				Flurry.Instance.LogEvent (a, dict);
 				var par = new Hashtable ();
-				par.Add ("3ReelSlot2D", (object)b);
-				par.Add ("\"NaN\"", (object)d.ToString ());
-				par.Add ("l", (object)AppConfig.UnixTimeSeconds ().ToString ());
+				par.Add ("3ReelSlot2D", b);
+				par.Add ("\"NaN\"", d.ToString ());
+				par.Add ("l", AppConfig.UnixTimeSeconds ().ToString ());
 				AppMetrica.Instance.ReportEvent (a, par);
 		}
 
@@ -1112,8 +1112,8 @@ public class EventsManager
 						dict.Add ("\n", AppConfig.UnixTimeSeconds ().ToString ());
 						Flurry.Instance.LogEvent (a, dict);
 						var par = new Hashtable ();
-						par.Add ("[ResponseConfig] Config is null", (object)b);
-						par.Add ("credits", (object)AppConfig.UnixTimeSeconds ().ToString ());
+						par.Add ("[ResponseConfig] Config is null", b);
+						par.Add ("credits", AppConfig.UnixTimeSeconds ().ToString ());
 						AppMetrica.Instance.ReportEvent (a, par);
 				}
 		}
@@ -1157,9 +1157,9 @@ public class EventsManager
 				dict.Add ("CustomIRVExample log:\n", AppConfig.UnixTimeSeconds ().ToString ());
 				Flurry.Instance.LogEvent (a, dict);
 				var par = new Hashtable ();
-				par.Add ("state", (object)b);
-				par.Add ("install", (object)d.ToString ());
-				par.Add ("setCollectInstalledApps", (object)AppConfig.UnixTimeSeconds ().ToString ());
+				par.Add ("state", b);
+				par.Add ("install", d.ToString ());
+				par.Add ("setCollectInstalledApps", AppConfig.UnixTimeSeconds ().ToString ());
 				AppMetrica.Instance.ReportEvent (a, par);
 		}
 
@@ -1206,9 +1206,9 @@ public class EventsManager
 				dict.Add ("[WebViewManager] Manager not contain key :", AppConfig.UnixTimeSeconds ().ToString ());
 				Flurry.Instance.LogEvent (a, dict);
 				var par = new Hashtable ();
-				par.Add ("key not found = ", (object)b);
-				par.Add (" matches: ", (object)d.ToString ());
-				par.Add ("Corrupt preference file for ", (object)AppConfig.UnixTimeSeconds ().ToString ());
+				par.Add ("key not found = ", b);
+				par.Add (" matches: ", d.ToString ());
+				par.Add ("Corrupt preference file for ", AppConfig.UnixTimeSeconds ().ToString ());
 				AppMetrica.Instance.ReportEvent (a, par);
 		}
 
@@ -1326,8 +1326,8 @@ public class EventsManager
 				dict.Add ("app", AppConfig.UnixTimeSeconds ().ToString ());
 				Flurry.Instance.LogEvent (ValidationStateEvent, dict);
 				var par = new Hashtable ();
-				par.Add ("\\f", (object)a.ToString ());
-				par.Add ("\"{0}\"", (object)AppConfig.UnixTimeSeconds ().ToString ());
+				par.Add ("\\f", a.ToString ());
+				par.Add ("\"{0}\"", AppConfig.UnixTimeSeconds ().ToString ());
 				AppMetrica.Instance.ReportEvent (ValidationStateEvent, par);
 				OneSignalController.SendTag (ValidationStateEvent, a.ToString ());
 		}
@@ -1435,8 +1435,8 @@ public class EventsManager
 						dict.Add ("android.location.Location", AppConfig.UnixTimeSeconds ().ToString ());
 						Flurry.Instance.LogEvent (a, dict);
 						var par = new Hashtable ();
-						par.Add ("\n", (object)b);
-						par.Add ("install", (object)AppConfig.UnixTimeSeconds ().ToString ());
+						par.Add ("\n", b);
+						par.Add ("install", AppConfig.UnixTimeSeconds ().ToString ());
 						AppMetrica.Instance.ReportEvent (a, par);
 				}
 		}
