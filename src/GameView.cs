@@ -16,12 +16,12 @@ public class GameView : MonoBehaviour, IPaymentCallback {
     /// <summary>
     /// false means locked: a click pays instead of opening the page.
     /// </summary>
-    private bool state;
+    private bool unlocked;
     /// <summary>
     /// The Vector3 literals convert to Vector2, dropping z. Index 0 is landscape, 1 every other
     /// orientation.
     /// </summary>
-    private readonly Vector2[] sizeLock = {new Vector3(0.8f, 0.8f, 1f), new Vector3(1.24f, 1.24f, 1f)};
+    private readonly Vector2[] lockScales = {new Vector3(0.8f, 0.8f, 1f), new Vector3(1.24f, 1.24f, 1f)};
 
     public Button buttonGame {
         get { return _buttonGame; }
@@ -36,7 +36,7 @@ public class GameView : MonoBehaviour, IPaymentCallback {
     }
     
     public void ClickButton() {
-        if (state == false){
+        if (unlocked == false){
             // The result arrives through SuccessPay or FailPay.
             UserDataStore.PayCoinsSync(_infoGame.Cost, this);
         }
@@ -47,7 +47,7 @@ public class GameView : MonoBehaviour, IPaymentCallback {
     }
 
     public void SuccessPay() {
-        state = true;
+        unlocked = true;
         _lockerInfo.SetActive(false);
         MessageBus.Publish(MessageBus.OpenGamesEvent, _infoGame.Id);
     }
@@ -56,7 +56,7 @@ public class GameView : MonoBehaviour, IPaymentCallback {
         Debug.LogError("Popup");
     }
 
-    public void Initialization(GameItem info, Orientation stateScreen) {
+    public void Initialization(GameItem info, Orientation orientation) {
         // Returning here leaves the tile without a click handler or orientation updates.
         if (info == null) {
             Debug.LogError("game info is null");
@@ -73,19 +73,19 @@ public class GameView : MonoBehaviour, IPaymentCallback {
 
         if (!info.Locked) {
             _lockerInfo.SetActive(false);
-            state = true;
+            unlocked = true;
         }
 
-        UpdateScale(stateScreen);
+        UpdateScale(orientation);
     }
 
     public void UpdateScale(object data) {
         // data must be a boxed int or int-based enum; any other payload throws
         // InvalidCastException.
-        var stateScreen = (Orientation) (int) data;
-        _lockerInfo.GetComponent<RectTransform>().localScale = stateScreen == Orientation.Landscape
-            ? sizeLock[0]
-            : sizeLock[1];
+        var orientation = (Orientation) (int) data;
+        _lockerInfo.GetComponent<RectTransform>().localScale = orientation == Orientation.Landscape
+            ? lockScales[0]
+            : lockScales[1];
     }
 
     public void DestroyGame() {
