@@ -4,27 +4,27 @@ using Soomla.Store;
 
 public class AndroidPurchase : IStoreAssets
 {    
-    private VirtualCurrency key;
-    private List<VirtualCurrencyPack> keyPacks = new List<VirtualCurrencyPack>();
+    private VirtualCurrency currency;
+    private List<VirtualCurrencyPack> packs = new List<VirtualCurrencyPack>();
 
-    public AndroidPurchase(string[] data)
+    public AndroidPurchase(string[] packNames)
     {
-        key = new VirtualCurrency(
+        currency = new VirtualCurrency(
             "Ruby",
             string.Empty,
             "com.iapobeda"
         );
 
-        for (int i = 0; i < data.Length; i++) {
-            VirtualCurrencyPack k1Pack = new VirtualCurrencyPack(
-                data[i].ToLower(),
+        for (int i = 0; i < packNames.Length; i++) {
+            VirtualCurrencyPack pack = new VirtualCurrencyPack(
+                packNames[i].ToLower(),
                 "Test", 
-                data[i].ToLower(),
+                packNames[i].ToLower(),
                 1,
                 "com.iapobeda",
-                new PurchaseWithMarket(data[i].ToLower(), 20.00)
+                new PurchaseWithMarket(packNames[i].ToLower(), 20.00)
             );
-            keyPacks.Add(k1Pack);
+            packs.Add(pack);
         }
     }
 
@@ -35,7 +35,7 @@ public class AndroidPurchase : IStoreAssets
     
     public VirtualCurrency[] GetCurrencies()
     {
-        return new VirtualCurrency[] { key };
+        return new VirtualCurrency[] { currency };
     }
     
     public VirtualGood[] GetGoods()
@@ -45,7 +45,7 @@ public class AndroidPurchase : IStoreAssets
 
     public VirtualCurrencyPack[] GetCurrencyPacks()
     {
-        return keyPacks.ToArray();
+        return packs.ToArray();
     }
 
     public VirtualCategory[] GetCategories()

@@ -5,32 +5,32 @@ using UnityEngine;
 public class CollectionUtility
 {
 	/// <summary>
-	/// Throws NullReferenceException when a is null or not a List&lt;T1&gt;, since "as" yields
+	/// Throws NullReferenceException when list is null or not a List&lt;T1&gt;, since "as" yields
 	/// null.
 	/// </summary>
-	public static void LogListItems<T1>(object a)
+	public static void LogListItems<T1>(object list)
 	{
-		var c = a as List<T1>;
-		c.ForEach(
-			delegate(T1 d)
+		var items = list as List<T1>;
+		items.ForEach(
+			delegate(T1 item)
 			{
-				Debug.LogError(d);
+				Debug.LogError(item);
 			}
 		);
 	}
 
-	public static void LogDictionaryEntries<T1, T2>(object a)
+	public static void LogDictionaryEntries<T1, T2>(object dictionary)
 	{
-		var c = a as Dictionary<T1, T2>;
-		foreach (var d in c)
+		var entries = dictionary as Dictionary<T1, T2>;
+		foreach (var entry in entries)
 		{
-			Debug.LogError(d.Key + " " + d.Value);
+			Debug.LogError(entry.Key + " " + entry.Value);
 		}
 	}
 
-	public static void ForEachItem<T1>(object a, Action<T1> b)
+	public static void ForEachItem<T1>(object list, Action<T1> action)
 	{
-		List<T1> c = a as List<T1>;
-		c.ForEach(d => b(d));
+		List<T1> items = list as List<T1>;
+		items.ForEach(item => action(item));
 	}
 }

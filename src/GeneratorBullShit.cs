@@ -11,22 +11,22 @@ public class GeneratorBullShit : MonoBehaviour
 
     System.Random random = new System.Random();
 
-    public string GenerateName(int a)
+    public string GenerateName(int length)
     {
-        string[] word = { "b", "c", "d", "f", "g", "h", "j", "k", "l", "m", "l", "n", "p", "q", "r", "s", "sh", "zh", "t", "v", "w", "x" };
-        string[] end = { "a", "e", "i", "o", "u", "ae", "y" };
+        string[] consonants = { "b", "c", "d", "f", "g", "h", "j", "k", "l", "m", "l", "n", "p", "q", "r", "s", "sh", "zh", "t", "v", "w", "x" };
+        string[] vowels = { "a", "e", "i", "o", "u", "ae", "y" };
 
         string name = string.Empty;
 
-        name += word[random.Next(word.Length)].ToUpper();
-        name += end[random.Next(end.Length)];
+        name += consonants[random.Next(consonants.Length)].ToUpper();
+        name += vowels[random.Next(vowels.Length)];
 
-        // i advances twice per pass, so each pass adds one consonant-vowel pair: a = 10 gives the
+        // i advances twice per pass, so each pass adds one consonant-vowel pair: length 10 gives the
         // first pair plus four more (i = 2, 4, 6, 8), five pairs in all.
-        for (int i = 2; i < a; i++)
+        for (int i = 2; i < length; i++)
         {
-            name += word[random.Next(word.Length)]; i++;
-            name += end[random.Next(end.Length)];
+            name += consonants[random.Next(consonants.Length)]; i++;
+            name += vowels[random.Next(vowels.Length)];
         }
 
         return name;
@@ -47,7 +47,7 @@ public class GeneratorBullShit : MonoBehaviour
 
         for (int i = 0; i < sizeArray; i++)
         {
-            // The integer Range excludes its upper bound, so a is 10 to 19.
+            // The integer Range excludes its upper bound, so length is 10 to 19.
             string name = GenerateName(UnityEngine.Random.Range(10, 20));
             // A repeated name overwrites its earlier file, while names still gets both entries.
             File.WriteAllText(path + name + ".txt", name);

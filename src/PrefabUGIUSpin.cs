@@ -5,13 +5,13 @@ public class PrefabUGIUSpin : MonoBehaviour {
 	void Start () {
 		// Loads the machine from a Resources folder by name; a missing asset makes the cast yield
 		// null.
-		var t = Instantiate(Resources.Load("5ReelSlot2D")) as GameObject;
+		var machine = Instantiate(Resources.Load("5ReelSlot2D")) as GameObject;
 		// Disables the machine's built-in GUI so only the screen's spin button drives it.
-		t.GetComponent<SlotSimpleGUI>().enabled = false;
+		machine.GetComponent<SlotSimpleGUI>().enabled = false;
 		var button = GUIMgr.Instance.getButton("Spin");
 		button.onClick.AddListener(() => {
 			Debug.Log("Spinning");
-			t.GetComponent<Slot>().spin(true);
+			machine.GetComponent<Slot>().spin(true);
 		});
 	}
 }

@@ -7,22 +7,22 @@ using UnityEngine.UI;
 [RequireComponent(typeof(InternetReachabilityVerifier))]
 public class SkeletonIRVExample : MonoBehaviour
 {
-    private InternetReachabilityVerifier m_instance;
+    private InternetReachabilityVerifier verifier;
 
     private void Start()
     {
         // RequireComponent keeps an InternetReachabilityVerifier on this object, so GetComponent
         // finds one here.
-        this.m_instance = this.GetComponent<InternetReachabilityVerifier>();
-        this.m_instance.statusChangedDelegate += this.OnStatusChanged;
+        verifier = GetComponent<InternetReachabilityVerifier>();
+        verifier.statusChangedDelegate += OnStatusChanged;
     }
 
     /// <summary>
     /// Runs once for each status change reported by the verifier after Start has subscribed;
     /// earlier changes are not logged.
     /// </summary>
-    private void OnStatusChanged(InternetReachabilityVerifier.Status t)
+    private void OnStatusChanged(InternetReachabilityVerifier.Status status)
     {
-        Debug.Log("InternetReachabilityVerifier.Status: " + t);
+        Debug.Log("InternetReachabilityVerifier.Status: " + status);
     }
 }

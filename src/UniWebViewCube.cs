@@ -10,16 +10,16 @@ public class UniWebViewCube : MonoBehaviour
 
 	public UniWebDemo webViewDemo;
 
-	private float time;
+	private float startTime;
 	
 	private void OnCollisionEnter(Collision other)
 	{
 		switch (other.gameObject.name)
 		{
 			case "Target":
-				webViewDemo.ShowAlertInWebview(Time.time - time, TimeToFirst);
+				webViewDemo.ShowAlertInWebview(Time.time - startTime, isFirstHit);
 				// Later hits then always pass false.
-				TimeToFirst = false;
+				isFirstHit = false;
 				break;
 
 		}
@@ -28,9 +28,9 @@ public class UniWebViewCube : MonoBehaviour
 	private void Start()
 	{
 		// Hits report seconds elapsed since this.
-		time = Time.time;
+		startTime = Time.time;
 	}
 
-	private bool TimeToFirst = true;
+	private bool isFirstHit = true;
 	
 }

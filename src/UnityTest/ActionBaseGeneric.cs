@@ -3,7 +3,7 @@ namespace UnityTest
 {
     public abstract class ActionBaseGeneric<TValue> : ActionBase
     {
-        protected abstract bool Evaluate(TValue p0);
+        protected abstract bool Evaluate(TValue value);
         protected override bool Evaluate(object arg)
         {
             // Throws when arg is not a TValue, including null for value types.

@@ -16,9 +16,9 @@ namespace UnityTest
                 return "Created in " + assertion.GetCreationLocation();
             }
         }
-        public AssertionFailureException(AssertionComponent a) : base(a.Action.GetFailureMessage())
+        public AssertionFailureException(AssertionComponent assertion) : base(assertion.Action.GetFailureMessage())
         {
-            assertion = a;
+            this.assertion = assertion;
         }
     }
 }

@@ -9,15 +9,15 @@ namespace UnityTest
             AssertionComponent[] assertions = UnityEngine.Object.FindObjectsOfType(typeof(AssertionComponent)) as AssertionComponent[];
             CheckAll(assertions);
         }
-        public static void CheckAll(AssertionComponent a)
+        public static void CheckAll(AssertionComponent assertion)
         {
-            CheckAll(new AssertionComponent[] { a });
+            CheckAll(new AssertionComponent[] { assertion });
         }
-        public static void CheckAll(GameObject a)
+        public static void CheckAll(GameObject gameObject)
         {
-            CheckAll(a.GetComponents<AssertionComponent>());
+            CheckAll(gameObject.GetComponents<AssertionComponent>());
         }
-        public static void CheckAll(AssertionComponent[] argument)
+        public static void CheckAll(AssertionComponent[] assertions)
         {
             // Non-debug builds return here, so nothing is counted or flagged.
             if (!Debug.isDebugBuild)
@@ -25,7 +25,7 @@ namespace UnityTest
                 return;
             }
 
-            foreach (var assertion in argument)
+            foreach (var assertion in assertions)
             {
                 // Counted before comparing, so failed checks are counted too.
                 assertion.checksPerformed++;
