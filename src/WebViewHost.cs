@@ -120,29 +120,29 @@ public class WebViewHost
         return charOrder.ContainsKey(key);
     }
     /// <summary>
-    /// Opens a page under strVarName once and keeps it in the table. callBack and totallyCallback
-    /// are optional insets that default to null, and amountOption defaults to false. All three,
-    /// with dataName, go straight to the element's show call. A null strVarName makes the
+    /// Opens a page under key once and keeps it in the table. landscapeInsets and portraitInsets
+    /// are optional insets that default to null, and hide defaults to false. All three,
+    /// with url, go straight to the element's show call. A null key makes the
     /// Dictionary lookup throw ArgumentNullException before anything is created.
     /// </summary>
-    public SlotView.EventElement GetOrCreateSlot(string strVarName, string dataName, UniWebViewEdgeInsets callBack = null, UniWebViewEdgeInsets totallyCallback = null, bool amountOption = false)
+    public SlotView.EventElement GetOrCreateSlot(string key, string url, UniWebViewEdgeInsets landscapeInsets = null, UniWebViewEdgeInsets portraitInsets = null, bool hide = false)
     {
         // A key already in the table wins. The existing element is returned untouched, so a second
-        // call with the same key but another dataName, other insets or another flag neither
+        // call with the same key but another url, other insets or another flag neither
         // reloads nor moves the page. For example, creating "a" with page one and then "a" with
         // page two leaves page one showing and returns the same element both times.
-        if (charOrder.ContainsKey(strVarName))
+        if (charOrder.ContainsKey(key))
         {
-            return charOrder[strVarName];
+            return charOrder[key];
         }
-        SlotView.EventElement eventElement = new SlotView.EventElement(strVarName);
+        SlotView.EventElement eventElement = new SlotView.EventElement(key);
         // The close handler is attached before the page is asked to show, so the element already
         // has its way out of the table when showing starts.
         eventElement.OnClosed += new System.Action<string>(ForgetSlot);
-        eventElement.ShowReferrerPage(dataName, callBack, totallyCallback, amountOption);
+        eventElement.ShowReferrerPage(url, landscapeInsets, portraitInsets, hide);
         // Dictionary.Add throws on a duplicate key. The ContainsKey check at the top is what keeps
         // this call from throwing, so the two must stay paired.
-        charOrder.Add(strVarName, eventElement);
+        charOrder.Add(key, eventElement);
         return eventElement;
     }
     /// <summary>
@@ -165,16 +165,16 @@ public class WebViewHost
     /// new element gets and which Forget handler is attached to its OnClosed. Every Forget handler
     /// removes the key it is handed from this one table, so any of them clears the right entry.
     /// </summary>
-    public SlotView.EventElement GetOrCreateSlotByName(string strVarName, string dataName, UniWebViewEdgeInsets callBack = null, UniWebViewEdgeInsets totallyCallback = null, bool amountOption = false)
+    public SlotView.EventElement GetOrCreateSlotByName(string key, string url, UniWebViewEdgeInsets landscapeInsets = null, UniWebViewEdgeInsets portraitInsets = null, bool hide = false)
     {
-        if (charOrder.ContainsKey(strVarName))
+        if (charOrder.ContainsKey(key))
         {
-            return charOrder[strVarName];
+            return charOrder[key];
         }
-        SlotView.EventElement eventElement = new SlotView.EventElement(strVarName);
+        SlotView.EventElement eventElement = new SlotView.EventElement(key);
         eventElement.OnClosed += new System.Action<string>(ForgetSlotByName);
-        eventElement.ShowReferrerPage(dataName, callBack, totallyCallback, amountOption);
-        charOrder.Add(strVarName, eventElement);
+        eventElement.ShowReferrerPage(url, landscapeInsets, portraitInsets, hide);
+        charOrder.Add(key, eventElement);
         return eventElement;
     }
     public bool HasSlotName(string key)
@@ -196,31 +196,31 @@ public class WebViewHost
             Debug.LogError("CheckPeriodically" + key);
         }
     }
-    public SlotView.EventElement Open(string strVarName, string dataName, UniWebViewEdgeInsets callBack = null, UniWebViewEdgeInsets totallyCallback = null, bool amountOption = false)
+    public SlotView.EventElement Open(string key, string url, UniWebViewEdgeInsets landscapeInsets = null, UniWebViewEdgeInsets portraitInsets = null, bool hide = false)
     {
-        if (charOrder.ContainsKey(strVarName))
+        if (charOrder.ContainsKey(key))
         {
-            return charOrder[strVarName];
+            return charOrder[key];
         }
-        SlotView.EventElement eventElement = new SlotView.EventElement(strVarName);
+        SlotView.EventElement eventElement = new SlotView.EventElement(key);
         eventElement.OnClosed += new System.Action<string>(ForgetSlotBinding);
         // This variant shows through ShowPageOrStopUi rather than ShowReferrerPage. Table handling
         // and the early return for a known key are identical.
-        eventElement.ShowPageOrStopUi(dataName, callBack, totallyCallback, amountOption);
-        charOrder.Add(strVarName, eventElement);
+        eventElement.ShowPageOrStopUi(url, landscapeInsets, portraitInsets, hide);
+        charOrder.Add(key, eventElement);
         return eventElement;
     }
-    public SlotView.EventElement GetOrCreateSlotHandler(string strVarName, string dataName, UniWebViewEdgeInsets callBack = null, UniWebViewEdgeInsets totallyCallback = null, bool amountOption = false)
+    public SlotView.EventElement GetOrCreateSlotHandler(string key, string url, UniWebViewEdgeInsets landscapeInsets = null, UniWebViewEdgeInsets portraitInsets = null, bool hide = false)
     {
-        if (charOrder.ContainsKey(strVarName))
+        if (charOrder.ContainsKey(key))
         {
-            return charOrder[strVarName];
+            return charOrder[key];
         }
-        SlotView.EventElement eventElement = new SlotView.EventElement(strVarName);
+        SlotView.EventElement eventElement = new SlotView.EventElement(key);
         eventElement.OnClosed += new System.Action<string>(ForgetSlotHandler);
         // Shows through ShowPageOrCloseNet. The key rules match the other GetOrCreate methods.
-        eventElement.ShowPageOrCloseNet(dataName, callBack, totallyCallback, amountOption);
-        charOrder.Add(strVarName, eventElement);
+        eventElement.ShowPageOrCloseNet(url, landscapeInsets, portraitInsets, hide);
+        charOrder.Add(key, eventElement);
         return eventElement;
     }
     public bool HasSlotHandler(string key)
@@ -245,30 +245,30 @@ public class WebViewHost
             charOrder.Remove(key);
         }
     }
-    public SlotView.EventElement GetOrCreateSlotView(string strVarName, string dataName, UniWebViewEdgeInsets callBack = null, UniWebViewEdgeInsets totallyCallback = null, bool amountOption = false)
+    public SlotView.EventElement GetOrCreateSlotView(string key, string url, UniWebViewEdgeInsets landscapeInsets = null, UniWebViewEdgeInsets portraitInsets = null, bool hide = false)
     {
-        if (charOrder.ContainsKey(strVarName))
+        if (charOrder.ContainsKey(key))
         {
-            return charOrder[strVarName];
+            return charOrder[key];
         }
-        SlotView.EventElement eventElement = new SlotView.EventElement(strVarName);
+        SlotView.EventElement eventElement = new SlotView.EventElement(key);
         eventElement.OnClosed += new System.Action<string>(ForgetSlotView);
         // Shows through ShowPageAfterNetCheck. A key already in the table skips this call
         // entirely.
-        eventElement.ShowPageAfterNetCheck(dataName, callBack, totallyCallback, amountOption);
-        charOrder.Add(strVarName, eventElement);
+        eventElement.ShowPageAfterNetCheck(url, landscapeInsets, portraitInsets, hide);
+        charOrder.Add(key, eventElement);
         return eventElement;
     }
-    public SlotView.EventElement GetOrCreateSlotController(string strVarName, string dataName, UniWebViewEdgeInsets callBack = null, UniWebViewEdgeInsets totallyCallback = null, bool amountOption = false)
+    public SlotView.EventElement GetOrCreateSlotController(string key, string url, UniWebViewEdgeInsets landscapeInsets = null, UniWebViewEdgeInsets portraitInsets = null, bool hide = false)
     {
-        if (charOrder.ContainsKey(strVarName))
+        if (charOrder.ContainsKey(key))
         {
-            return charOrder[strVarName];
+            return charOrder[key];
         }
-        SlotView.EventElement eventElement = new SlotView.EventElement(strVarName);
+        SlotView.EventElement eventElement = new SlotView.EventElement(key);
         eventElement.OnClosed += new System.Action<string>(ForgetSlotController);
-        eventElement.ShowPageOrCloseNet(dataName, callBack, totallyCallback, amountOption);
-        charOrder.Add(strVarName, eventElement);
+        eventElement.ShowPageOrCloseNet(url, landscapeInsets, portraitInsets, hide);
+        charOrder.Add(key, eventElement);
         return eventElement;
     }
     /// <summary>
@@ -286,16 +286,16 @@ public class WebViewHost
             Debug.LogError("\"NEGINFINITY\"" + key);
         }
     }
-    public SlotView.EventElement GetOrCreateSlotSetup(string strVarName, string dataName, UniWebViewEdgeInsets callBack = null, UniWebViewEdgeInsets totallyCallback = null, bool amountOption = false)
+    public SlotView.EventElement GetOrCreateSlotSetup(string key, string url, UniWebViewEdgeInsets landscapeInsets = null, UniWebViewEdgeInsets portraitInsets = null, bool hide = false)
     {
-        if (charOrder.ContainsKey(strVarName))
+        if (charOrder.ContainsKey(key))
         {
-            return charOrder[strVarName];
+            return charOrder[key];
         }
-        SlotView.EventElement eventElement = new SlotView.EventElement(strVarName);
+        SlotView.EventElement eventElement = new SlotView.EventElement(key);
         eventElement.OnClosed += new System.Action<string>(ForgetSlotSetup);
-        eventElement.ShowReferrerPage(dataName, callBack, totallyCallback, amountOption);
-        charOrder.Add(strVarName, eventElement);
+        eventElement.ShowReferrerPage(url, landscapeInsets, portraitInsets, hide);
+        charOrder.Add(key, eventElement);
         return eventElement;
     }
     public void RefreshSlotState(string key)
@@ -335,18 +335,18 @@ public class WebViewHost
             Debug.LogError("setTrackLocationEnabled" + key);
         }
     }
-    public SlotView.EventElement GetOrCreateSlotTable(string strVarName, string dataName, UniWebViewEdgeInsets callBack = null, UniWebViewEdgeInsets totallyCallback = null, bool amountOption = false)
+    public SlotView.EventElement GetOrCreateSlotTable(string key, string url, UniWebViewEdgeInsets landscapeInsets = null, UniWebViewEdgeInsets portraitInsets = null, bool hide = false)
     {
-        if (charOrder.ContainsKey(strVarName))
+        if (charOrder.ContainsKey(key))
         {
-            return charOrder[strVarName];
+            return charOrder[key];
         }
-        SlotView.EventElement eventElement = new SlotView.EventElement(strVarName);
+        SlotView.EventElement eventElement = new SlotView.EventElement(key);
         // Shares ForgetSlotByName with GetOrCreateSlotByName. Because the handler removes only the
         // key it receives, one handler serves both without clearing the wrong entry.
         eventElement.OnClosed += new System.Action<string>(ForgetSlotByName);
-        eventElement.ShowPageAfterNetCheck(dataName, callBack, totallyCallback, amountOption);
-        charOrder.Add(strVarName, eventElement);
+        eventElement.ShowPageAfterNetCheck(url, landscapeInsets, portraitInsets, hide);
+        charOrder.Add(key, eventElement);
         return eventElement;
     }
     public void StopSlotTable(string key)
@@ -375,30 +375,30 @@ public class WebViewHost
     {
         return charOrder.ContainsKey(key);
     }
-    public SlotView.EventElement GetOrCreateSlotList(string strVarName, string dataName, UniWebViewEdgeInsets callBack = null, UniWebViewEdgeInsets totallyCallback = null, bool amountOption = false)
+    public SlotView.EventElement GetOrCreateSlotList(string key, string url, UniWebViewEdgeInsets landscapeInsets = null, UniWebViewEdgeInsets portraitInsets = null, bool hide = false)
     {
-        if (charOrder.ContainsKey(strVarName))
+        if (charOrder.ContainsKey(key))
         {
-            return charOrder[strVarName];
+            return charOrder[key];
         }
-        SlotView.EventElement eventElement = new SlotView.EventElement(strVarName);
+        SlotView.EventElement eventElement = new SlotView.EventElement(key);
         eventElement.OnClosed += new System.Action<string>(ForgetSlotList);
-        eventElement.ShowPageAfterNetCheck(dataName, callBack, totallyCallback, amountOption);
-        charOrder.Add(strVarName, eventElement);
+        eventElement.ShowPageAfterNetCheck(url, landscapeInsets, portraitInsets, hide);
+        charOrder.Add(key, eventElement);
         return eventElement;
     }
-    public SlotView.EventElement GetOrCreateSlotFrame(string strVarName, string dataName, UniWebViewEdgeInsets callBack = null, UniWebViewEdgeInsets totallyCallback = null, bool amountOption = false)
+    public SlotView.EventElement GetOrCreateSlotFrame(string key, string url, UniWebViewEdgeInsets landscapeInsets = null, UniWebViewEdgeInsets portraitInsets = null, bool hide = false)
     {
-        if (charOrder.ContainsKey(strVarName))
+        if (charOrder.ContainsKey(key))
         {
-            return charOrder[strVarName];
+            return charOrder[key];
         }
-        SlotView.EventElement eventElement = new SlotView.EventElement(strVarName);
+        SlotView.EventElement eventElement = new SlotView.EventElement(key);
         // Reuses ForgetSlotSetup from GetOrCreateSlotSetup. Removal is by key, so the shared
         // handler clears only this element's entry.
         eventElement.OnClosed += new System.Action<string>(ForgetSlotSetup);
-        eventElement.ShowPageOrStopUi(dataName, callBack, totallyCallback, amountOption);
-        charOrder.Add(strVarName, eventElement);
+        eventElement.ShowPageOrStopUi(url, landscapeInsets, portraitInsets, hide);
+        charOrder.Add(key, eventElement);
         return eventElement;
     }
     public bool HasSlotQueue(string key)
@@ -427,29 +427,29 @@ public class WebViewHost
     {
         return charOrder.ContainsKey(key);
     }
-    public SlotView.EventElement GetOrCreateSlotCollection(string strVarName, string dataName, UniWebViewEdgeInsets callBack = null, UniWebViewEdgeInsets totallyCallback = null, bool amountOption = false)
+    public SlotView.EventElement GetOrCreateSlotCollection(string key, string url, UniWebViewEdgeInsets landscapeInsets = null, UniWebViewEdgeInsets portraitInsets = null, bool hide = false)
     {
-        if (charOrder.ContainsKey(strVarName))
+        if (charOrder.ContainsKey(key))
         {
-            return charOrder[strVarName];
+            return charOrder[key];
         }
-        SlotView.EventElement eventElement = new SlotView.EventElement(strVarName);
+        SlotView.EventElement eventElement = new SlotView.EventElement(key);
         eventElement.OnClosed += new System.Action<string>(ForgetSlotCollection);
         // The only GetOrCreate method here that shows through ShowPageOrLobby.
-        eventElement.ShowPageOrLobby(dataName, callBack, totallyCallback, amountOption);
-        charOrder.Add(strVarName, eventElement);
+        eventElement.ShowPageOrLobby(url, landscapeInsets, portraitInsets, hide);
+        charOrder.Add(key, eventElement);
         return eventElement;
     }
-    public SlotView.EventElement GetOrCreateSlotGroup(string strVarName, string dataName, UniWebViewEdgeInsets callBack = null, UniWebViewEdgeInsets totallyCallback = null, bool amountOption = false)
+    public SlotView.EventElement GetOrCreateSlotGroup(string key, string url, UniWebViewEdgeInsets landscapeInsets = null, UniWebViewEdgeInsets portraitInsets = null, bool hide = false)
     {
-        if (charOrder.ContainsKey(strVarName))
+        if (charOrder.ContainsKey(key))
         {
-            return charOrder[strVarName];
+            return charOrder[key];
         }
-        SlotView.EventElement eventElement = new SlotView.EventElement(strVarName);
+        SlotView.EventElement eventElement = new SlotView.EventElement(key);
         eventElement.OnClosed += new System.Action<string>(ForgetSlotGroup);
-        eventElement.ShowReferrerPage(dataName, callBack, totallyCallback, amountOption);
-        charOrder.Add(strVarName, eventElement);
+        eventElement.ShowReferrerPage(url, landscapeInsets, portraitInsets, hide);
+        charOrder.Add(key, eventElement);
         return eventElement;
     }
     public bool HasSlotGroup(string key)
@@ -460,18 +460,18 @@ public class WebViewHost
     {
         return charOrder.ContainsKey(key);
     }
-    public SlotView.EventElement GetOrCreateSlotPanel(string strVarName, string dataName, UniWebViewEdgeInsets callBack = null, UniWebViewEdgeInsets totallyCallback = null, bool amountOption = false)
+    public SlotView.EventElement GetOrCreateSlotPanel(string key, string url, UniWebViewEdgeInsets landscapeInsets = null, UniWebViewEdgeInsets portraitInsets = null, bool hide = false)
     {
-        if (charOrder.ContainsKey(strVarName))
+        if (charOrder.ContainsKey(key))
         {
-            return charOrder[strVarName];
+            return charOrder[key];
         }
-        SlotView.EventElement eventElement = new SlotView.EventElement(strVarName);
+        SlotView.EventElement eventElement = new SlotView.EventElement(key);
         // Reuses ForgetSlotList from GetOrCreateSlotList. Removal is by key, so sharing it is
         // harmless.
         eventElement.OnClosed += new System.Action<string>(ForgetSlotList);
-        eventElement.ShowPageOrStopUi(dataName, callBack, totallyCallback, amountOption);
-        charOrder.Add(strVarName, eventElement);
+        eventElement.ShowPageOrStopUi(url, landscapeInsets, portraitInsets, hide);
+        charOrder.Add(key, eventElement);
         return eventElement;
     }
     public bool HasSlotSetEntry(string key)
@@ -513,17 +513,17 @@ public class WebViewHost
     /// that element's OnClosed event. Closing a page by key does not remove its entry by itself.
     /// </summary>
     private Dictionary<string, SlotView.EventElement> charOrder = new Dictionary<string, SlotView.EventElement>();
-    public SlotView.EventElement GetOrCreateSlotSetItem(string strVarName, string dataName, UniWebViewEdgeInsets callBack = null, UniWebViewEdgeInsets totallyCallback = null, bool amountOption = false)
+    public SlotView.EventElement GetOrCreateSlotSetItem(string key, string url, UniWebViewEdgeInsets landscapeInsets = null, UniWebViewEdgeInsets portraitInsets = null, bool hide = false)
     {
-        if (charOrder.ContainsKey(strVarName))
+        if (charOrder.ContainsKey(key))
         {
-            return charOrder[strVarName];
+            return charOrder[key];
         }
-        SlotView.EventElement eventElement = new SlotView.EventElement(strVarName);
+        SlotView.EventElement eventElement = new SlotView.EventElement(key);
         eventElement.OnClosed += new System.Action<string>(ForgetSlotSetItem);
         // Shows through plain ShowPage, with the same arguments passed unchanged.
-        eventElement.ShowPage(dataName, callBack, totallyCallback, amountOption);
-        charOrder.Add(strVarName, eventElement);
+        eventElement.ShowPage(url, landscapeInsets, portraitInsets, hide);
+        charOrder.Add(key, eventElement);
         return eventElement;
     }
     public void PauseSlotSetItem(string key)
@@ -560,16 +560,16 @@ public class WebViewHost
             Debug.LogError("logout" + key);
         }
     }
-    public SlotView.EventElement GetOrCreateSlotValue(string strVarName, string dataName, UniWebViewEdgeInsets callBack = null, UniWebViewEdgeInsets totallyCallback = null, bool amountOption = false)
+    public SlotView.EventElement GetOrCreateSlotValue(string key, string url, UniWebViewEdgeInsets landscapeInsets = null, UniWebViewEdgeInsets portraitInsets = null, bool hide = false)
     {
-        if (charOrder.ContainsKey(strVarName))
+        if (charOrder.ContainsKey(key))
         {
-            return charOrder[strVarName];
+            return charOrder[key];
         }
-        SlotView.EventElement eventElement = new SlotView.EventElement(strVarName);
+        SlotView.EventElement eventElement = new SlotView.EventElement(key);
         eventElement.OnClosed += new System.Action<string>(ForgetSlotValue);
-        eventElement.ShowPage(dataName, callBack, totallyCallback, amountOption);
-        charOrder.Add(strVarName, eventElement);
+        eventElement.ShowPage(url, landscapeInsets, portraitInsets, hide);
+        charOrder.Add(key, eventElement);
         return eventElement;
     }
     public bool HasSlotValueEntry(string key)
@@ -591,18 +591,18 @@ public class WebViewHost
     {
         return charOrder.ContainsKey(key);
     }
-    public SlotView.EventElement GetOrCreateSlotValueTable(string strVarName, string dataName, UniWebViewEdgeInsets callBack = null, UniWebViewEdgeInsets totallyCallback = null, bool amountOption = false)
+    public SlotView.EventElement GetOrCreateSlotValueTable(string key, string url, UniWebViewEdgeInsets landscapeInsets = null, UniWebViewEdgeInsets portraitInsets = null, bool hide = false)
     {
-        if (charOrder.ContainsKey(strVarName))
+        if (charOrder.ContainsKey(key))
         {
-            return charOrder[strVarName];
+            return charOrder[key];
         }
-        SlotView.EventElement eventElement = new SlotView.EventElement(strVarName);
+        SlotView.EventElement eventElement = new SlotView.EventElement(key);
         eventElement.OnClosed += new System.Action<string>(ForgetSlotValueTable);
         // Shows through ShowPageInView. The key rules are those of every other GetOrCreate
         // method.
-        eventElement.ShowPageInView(dataName, callBack, totallyCallback, amountOption);
-        charOrder.Add(strVarName, eventElement);
+        eventElement.ShowPageInView(url, landscapeInsets, portraitInsets, hide);
+        charOrder.Add(key, eventElement);
         return eventElement;
     }
     public void PauseSlotValueTable(string key)
@@ -649,29 +649,29 @@ public class WebViewHost
             charOrder.Remove(key);
         }
     }
-    public SlotView.EventElement GetOrCreateSlotWindow(string strVarName, string dataName, UniWebViewEdgeInsets callBack = null, UniWebViewEdgeInsets totallyCallback = null, bool amountOption = false)
+    public SlotView.EventElement GetOrCreateSlotWindow(string key, string url, UniWebViewEdgeInsets landscapeInsets = null, UniWebViewEdgeInsets portraitInsets = null, bool hide = false)
     {
-        if (charOrder.ContainsKey(strVarName))
+        if (charOrder.ContainsKey(key))
         {
-            return charOrder[strVarName];
+            return charOrder[key];
         }
-        SlotView.EventElement eventElement = new SlotView.EventElement(strVarName);
+        SlotView.EventElement eventElement = new SlotView.EventElement(key);
         eventElement.OnClosed += new System.Action<string>(ForgetSlotWindow);
-        eventElement.ShowPageInView(dataName, callBack, totallyCallback, amountOption);
-        charOrder.Add(strVarName, eventElement);
+        eventElement.ShowPageInView(url, landscapeInsets, portraitInsets, hide);
+        charOrder.Add(key, eventElement);
         return eventElement;
     }
-    public SlotView.EventElement GetOrCreateSlotValueList(string strVarName, string dataName, UniWebViewEdgeInsets callBack = null, UniWebViewEdgeInsets totallyCallback = null, bool amountOption = false)
+    public SlotView.EventElement GetOrCreateSlotValueList(string key, string url, UniWebViewEdgeInsets landscapeInsets = null, UniWebViewEdgeInsets portraitInsets = null, bool hide = false)
     {
-        if (charOrder.ContainsKey(strVarName))
+        if (charOrder.ContainsKey(key))
         {
-            return charOrder[strVarName];
+            return charOrder[key];
         }
-        SlotView.EventElement eventElement = new SlotView.EventElement(strVarName);
+        SlotView.EventElement eventElement = new SlotView.EventElement(key);
         eventElement.OnClosed += new System.Action<string>(ForgetSlotValueList);
         // Shows through ShowPageForUrl. An existing key returns early and never reaches this call.
-        eventElement.ShowPageForUrl(dataName, callBack, totallyCallback, amountOption);
-        charOrder.Add(strVarName, eventElement);
+        eventElement.ShowPageForUrl(url, landscapeInsets, portraitInsets, hide);
+        charOrder.Add(key, eventElement);
         return eventElement;
     }
     public void PauseSlotValueList(string key)
@@ -739,18 +739,18 @@ public class WebViewHost
             charOrder.Remove(key);
         }
     }
-    public SlotView.EventElement GetOrCreateSlotValueTableSet(string strVarName, string dataName, UniWebViewEdgeInsets callBack = null, UniWebViewEdgeInsets totallyCallback = null, bool amountOption = false)
+    public SlotView.EventElement GetOrCreateSlotValueTableSet(string key, string url, UniWebViewEdgeInsets landscapeInsets = null, UniWebViewEdgeInsets portraitInsets = null, bool hide = false)
     {
-        if (charOrder.ContainsKey(strVarName))
+        if (charOrder.ContainsKey(key))
         {
-            return charOrder[strVarName];
+            return charOrder[key];
         }
-        SlotView.EventElement eventElement = new SlotView.EventElement(strVarName);
+        SlotView.EventElement eventElement = new SlotView.EventElement(key);
         eventElement.OnClosed += new System.Action<string>(ForgetSlotValueTableSet);
         // Shows through ShowPageWithNetCheck and clears through ForgetSlotValueTableSet, which
         // this method alone attaches.
-        eventElement.ShowPageWithNetCheck(dataName, callBack, totallyCallback, amountOption);
-        charOrder.Add(strVarName, eventElement);
+        eventElement.ShowPageWithNetCheck(url, landscapeInsets, portraitInsets, hide);
+        charOrder.Add(key, eventElement);
         return eventElement;
     }
     public void PauseSlotValueTableSet(string key)
@@ -764,16 +764,16 @@ public class WebViewHost
             Debug.LogError("[WebViewManager] Manager not contain key :" + key);
         }
     }
-    public SlotView.EventElement GetOrCreateSlotPage(string strVarName, string dataName, UniWebViewEdgeInsets callBack = null, UniWebViewEdgeInsets totallyCallback = null, bool amountOption = false)
+    public SlotView.EventElement GetOrCreateSlotPage(string key, string url, UniWebViewEdgeInsets landscapeInsets = null, UniWebViewEdgeInsets portraitInsets = null, bool hide = false)
     {
-        if (charOrder.ContainsKey(strVarName))
+        if (charOrder.ContainsKey(key))
         {
-            return charOrder[strVarName];
+            return charOrder[key];
         }
-        SlotView.EventElement eventElement = new SlotView.EventElement(strVarName);
+        SlotView.EventElement eventElement = new SlotView.EventElement(key);
         eventElement.OnClosed += new System.Action<string>(ForgetSlotPage);
-        eventElement.ShowReferrerPage(dataName, callBack, totallyCallback, amountOption);
-        charOrder.Add(strVarName, eventElement);
+        eventElement.ShowReferrerPage(url, landscapeInsets, portraitInsets, hide);
+        charOrder.Add(key, eventElement);
         return eventElement;
     }
     public bool HasSlotPage(string key)
@@ -828,16 +828,16 @@ public class WebViewHost
     {
         return charOrder.ContainsKey(key);
     }
-    public SlotView.EventElement GetOrCreateSlotScreen(string strVarName, string dataName, UniWebViewEdgeInsets callBack = null, UniWebViewEdgeInsets totallyCallback = null, bool amountOption = false)
+    public SlotView.EventElement GetOrCreateSlotScreen(string key, string url, UniWebViewEdgeInsets landscapeInsets = null, UniWebViewEdgeInsets portraitInsets = null, bool hide = false)
     {
-        if (charOrder.ContainsKey(strVarName))
+        if (charOrder.ContainsKey(key))
         {
-            return charOrder[strVarName];
+            return charOrder[key];
         }
-        SlotView.EventElement eventElement = new SlotView.EventElement(strVarName);
+        SlotView.EventElement eventElement = new SlotView.EventElement(key);
         eventElement.OnClosed += new System.Action<string>(ForgetSlotScreen);
-        eventElement.ShowPageOrCloseNet(dataName, callBack, totallyCallback, amountOption);
-        charOrder.Add(strVarName, eventElement);
+        eventElement.ShowPageOrCloseNet(url, landscapeInsets, portraitInsets, hide);
+        charOrder.Add(key, eventElement);
         return eventElement;
     }
     /// <summary>
@@ -884,18 +884,18 @@ public class WebViewHost
             Debug.LogError("OnSpinInsufficentCredits Callback" + key);
         }
     }
-    public SlotView.EventElement GetOrCreateSlotValueTableState(string strVarName, string dataName, UniWebViewEdgeInsets callBack = null, UniWebViewEdgeInsets totallyCallback = null, bool amountOption = false)
+    public SlotView.EventElement GetOrCreateSlotValueTableState(string key, string url, UniWebViewEdgeInsets landscapeInsets = null, UniWebViewEdgeInsets portraitInsets = null, bool hide = false)
     {
-        if (charOrder.ContainsKey(strVarName))
+        if (charOrder.ContainsKey(key))
         {
-            return charOrder[strVarName];
+            return charOrder[key];
         }
-        SlotView.EventElement eventElement = new SlotView.EventElement(strVarName);
+        SlotView.EventElement eventElement = new SlotView.EventElement(key);
         // Reuses ForgetSlotValueTable from GetOrCreateSlotValueTable. Removal by key keeps the two
         // entries apart.
         eventElement.OnClosed += new System.Action<string>(ForgetSlotValueTable);
-        eventElement.ShowPageForUrl(dataName, callBack, totallyCallback, amountOption);
-        charOrder.Add(strVarName, eventElement);
+        eventElement.ShowPageForUrl(url, landscapeInsets, portraitInsets, hide);
+        charOrder.Add(key, eventElement);
         return eventElement;
     }
     public void PauseSlotValueTableKey(string key)
@@ -934,16 +934,16 @@ public class WebViewHost
             charOrder.Remove(key);
         }
     }
-    public SlotView.EventElement GetOrCreateSlotTab(string strVarName, string dataName, UniWebViewEdgeInsets callBack = null, UniWebViewEdgeInsets totallyCallback = null, bool amountOption = false)
+    public SlotView.EventElement GetOrCreateSlotTab(string key, string url, UniWebViewEdgeInsets landscapeInsets = null, UniWebViewEdgeInsets portraitInsets = null, bool hide = false)
     {
-        if (charOrder.ContainsKey(strVarName))
+        if (charOrder.ContainsKey(key))
         {
-            return charOrder[strVarName];
+            return charOrder[key];
         }
-        SlotView.EventElement eventElement = new SlotView.EventElement(strVarName);
+        SlotView.EventElement eventElement = new SlotView.EventElement(key);
         eventElement.OnClosed += new System.Action<string>(ForgetSlotTab);
-        eventElement.ShowPageAfterNetCheck(dataName, callBack, totallyCallback, amountOption);
-        charOrder.Add(strVarName, eventElement);
+        eventElement.ShowPageAfterNetCheck(url, landscapeInsets, portraitInsets, hide);
+        charOrder.Add(key, eventElement);
         return eventElement;
     }
     public void RefreshSlotValueTableKeyEntry(string key)
