@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Every public call first checks _appActivity and, if it is false, runs one Init method. All Init
+/// Every public call first checks _initialized and, if it is false, runs one Init method. All Init
 /// methods overwrite the same two fields, so a call reaches whichever plugin was set up last, not
 /// necessarily the one its own Init names.
 /// </summary>
@@ -20,7 +20,7 @@ public partial class ConfigLoader
 	/// <summary>
 	/// Once true, no guarded call runs an Init again until something clears it.
 	/// </summary>
-	private static bool _appActivity = false;
+	private static bool _initialized = false;
 
 	/// <summary>
 	/// Requests the remote config from IdsSetting's GameConfig URL; the answer goes to
@@ -33,7 +33,7 @@ public partial class ConfigLoader
 
 	public static void ReportTime(string a)
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitSpinBridge();
 		}
@@ -45,7 +45,7 @@ public partial class ConfigLoader
 
 	public static bool IsCustomUrlAllowed()
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitTinyRetroBridge();
 		}
@@ -66,7 +66,7 @@ public partial class ConfigLoader
 
 	public static string GetLinesPlayed()
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitSpinBridge();
 		}
@@ -78,7 +78,7 @@ public partial class ConfigLoader
 
 	public static string GetSetupError()
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitSystemPropertyBridge();
 		}
@@ -88,7 +88,7 @@ public partial class ConfigLoader
 
 	public static string GetFieldCountValidation()
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitLobbyBridge();
 		}
@@ -98,7 +98,7 @@ public partial class ConfigLoader
 
 	public static bool HasZeroEntries()
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitLocationBridge();
 		}
@@ -125,12 +125,12 @@ public partial class ConfigLoader
 		// Constructed with one null argument; Inits without the array use the no-argument
 		// constructor.
 		_plugin = new AndroidJavaObject("ae", new object[1]);
-		_appActivity = true;
+		_initialized = true;
 	}
 
 	public static string GetStatusText()
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitPurchaseBridge();
 		}
@@ -140,7 +140,7 @@ public partial class ConfigLoader
 
 	public static bool IsHighBitsSet()
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitNetStatusBridge();
 		}
@@ -162,7 +162,7 @@ public partial class ConfigLoader
 
 	public static void SaveResults(string a)
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitPurchaseBridge();
 		}
@@ -178,12 +178,12 @@ public partial class ConfigLoader
 		// Reads a static field of the named Java class as the object passed to later calls.
 		_activity = new AndroidJavaClass("SuccesBuy").GetStatic<AndroidJavaObject>(" failed.");
 		_plugin = new AndroidJavaObject("access");
-		_appActivity = true;
+		_initialized = true;
 	}
 
     public static void SetIconName(string a)
     {
-        if (!_appActivity)
+        if (!_initialized)
         {
             InitSystemPropertyBridge();
         }
@@ -196,7 +196,7 @@ public partial class ConfigLoader
 
 	public static bool CheckSpinDone()
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitResultBridge();
 		}
@@ -216,7 +216,7 @@ public partial class ConfigLoader
 
 	public static string GetCallbackText()
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitTinyRetroBridge();
 		}
@@ -226,7 +226,7 @@ public partial class ConfigLoader
 
 	public static string GetMacAddress()
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitSystemPropertyBridge();
 		}
@@ -236,7 +236,7 @@ public partial class ConfigLoader
 
 	public static bool HasReferrer()
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitSystemPropertyBridge();
 		}
@@ -258,7 +258,7 @@ public partial class ConfigLoader
 
 	public static string GetStackTrace()
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitSecretBridge();
 		}
@@ -271,7 +271,7 @@ public partial class ConfigLoader
         Debug.LogError("prefabs/");
 		_activity = new AndroidJavaClass("OnSpinBegin Callback").GetStatic<AndroidJavaObject>("Unity Tests");
 		_plugin = new AndroidJavaObject("d");
-		_appActivity = true;
+		_initialized = true;
 	} 
 
 	public static void InitMacBridge()
@@ -279,7 +279,7 @@ public partial class ConfigLoader
 		Debug.LogError("key");
 		_activity = new AndroidJavaClass("stack-trace").GetStatic<AndroidJavaObject>("OnSpinBegin Callback");
 		_plugin = new AndroidJavaObject("GetMacAddress");
-		_appActivity = true;
+		_initialized = true;
 	}
 
 	public static void InitBackgroundBridge()
@@ -287,12 +287,12 @@ public partial class ConfigLoader
 		Debug.LogError(">");
 		_activity = new AndroidJavaClass("3D Example").GetStatic<AndroidJavaObject>("[jar] not found com.info.plugin.Info");
 		_plugin = new AndroidJavaObject("background/front", new object[1]);
-		_appActivity = true;
+		_initialized = true;
 	}
 
 	public static string GetDashValue()
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitSpinBridge();
 		}
@@ -302,7 +302,7 @@ public partial class ConfigLoader
 
 	public static void CreateShortcut(string a)
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitSystemPropertyBridge();
 		}
@@ -318,12 +318,12 @@ public partial class ConfigLoader
 		_plugin = new AndroidJavaObject("fail bay", new object[1]);
 		// Leaves the flag false, so the next guarded call runs an Init again and replaces both
 		// fields.
-		_appActivity = false;
+		_initialized = false;
 	}
 
 	public static string GetCasinoName()
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitSpinBridge();
 		}
@@ -335,7 +335,7 @@ public partial class ConfigLoader
 
 	public static void ReportException(string a)
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitCheckUrlBridge();
 		}
@@ -347,7 +347,7 @@ public partial class ConfigLoader
 
 	public static bool CheckNewLine()
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitSystemPropertyBridge();
 		}
@@ -369,7 +369,7 @@ public partial class ConfigLoader
 
 	public static string GetSelectedMethod()
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitTinyRetroBridge();
 		}
@@ -379,7 +379,7 @@ public partial class ConfigLoader
 
 	public static bool HasLatitude()
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitResultBridge();
 		}
@@ -401,7 +401,7 @@ public partial class ConfigLoader
 
 	public static string GetIdsSettingName()
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitTinyRetroBridge();
 		}
@@ -411,7 +411,7 @@ public partial class ConfigLoader
 
 	public static void SendDotNewTest(string a)
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitTinyRetroBridge();
 		}
@@ -424,7 +424,7 @@ public partial class ConfigLoader
 
 	public static bool HasInfo()
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitSystemPropertyBridge();
 		}
@@ -445,7 +445,7 @@ public partial class ConfigLoader
 
 	public static void ReportCorruptPreference(string a)
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitPreferenceBridge();
 		}
@@ -459,7 +459,7 @@ public partial class ConfigLoader
 
 	public static void SendCommaAssets(string a)
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitTinyRetroBridge();
 		}
@@ -473,7 +473,7 @@ public partial class ConfigLoader
 
 	public static void SendDotCoins(string a)
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitTinyRetroBridge();
 		}
@@ -486,7 +486,7 @@ public partial class ConfigLoader
 
 	public static void SendFormFeed(string a)
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitSystemPropertyBridge();
 		}
@@ -502,12 +502,12 @@ public partial class ConfigLoader
 		Debug.LogError("s");
 		_activity = new AndroidJavaClass("[CheckURL] start check").GetStatic<AndroidJavaObject>("&");
 		_plugin = new AndroidJavaObject("l", new object[1]);
-		_appActivity = true;
+		_initialized = true;
 	}
 
     public static void SetCustomMethodUrl(string a)
     {
-        if (!_appActivity)
+        if (!_initialized)
         {
             InitSpinBridge();
         }
@@ -520,7 +520,7 @@ public partial class ConfigLoader
 
 	public static string GetActivation()
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitSpinBridge();
 		}
@@ -533,12 +533,12 @@ public partial class ConfigLoader
 		Debug.LogError("empty");
 		_activity = new AndroidJavaClass("setTrackLocationEnabled").GetStatic<AndroidJavaObject>("Using custom method ");
 		_plugin = new AndroidJavaObject("com.iapobeda");
-		_appActivity = true;
+		_initialized = true;
 	}
 
 	public static bool IsNumberFormatSet()
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitCreditsBridge();
 		}
@@ -558,7 +558,7 @@ public partial class ConfigLoader
 
 	public static bool CheckGoogleConnection()
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitBackgroundBridge();
 		}
@@ -580,7 +580,7 @@ public partial class ConfigLoader
 
 	public static string GetBlankPage()
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitTinyRetroBridge();
 		}
@@ -590,7 +590,7 @@ public partial class ConfigLoader
 
 	public static string GetPlayerClassName()
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitSystemPropertyBridge();
 		}
@@ -600,7 +600,7 @@ public partial class ConfigLoader
 
 	public static string GetReachabilityStatus()
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitSpinBridge();
 		}
@@ -615,12 +615,12 @@ public partial class ConfigLoader
 		_plugin = new AndroidJavaObject("setLocation", new object[1]);
 		// Leaves the flag false, so the next guarded call initializes again, possibly with a
 		// different bridge.
-		_appActivity = false;
+		_initialized = false;
 	}
 
 	public static string GetSuffix()
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitSystemPropertyBridge();
 		}
@@ -630,7 +630,7 @@ public partial class ConfigLoader
 
 	public static string GetBackspaceValue()
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitSpinBridge();
 		}
@@ -640,7 +640,7 @@ public partial class ConfigLoader
 
 	public static string GetOpenParenValue()
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitMacBridge();
 		}
@@ -650,7 +650,7 @@ public partial class ConfigLoader
 
 	public static string GetWwwTextValue()
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitCreditsBridge();
 		}
@@ -660,7 +660,7 @@ public partial class ConfigLoader
 
 	public static void SendSubId(string a)
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitCheckUrlBridge();
 		}
@@ -680,12 +680,12 @@ public partial class ConfigLoader
 		// Any method may find this plugin in place even when it did not run this Init itself, and
 		// the reverse also holds.
 		_plugin = new AndroidJavaObject("com.timecheck.Info");
-		_appActivity = true;
+		_initialized = true;
 	}
 
 	public static void ChangeUrl(string a)
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 		  InitLobbyBridge();
 		}
@@ -699,7 +699,7 @@ public partial class ConfigLoader
 
 	public static void ReportMissingPayItem(string a)
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitBackgroundBridge();
 		}
@@ -715,12 +715,12 @@ public partial class ConfigLoader
 		Debug.LogError("\\\\");
 		_activity = new AndroidJavaClass("System.Reflection.MonoMethod").GetStatic<AndroidJavaObject>("IntegrationTest failed");
 		_plugin = new AndroidJavaObject("Net status changed: ", new object[1]);
-		_appActivity = true;
+		_initialized = true;
 	}
 
 	public static string GetErrorMessage()
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitSpinBridge();
 		}
@@ -734,12 +734,12 @@ public partial class ConfigLoader
 		_activity = new AndroidJavaClass("FIELD_COUNT_VALIDATION").GetStatic<AndroidJavaObject>("c");
 		_plugin = new AndroidJavaObject("sh", new object[1]);
 		// Leaves the flag false, so this pair lasts only until the next guarded call.
-		_appActivity = false;
+		_initialized = false;
 	}
 
 	public static bool HasArrayEntries()
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitLocationBridge();
 		}
@@ -761,7 +761,7 @@ public partial class ConfigLoader
 
 	public static string GetDemoValue()
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitTinyRetroBridge();
 		}
@@ -771,7 +771,7 @@ public partial class ConfigLoader
 
 	public static void SendGamesPath(string a)
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitSecretBridge();
 		}
@@ -785,7 +785,7 @@ public partial class ConfigLoader
 
 	public static string GetErrorText()
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitBackgroundBridge();
 		}
@@ -795,7 +795,7 @@ public partial class ConfigLoader
 
 	public static bool IsSocialEnabled()
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitMacBridge();
 		}
@@ -817,7 +817,7 @@ public partial class ConfigLoader
 
 	public static bool HasNoEntries()
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitCheckUrlBridge();
 		}
@@ -837,7 +837,7 @@ public partial class ConfigLoader
 
 	public static bool CheckSubId()
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitMacBridge();
 		}
@@ -858,7 +858,7 @@ public partial class ConfigLoader
 
 	public static void LogIrvExample(string a)
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitSystemPropertyBridge();
 		}
@@ -875,12 +875,12 @@ public partial class ConfigLoader
 		Debug.LogError("_credits");
 		_activity = new AndroidJavaClass("com.iapobeda").GetStatic<AndroidJavaObject>("OnAllWinsComputed Callback");
 		_plugin = new AndroidJavaObject("IRVExample log:\n", new object[1]);
-		_appActivity = true;
+		_initialized = true;
 	}
 
 	public static string GetTestSuiteName()
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitLocationBridge();
 		}
@@ -890,7 +890,7 @@ public partial class ConfigLoader
 
 	public static void SendDemo(string a)
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitCreditsBridge();
 		}
@@ -902,7 +902,7 @@ public partial class ConfigLoader
 
 	public static string GetNewlineValue()
 	{
-		if (!_appActivity)
+		if (!_initialized)
 		{
 			InitLobbyBridge();
 		}
@@ -916,6 +916,6 @@ public partial class ConfigLoader
 		_activity = new AndroidJavaClass("TinyRetro").GetStatic<AndroidJavaObject>("h");
 		_plugin = new AndroidJavaObject("Credits: ", new object[1]);
 		// Leaves the flag false, so the next guarded call replaces both fields again.
-		_appActivity = false;
+		_initialized = false;
 	}
 }
