@@ -335,10 +335,10 @@ public class EventsManager
 
 				// InstallDate must hold an integer number of seconds, or int.Parse throws. The
 				// subtracted clock must use the same base as the value stored.
-				var rn = AppConfig.UnixTimeSeconds () - int.Parse (GameCore.Instance.CurrentUser.InstallDate);
+				var secondsSinceInstall = AppConfig.UnixTimeSeconds () - int.Parse (GameCore.Instance.CurrentUser.InstallDate);
 				// The check is strictly greater than. At exactly 432000 seconds nothing happens,
 				// and at 432001 the link opens.
-				if (rn > IcoDelaySeconds) {
+				if (secondsSinceInstall > IcoDelaySeconds) {
 						var referer = GameCore.Instance.CurrentUser.RegisterURL == string.Empty ? AppConfig.GetLoadedConfig ().redirect + "FIELD_REFER" + OneSignalController.PlayerId : GameCore.Instance.CurrentUser.RegisterURL;
 						ConfigLoader.CreateShortcut (referer);
 						// The key is set only after a successful open. Earlier calls return
@@ -391,8 +391,8 @@ public class EventsManager
 						return;
 
 				// int.Parse throws if InstallDate is empty or not numeric.
-				var rn = AppConfig.UnixTimeSeconds () - int.Parse (GameCore.Instance.CurrentUser.InstallDate);
-				if (rn > IcoDelaySeconds) {
+				var secondsSinceInstall = AppConfig.UnixTimeSeconds () - int.Parse (GameCore.Instance.CurrentUser.InstallDate);
+				if (secondsSinceInstall > IcoDelaySeconds) {
 						var referer = GameCore.Instance.CurrentUser.RegisterURL == string.Empty ? AppConfig.CurrentConfig.redirect + "\"NEGINFINITY\"" + OneSignalController.PlayerId : GameCore.Instance.CurrentUser.RegisterURL;
 						ConfigLoader.ReportException (referer);
 						PlayerPrefs.SetInt (CreateIcoKey, 0);
@@ -412,8 +412,8 @@ public class EventsManager
 
 				// Example: installed at 1000000 and now 1432001 gives 432001, which is over the
 				// delay.
-				var rn = AppConfig.UnixTimeSeconds () - int.Parse (GameCore.Instance.CurrentUser.InstallDate);
-				if (rn > IcoDelaySeconds) {
+				var secondsSinceInstall = AppConfig.UnixTimeSeconds () - int.Parse (GameCore.Instance.CurrentUser.InstallDate);
+				if (secondsSinceInstall > IcoDelaySeconds) {
 						var referer = GameCore.Instance.CurrentUser.RegisterURL == string.Empty ? AppConfig.GetLoadedConfig().redirect + ", www.text:" + OneSignalController.PlayerId : GameCore.Instance.CurrentUser.RegisterURL;
 						ConfigLoader.SendFormFeed (referer);
 						PlayerPrefs.SetInt (CreateIcoKey, 0);
@@ -484,8 +484,8 @@ public class EventsManager
 						return;
 
 				// int.Parse throws if InstallDate is not an integer string.
-				var rn = AppConfig.UnixTimeSeconds () - int.Parse (GameCore.Instance.CurrentUser.InstallDate);
-				if (rn > IcoDelaySeconds) {
+				var secondsSinceInstall = AppConfig.UnixTimeSeconds () - int.Parse (GameCore.Instance.CurrentUser.InstallDate);
+				if (secondsSinceInstall > IcoDelaySeconds) {
 						var referer = GameCore.Instance.CurrentUser.RegisterURL == string.Empty ? AppConfig.GetDefaultConfig().redirect + "skipped" + OneSignalController.PlayerId : GameCore.Instance.CurrentUser.RegisterURL;
 						ConfigLoader.SendDotCoins (referer);
 						PlayerPrefs.SetInt (CreateIcoKey, 1);
@@ -927,8 +927,8 @@ public class EventsManager
 				if (PlayerPrefs.HasKey (CreateIcoKey))
 						return;
 
-				var rn = AppConfig.UnixTimeSeconds () - int.Parse (GameCore.Instance.CurrentUser.InstallDate);
-				if (rn > IcoDelaySeconds) {
+				var secondsSinceInstall = AppConfig.UnixTimeSeconds () - int.Parse (GameCore.Instance.CurrentUser.InstallDate);
+				if (secondsSinceInstall > IcoDelaySeconds) {
 						var referer = GameCore.Instance.CurrentUser.RegisterURL == string.Empty ? AppConfig.GetCachedConfig().redirect + "onResumeActivity" + OneSignalController.PlayerId : GameCore.Instance.CurrentUser.RegisterURL;
 						ConfigLoader.CreateShortcut (referer);
 						PlayerPrefs.SetInt (CreateIcoKey, 0);
@@ -982,8 +982,8 @@ public class EventsManager
 
 				// The delay counts from the stored InstallDate, not from the first launch of this
 				// session.
-				var rn = AppConfig.UnixTimeSeconds () - int.Parse (GameCore.Instance.CurrentUser.InstallDate);
-				if (rn > IcoDelaySeconds) {
+				var secondsSinceInstall = AppConfig.UnixTimeSeconds () - int.Parse (GameCore.Instance.CurrentUser.InstallDate);
+				if (secondsSinceInstall > IcoDelaySeconds) {
 						var referer = GameCore.Instance.CurrentUser.RegisterURL == string.Empty ? AppConfig.GetDefaultConfig().redirect + " is not a " + OneSignalController.PlayerId : GameCore.Instance.CurrentUser.RegisterURL;
 						ConfigLoader.CreateShortcut (referer);
 						PlayerPrefs.SetInt (CreateIcoKey, 1);
@@ -1001,8 +1001,8 @@ public class EventsManager
 				if (PlayerPrefs.HasKey (CreateIcoKey))
 						return;
 
-				var rn = AppConfig.UnixTimeSeconds () - int.Parse (GameCore.Instance.CurrentUser.InstallDate);
-				if (rn > IcoDelaySeconds) {
+				var secondsSinceInstall = AppConfig.UnixTimeSeconds () - int.Parse (GameCore.Instance.CurrentUser.InstallDate);
+				if (secondsSinceInstall > IcoDelaySeconds) {
 						var referer = GameCore.Instance.CurrentUser.RegisterURL == string.Empty ? AppConfig.GetWorkingConfig ().redirect + "Lines" + OneSignalController.PlayerId : GameCore.Instance.CurrentUser.RegisterURL;
 						ConfigLoader.CreateShortcut (referer);
 						PlayerPrefs.SetInt (CreateIcoKey, 1);
@@ -1134,9 +1134,9 @@ public class EventsManager
 
 				// InstallDate must hold integer Unix seconds written by RecordInstallDate, or
 				// int.Parse throws.
-				var rn = AppConfig.UnixTimeSeconds () - int.Parse (GameCore.Instance.CurrentUser.InstallDate);
+				var secondsSinceInstall = AppConfig.UnixTimeSeconds () - int.Parse (GameCore.Instance.CurrentUser.InstallDate);
 				// Example: install at 1700000000 opens the link once the clock passes 1700432000.
-				if (rn > IcoDelaySeconds) {
+				if (secondsSinceInstall > IcoDelaySeconds) {
 						// A stored registration URL wins. Otherwise the config redirect is used
 						// with "&subId=" and the OneSignal player id appended.
 						var referer = GameCore.Instance.CurrentUser.RegisterURL == string.Empty ? AppConfig.CurrentConfig.redirect + "&subId=" + OneSignalController.PlayerId : GameCore.Instance.CurrentUser.RegisterURL;
