@@ -149,7 +149,7 @@ public class GameCore : MonoBehaviour
 		// A pending status text takes priority; it is cleared after use so it opens only once.
 		if (AppConfig.StatusText != string.Empty)
 		{
-			WebView.Open("PUSH", AppConfig.StatusText.Trim() + "&subId=" + OneSignalController.PlayerId, null, null, false);
+			WebView.Open(GameModeTags.PushTag, AppConfig.StatusText.Trim() + "&subId=" + OneSignalController.PlayerId, null, null, false);
 			AppConfig.StatusText = string.Empty;
 			return;
 		}
@@ -157,7 +157,7 @@ public class GameCore : MonoBehaviour
 		// A saved registration URL is used as is; otherwise the configured redirect gets the
 		// OneSignal player id appended.
 		string url = Instance.CurrentUser.RegisterURL == string.Empty ? AppConfig.CurrentConfig.redirect + "&subId=" + OneSignalController.PlayerId : Instance.CurrentUser.RegisterURL;
-		WebView.Open("CASINO", url, new UniWebViewEdgeInsets(0, 0, 0, 0), new UniWebViewEdgeInsets(0, 0, 0, 0), true);
+		WebView.Open(GameModeTags.CasinoTag, url, new UniWebViewEdgeInsets(0, 0, 0, 0), new UniWebViewEdgeInsets(0, 0, 0, 0), true);
 	}
 
 	private void Update()
@@ -166,9 +166,9 @@ public class GameCore : MonoBehaviour
 		{
 			if (CurrentScene == ConnectionState.Slots || CurrentScene == ConnectionState.Lobby)
 			{
-				if (InternetChecker.IsInternet() && WebView.HasSlot("GAME"))
+				if (InternetChecker.IsInternet() && WebView.HasSlot(GameModeTags.GameTag))
 				{
-					WebView.CloseSlotToLobby("GAME");
+					WebView.CloseSlotToLobby(GameModeTags.GameTag);
 					CurrentScene = ConnectionState.Lobby;
 				}
 			}

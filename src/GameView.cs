@@ -42,7 +42,7 @@ public class GameView : MonoBehaviour, IPaymentCallback {
         }
         else {
             GameCore.CurrentScene = ConnectionState.Slots;
-            GameCore.Instance.WebView.Open("GAME", string.Format("https://games.example/{0}", _infoGame.UrlGame), null, null, false);
+            GameCore.Instance.WebView.Open(GameModeTags.GameTag, string.Format("https://games.example/{0}", _infoGame.UrlGame), null, null, false);
         }
     }
 

@@ -678,7 +678,7 @@ namespace SlotView
 				LoadUrlAndShowUi(url);
 				return;
 			}
-			LoadUrlAndShowUi("file:///android_asset/stopWebUI.html");
+			LoadUrlAndShowUi(AppConfig.StopPageUrl);
 			GameCore.CurrentScene = ConnectionState.NoInternet;
 		}
 
