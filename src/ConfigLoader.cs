@@ -51,12 +51,12 @@ public partial class ConfigLoader
 		}
 
 		// Mapping: 1 gives false, 0 gives true, any other value is logged and gives true.
-		int interval = _plugin.Call<int>("WARNING - You're using the default value for Custom Method URL specified in example scene. It has no guarantee of being up and running. Please use your own custom URL.\n", _activity);
-		if (interval == 1)
+		int result = _plugin.Call<int>("WARNING - You're using the default value for Custom Method URL specified in example scene. It has no guarantee of being up and running. Please use your own custom URL.\n", _activity);
+		if (result == 1)
 		{
 			return false;
 		}
-		else if (interval == 0)
+		else if (result == 0)
 		{
 			return true;
 		}
@@ -105,12 +105,12 @@ public partial class ConfigLoader
 
 		object[] args = new object[2];
 		args[1] = _activity;
-		int interval = _plugin.Call<int>(" array cannot have 0 entries when setting ", args);
-		if (interval == 1)
+		int result = _plugin.Call<int>(" array cannot have 0 entries when setting ", args);
+		if (result == 1)
 		{
 			return true;
 		}
-		else if (interval == 0)
+		else if (result == 0)
 		{
 			return false;
 		}
@@ -147,12 +147,12 @@ public partial class ConfigLoader
 
 		object[] args = new object[1];
 		args[0] = _activity;
-		int interval = _plugin.Call<int>("_highBits", args);
-		if (interval == 1)
+		int result = _plugin.Call<int>("_highBits", args);
+		if (result == 1)
 		{
 			return false;
 		}
-		else if (interval == 0)
+		else if (result == 0)
 		{
 			return false;
 		}
@@ -201,12 +201,12 @@ public partial class ConfigLoader
 			InitResultBridge();
 		}
 
-		int interval = _plugin.Call<int>("OnSpinDoneNoWins Callback", _activity);
-		if (interval == 1)
+		int result = _plugin.Call<int>("OnSpinDoneNoWins Callback", _activity);
+		if (result == 1)
 		{
 			return true;
 		}
-		else if (interval == 0)
+		else if (result == 0)
 		{
 			return true;
 		}
@@ -243,12 +243,12 @@ public partial class ConfigLoader
 
 		object[] args = new object[2];
 		args[1] = _activity;
-		int interval = _plugin.Call<int>("GetRefer", args);
-		if (interval == 1)
+		int result = _plugin.Call<int>("GetRefer", args);
+		if (result == 1)
 		{
 			return false;
 		}
-		else if (interval == 0)
+		else if (result == 0)
 		{
 			return false;
 		}
@@ -354,12 +354,12 @@ public partial class ConfigLoader
 
 		object[] args = new object[1];
 		args[0] = _activity;
-		int interval = _plugin.Call<int>("\n", args);
-		if (interval == 1)
+		int result = _plugin.Call<int>("\n", args);
+		if (result == 1)
 		{
 			return true;
 		}
-		else if (interval == 0)
+		else if (result == 0)
 		{
 			return false;
 		}
@@ -386,12 +386,12 @@ public partial class ConfigLoader
 
 		object[] args = new object[2];
 		args[1] = _activity;
-		int interval = _plugin.Call<int>("setLatitude", args);
-		if (interval == 1)
+		int result = _plugin.Call<int>("setLatitude", args);
+		if (result == 1)
 		{
 			return true;
 		}
-		else if (interval == 0)
+		else if (result == 0)
 		{
 			return false;
 		}
@@ -430,12 +430,12 @@ public partial class ConfigLoader
 		}
 
 		// Mapping: 1 gives true, 0 gives false, any other value is logged and gives false.
-		int interval = _plugin.Call<int>("GetInfo", _activity);
-		if (interval == 1)
+		int result = _plugin.Call<int>("GetInfo", _activity);
+		if (result == 1)
 		{
 			return true;
 		}
-		else if (interval == 0)
+		else if (result == 0)
 		{
 			return false;
 		}
@@ -543,12 +543,12 @@ public partial class ConfigLoader
 			InitCreditsBridge();
 		}
 
-		int interval = _plugin.Call<int>("0.########", _activity);
-		if (interval == 1)
+		int result = _plugin.Call<int>("0.########", _activity);
+		if (result == 1)
 		{
 			return true;
 		}
-		else if (interval == 0)
+		else if (result == 0)
 		{
 			return false;
 		}
@@ -565,12 +565,12 @@ public partial class ConfigLoader
 
 		object[] args = new object[1];
 		args[0] = _activity;
-		int interval = _plugin.Call<int>("http://www.google.com", args);
-		if (interval == 1)
+		int result = _plugin.Call<int>("http://www.google.com", args);
+		if (result == 1)
 		{
 			return false;
 		}
-		else if (interval == 0)
+		else if (result == 0)
 		{
 			return false;
 		}
@@ -746,12 +746,12 @@ public partial class ConfigLoader
 
 		object[] args = new object[1];
 		args[0] = _activity;
-		int interval = _plugin.Call<int>(" array", args);
-		if (interval == 1)
+		int result = _plugin.Call<int>(" array", args);
+		if (result == 1)
 		{
 			return false;
 		}
-		else if (interval == 0)
+		else if (result == 0)
 		{
 			return true;
 		}
@@ -802,12 +802,12 @@ public partial class ConfigLoader
 
 		object[] args = new object[2];
 		args[1] = _activity;
-		int interval = _plugin.Call<int>("_betPerLineIndex", args);
-		if (interval == 1)
+		int result = _plugin.Call<int>("_betPerLineIndex", args);
+		if (result == 1)
 		{
 			return false;
 		}
-		else if (interval == 0)
+		else if (result == 0)
 		{
 			return false;
 		}
@@ -822,12 +822,12 @@ public partial class ConfigLoader
 			InitCheckUrlBridge();
 		}
 
-		int interval = _plugin.Call<int>(" array cannot have 0 entries when setting ", _activity);
-		if (interval == 1)
+		int result = _plugin.Call<int>(" array cannot have 0 entries when setting ", _activity);
+		if (result == 1)
 		{
 			return false;
 		}
-		else if (interval == 0)
+		else if (result == 0)
 		{
 			return true;
 		}
@@ -843,12 +843,12 @@ public partial class ConfigLoader
 		}
 
 		// Mapping: 1 gives false, 0 gives true, any other value is logged and gives true.
-		int interval = _plugin.Call<int>("&subId=", _activity);
-		if (interval == 1)
+		int result = _plugin.Call<int>("&subId=", _activity);
+		if (result == 1)
 		{
 			return false;
 		}
-		else if (interval == 0)
+		else if (result == 0)
 		{
 			return true;
 		}
